@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Xml;
+public class CellDataInfo
+{
+    public CellDataInfo()
+    {
+    }
+    public virtual string GetName()
+    {
+        return "XXX";
+    }
+    public virtual void DailySettlement()
+    {
+
+    }
+    public virtual string Save()
+    {
+        string str = string.Empty;
+        return str;
+    }
+    public virtual void Open(XmlElement peoElm)
+    {
+		
+    }
+}

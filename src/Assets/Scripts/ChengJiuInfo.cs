@@ -1,0 +1,931 @@
+using UnityEngine;
+using System.Xml;
+
+public class ChengJiuInfo : CellDataInfo
+{
+    public int desId;
+    public ChengJiuInfo()
+    {
+
+    }
+    public ChengJiuType ChengJiutype
+    {
+        get;
+        set;
+    }
+    public bool IsGet
+    {
+        get;
+        set;
+    }
+    public override string GetName()
+    {
+        if ((int)ChengJiuType.ChengJiuType_paobu <= (int)ChengJiutype
+            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_majiang)
+        {
+            int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_paobu;
+            string des = PeopleInfoEnum.GetYongDongType((YunDongType)value);
+            return des;
+        }
+        else if ((int)ChengJiuType.ChengJiuType_xingzuo_shuiping <= (int)ChengJiutype
+           && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_xingzuo_mojie)
+        {
+            int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_xingzuo_shuiping;
+
+            string des = PeopleInfoEnum.XingZuoName((XingZuo)value);
+            return des;
+        }
+        return PeopleInfoEnum.GetChenhgJiuStruct(ChengJiutype).name;
+
+    }
+    
+    public string GetDes()
+    {
+        long cur = 0;
+        long max = 100;
+        GetCurValue(ref cur, ref max);
+
+        string src = PeopleInfoEnum.GetChenhgJiuStruct(ChengJiutype).des;
+        if ((int)ChengJiutype >= (int)ChengJiuType.chengjiuType_work1
+            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_lingyan100)
+        {
+            return string.Format(src, max);
+        }
+        else if ((int)ChengJiutype >= (int)ChengJiuType.ChengJiuType_paobu
+            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_majiang)
+        {
+            int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_paobu;
+            string yungdongStr = PeopleInfoEnum.GetYongDongType((YunDongType)value);
+            string line = YunDongInfo.GetLvlMaxStr((YunDongType)value);
+            return string.Format(src, yungdongStr, line);
+        }
+        else if ((int)ChengJiutype >= (int)ChengJiuType.ChengJiuType_produce1
+            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_produce10)
+        {
+            return string.Format(src, max);
+        }
+        else if ((int)ChengJiutype >= (int)ChengJiuType.ChengJiuType_xingzuo_shuiping
+            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_xingzuo_mojie)
+        {
+            int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_xingzuo_shuiping;
+            string line = PeopleInfoEnum.XingZuoName((XingZuo)value);
+            return string.Format(src, line);
+        }
+        else if ((int)ChengJiutype >= (int)ChengJiuType.ChengJiuType_shenshouatt_0
+           && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_lianhua_255)
+        {
+            return string.Format(src, max);
+        }
+        
+        return src;
+    }
+    public long MaxValue
+    {
+        get;
+        private set;
+    }
+    public void GetReward()
+    {
+        IsGet = true;
+		PeopleInfo peo = Game.GameDataManager.GetSelfInfo ();
+		RewardInfo rewardInfo = GetRewardInfo ();
+		if (rewardInfo.type == RewardType.RewardType_money) {
+			peo.AddMoney ((BigInteger2.BigInteger)rewardInfo.rewardvalue, BillType.BillType_othershouru);
+		} else if (rewardInfo.type == RewardType.RewardType_life) {
+			peo.DateOfYuJiDead += (int)(rewardInfo.rewardvalue * 30);
+		}
+
+        
+    }
+    public bool IsFinish()
+    {
+
+        long cur = 0;
+        long max = 100;
+        GetCurValue(ref cur, ref max);
+
+        if (max <= cur)
+        { 
+            return true;
+
+        }
+        return false;
+    }
+
+    public override string Save()
+    {
+        string str = string.Empty;
+        if (IsFinish())
+        {
+            str = string.Format("<chengjiu type=\"{0}\" isGet=\"{1}\"/>",
+                (int)ChengJiutype, IsGet ? 1 : 0);
+        }
+        return str;
+    }
+    public override void Open(XmlElement peoElm)
+    {
+        this.ChengJiutype = (ChengJiuType)(int.Parse(peoElm.GetAttribute("type")));
+        this.IsGet = (int.Parse(peoElm.GetAttribute("isGet")) == 1);
+    }
+    public string GetRewardStr()
+    {
+		string des = string.Empty;
+		RewardInfo r = GetRewardInfo ();
+		if (r.type == RewardType.RewardType_money) {
+			des =string.Format ("{0}", GlobaleData.MoneySplit(r.rewardvalue.ToString()));
+		} else if (r.type == RewardType.RewardType_life) {
+			des = string.Format ("{0} {1}{2}",LgManager.GetLgById(390),r.rewardvalue,LgManager.GetLgById(379));
+		}
+		return des;
+
+			
+    }
+	public RewardInfo GetRewardInfo() {
+		RewardInfo ri;
+		ri = new RewardInfo ();
+
+		ri.rewardvalue = 10000;
+		ri.type = RewardType.RewardType_money;
+
+      
+        switch (ChengJiutype)
+        {
+            case ChengJiuType.chengjiu_tiancai_qs:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_zs:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_yz:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_lx:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_jk:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_ms:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_xq:
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiu_tiancai_attr_all:
+
+			ri.rewardvalue = 8000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_work1:
+
+			ri.rewardvalue = 1000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_work10:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_work20:
+
+			ri.rewardvalue = 5000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_work50:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_work100:
+
+			ri.rewardvalue = 20000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl1:
+
+			ri.rewardvalue = 1000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl5:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl20:
+
+			ri.rewardvalue = 5000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl50:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl100:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_girl200:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy1:
+
+			ri.rewardvalue = 1000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy5:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy20:
+
+			ri.rewardvalue = 5000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy50:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy100:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_boy200:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads5:
+
+			ri.rewardvalue = 1000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads10:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads50:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads100:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads520:
+
+			ri.rewardvalue = 800000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads888:
+
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_palyads1314:
+
+			ri.rewardvalue = 5000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_jiehun:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_jiehun5:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+
+            case ChengJiuType.chengjiuType_jiehun20:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_jiehun50:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_lihun:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.chengjiuType_lihun5:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child1:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child2:
+
+			ri.rewardvalue = 8000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child3:
+
+			ri.rewardvalue = 20000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child4:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child5:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child6:
+
+			ri.rewardvalue = 200000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child7:
+
+			ri.rewardvalue = 800000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_child8:
+
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan1:
+
+			ri.rewardvalue = 2000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan5:
+
+			ri.rewardvalue = 6000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan20:
+
+			ri.rewardvalue = 20000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan50:
+
+			ri.rewardvalue = 60000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan100:
+
+			ri.rewardvalue = 150000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_paobu:
+
+			ri.rewardvalue = 40;
+				ri.type = RewardType.RewardType_life;
+                break;
+            case ChengJiuType.ChengJiuType_xiangqi:
+
+			ri.rewardvalue = 500000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_weiqi:
+
+			ri.rewardvalue = 800000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_wushu:
+
+			ri.rewardvalue = 50;
+				ri.type = RewardType.RewardType_life;
+                break;
+            case ChengJiuType.ChengJiuType_pingping:
+
+			ri.rewardvalue = 50;
+				ri.type = RewardType.RewardType_life;
+                break;
+            case ChengJiuType.ChengJiuType_yujia:
+
+			ri.rewardvalue = 80;
+				ri.type = RewardType.RewardType_life;
+                break;
+            case ChengJiuType.ChengJiuType_puke:
+
+			ri.rewardvalue = 300000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_majiang:
+
+			ri.rewardvalue = 500000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_produce1:
+
+			ri.rewardvalue = 300000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_produce5:
+
+			ri.rewardvalue = 600000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_produce10:
+
+			ri.rewardvalue = 1500000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuiping:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuangyu:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_baiyang:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_jinniu:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuangzi:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_juxie:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shizi:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_chunv:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_tiancheng:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_tianxie:
+
+			ri.rewardvalue = 50000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_sheshou:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_mojie:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_0:
+
+			ri.rewardvalue = 10000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_5:
+
+			ri.rewardvalue = 100000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_30:
+
+			ri.rewardvalue = 1000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_5:
+
+			ri.rewardvalue = 500000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_10:
+
+			ri.rewardvalue = 800000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_20:
+
+			ri.rewardvalue = 2000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_50:
+
+			ri.rewardvalue = 8000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_100:
+
+			ri.rewardvalue = 10000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_200:
+
+			ri.rewardvalue = 100000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_255:
+
+			ri.rewardvalue = 1000000000;
+				ri.type = RewardType.RewardType_money;
+                break;
+            case ChengJiuType.ChengJiuType_all:
+
+			ri.rewardvalue = 520;
+				ri.type = RewardType.RewardType_life;
+                break;
+            default:
+                break;
+        }
+		return ri;
+	}
+
+    public void GetCurValue(ref long cur, ref long max)
+    {
+        long getT = 0;
+        PeopleInfo peo = Game.GameDataManager.GetSelfInfo();
+        var t = Game.GameDataManager.ChengJiuM;
+        int curDefaultValue = t.GetDefaultValue();
+        switch (ChengJiutype)
+        {
+            case ChengJiuType.chengjiu_tiancai_qs:
+                getT = t.PetAttr_qs - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_zs:
+                getT = t.PetAttr_zs - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_yz:
+                getT = t.PetAttr_yz - curDefaultValue; 
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_lx:
+                getT = t.PetAttr_lx - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_jk:
+                getT = t.PetAttr_jk - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_ms:
+                getT = t.PetAttr_ms - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_xq:
+                getT = t.PetAttr_xq - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiu_tiancai_attr_all:
+                getT = t.PetAttr_all - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_work1:
+                getT = t.WorkCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_work10:
+                getT = t.WorkCount - curDefaultValue;
+                MaxValue = 10;
+                break;
+            case ChengJiuType.chengjiuType_work20:
+                getT = t.WorkCount - curDefaultValue;
+                MaxValue = 20;
+                break;
+            case ChengJiuType.chengjiuType_work50:
+                getT = t.WorkCount - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.chengjiuType_work100:
+                getT = t.WorkCount - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.chengjiuType_girl1:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_girl5:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.chengjiuType_girl20:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue = 20;
+                break;
+            case ChengJiuType.chengjiuType_girl50:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.chengjiuType_girl100:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.chengjiuType_girl200:
+                getT = t.GirlCount - curDefaultValue;
+                MaxValue =200;
+                break;
+            case ChengJiuType.chengjiuType_boy1:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_boy5:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.chengjiuType_boy20:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue =20;
+                break;
+            case ChengJiuType.chengjiuType_boy50:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.chengjiuType_boy100:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.chengjiuType_boy200:
+                getT = t.BoyCount - curDefaultValue;
+                MaxValue = 200;
+                break;
+            case ChengJiuType.chengjiuType_palyads5:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.chengjiuType_palyads10:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 10;
+                break;
+            case ChengJiuType.chengjiuType_palyads50:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.chengjiuType_palyads100:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.chengjiuType_palyads520:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 520;
+                break;
+            case ChengJiuType.chengjiuType_palyads888:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 888;
+                break;
+            case ChengJiuType.chengjiuType_palyads1314:
+                getT = t.PlayAdsCount - curDefaultValue;
+                MaxValue = 1314;
+                break;
+            case ChengJiuType.chengjiuType_jiehun:
+                getT = t.MarryCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_jiehun5:
+                getT = t.MarryCount - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.chengjiuType_jiehun20:
+                getT = t.MarryCount - curDefaultValue;
+                MaxValue = 20;
+                break;
+            case ChengJiuType.chengjiuType_jiehun50:
+                getT = t.MarryCount - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.chengjiuType_lihun:
+                getT = t.LiHunCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.chengjiuType_lihun5:
+                getT = t.LiHunCount - curDefaultValue;
+                MaxValue =5;
+                break;
+            case ChengJiuType.ChengJiuType_child1:
+                getT = t.BirthChildNum - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child2:
+                getT = t.ChildNum_2 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child3:
+                getT = t.ChildNum_3 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child4:
+                getT = t.ChildNum_4 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child5:
+                getT = t.ChildNum_5 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child6:
+                getT = t.ChildNum_6 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child7:
+                getT = t.ChildNum_7 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_child8:
+                getT = t.ChildNum_8 - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan1:
+                getT = t.LingYangChildNum - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan5:
+                getT = t.LingYangChildNum - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan20:
+                getT = t.LingYangChildNum - curDefaultValue;
+                MaxValue = 20;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan50:
+                getT = t.LingYangChildNum - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.ChengJiuType_lingyan100:
+                getT = t.LingYangChildNum - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.ChengJiuType_paobu:
+                getT = t.PaoBuMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xiangqi:
+                getT = t.XiangQiMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_weiqi:
+                getT = t.WeiQiMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_wushu:
+                getT = t.WuShuMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_pingping:
+                getT = t.PingPingMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_yujia:
+                getT = t.YuJiaMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_puke:
+                getT = t.PuKeMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_majiang:
+                getT = t.MaJiangMaxCount - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_produce1:
+                getT = t.ProduceSize - curDefaultValue;
+                MaxValue =1;
+                break;
+            case ChengJiuType.ChengJiuType_produce5:
+                getT = t.ProduceSize - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.ChengJiuType_produce10:
+                getT = t.ProduceSize - curDefaultValue;
+                MaxValue = 10;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuiping:
+                getT = t.XingZuoCount_shuiping-curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuangyu:
+                getT = t.XingZuoCount_shuangyu - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_baiyang:
+                getT = t.XingZuoCount_baiyang - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_jinniu:
+                getT = t.XingZuoCount_jinniu - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shuangzi:
+                getT = t.XingZuoCount_shuangzi - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_juxie:
+                getT = t.XingZuoCount_juxie - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_shizi:
+                getT = t.XingZuoCount_shizi - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_chunv:
+                getT = t.XingZuoCount_chunv - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_tiancheng:
+                getT = t.XingZuoCount_tiancheng - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_tianxie:
+                getT = t.XingZuoCount_tianxie - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_sheshou:
+                getT = t.XingZuoCount_sheshou - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_xingzuo_mojie:
+                getT = t.XingZuoCount_mojie - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_0:
+                getT = t.ShenShouAttact - curDefaultValue;
+                MaxValue = 1;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_5:
+                getT = t.ShenShouAttact - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.ChengJiuType_shenshouatt_30:
+                getT = t.ShenShouAttact - curDefaultValue;
+                MaxValue = 30;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_5:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 5;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_10:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 10;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_20:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 20;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_50:
+                getT= t.LianYao - curDefaultValue;
+                MaxValue = 50;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_100:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 100;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_200:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 200;
+                break;
+            case ChengJiuType.ChengJiuType_lianhua_255:
+                getT = t.LianYao - curDefaultValue;
+                MaxValue = 255;
+                break;
+            case ChengJiuType.ChengJiuType_all:
+
+                getT = 0;
+                MaxValue = 1;
+                break;
+        }
+        cur = getT;
+        max = MaxValue;
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenvaDex.Union
+{
+	public enum ABUUserInfoGender
+	{
+		ABUUserInfoGenderFemale,
+		ABUUserInfoGenderMale
+	}
+}

@@ -1,0 +1,10 @@
+namespace FenvaDex.Union
+{
+	public enum LGScreenRecordOperate
+	{
+		START,
+		PAUSE,
+		RESUME,
+		STOP
+	}
+}
