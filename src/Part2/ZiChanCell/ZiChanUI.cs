@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Game;
 
 public class ZiChanUI : MonoBehaviour,IUIManager
 {
@@ -134,11 +133,11 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
         if (curZiChanType == 0)
         {
-            isget = GameDataManager.IsGetCar(curclickIndex);
+            isget = Game.GameDataManager.IsGetCar(curclickIndex);
         }
         else
         {
-            isget = GameDataManager.IsGetShaTan(curclickIndex);
+            isget = Game.GameDataManager.IsGetShaTan(curclickIndex);
         }
 
         if (isget && type == 0)
@@ -187,22 +186,22 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
     void UpdateCarInfo()
     {
-        int tsize = GameDataManager.GetTotalCarSize();
+        int tsize = Game.GameDataManager.GetTotalCarSize();
         carInfoText.text = string.Format(LgManager.GetLgById(255),tsize,carlist.Length);
         for (int i = 0; i < carlist.Length; i++)
         {
-            carlist[i].IsGet = GameDataManager.IsGetCar(i);
+            carlist[i].IsGet = Game.GameDataManager.IsGetCar(i);
             carlist[i].UpdateInfo();
         }
     }
 
     void UpdateShatanInfo()
     {
-        int tsize = GameDataManager.GetTotalShaTanSize();
+        int tsize = Game.GameDataManager.GetTotalShaTanSize();
         shaTanInfoText.text = string.Format(LgManager.GetLgById(256), tsize, shatanlist.Length);
         for (int i = 0; i < shatanlist.Length; i++)
         {
-            shatanlist[i].IsGet = GameDataManager.IsGetShaTan(i);
+            shatanlist[i].IsGet = Game.GameDataManager.IsGetShaTan(i);
             shatanlist[i].UpdateInfo();
         }
     }

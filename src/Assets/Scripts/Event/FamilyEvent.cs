@@ -183,7 +183,7 @@ public class BitrhChildEvent : GameEvent
         if (targetId == self.PeoPleID)
         {
             str___0 = string.Format(LgManager.GetLgById(231), birthtime, childlist.Count);
-            ChengHuType type = self.GetTeSuGuanXi(lover);
+            ChengHuType type = PeopleInfoEnum.GetTeSuGuanXi(self, lover);
             if (type == ChengHuType.ChengHuType_null)
             {
                 str___2 = string.Format(LgManager.GetLgById(289), target.GetName());
@@ -197,7 +197,7 @@ public class BitrhChildEvent : GameEvent
         else
         {
             str___0 = string.Format(LgManager.GetLgById(232), birthtime, target.GetName(), childlist.Count);
-            ChengHuType type = self.GetTeSuGuanXi(target);
+            ChengHuType type = PeopleInfoEnum.GetTeSuGuanXi(self, target);
             str___2 = string.Format(LgManager.GetLgById(289), PeopleInfoEnum.GetChengHu(type));
 
         }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Game;
 using System.Xml;
 
 //每个宠物的类
@@ -132,7 +131,7 @@ public class PetsInfo : CellDataInfo
     //年龄
     public int Age()
     {
-        return Age2(GameDataManager.Day);
+        return Age2(Game.GameDataManager.Day);
     }
 
     //根据指定时间计算出年龄
@@ -325,7 +324,7 @@ public class PetsInfo : CellDataInfo
     {
         long baseprice = 10;
         int brith = this.DateOfBirth;
-        int cur = GameDataManager.Day;
+        int cur = Game.GameDataManager.Day;
         int dayprice = (cur - brith);
         switch (this.Petstype)
         {
@@ -585,7 +584,7 @@ public class PetsInfo : CellDataInfo
                            float pjk = UnityEngine.Random.Range(3, 7) + ss / 60;
 
                            string des = string.Format(LgManager.GetLgById(486),GetName(), pjk); //快要死了，健康值-X
-                           GameDataManager.AddReport(des, 0);
+                           Game.GameDataManager.AddReport(des, 0);
 
                            AddPetsAttr(PetsAttr.PetsAttr_jk, -pjk); //以每次3-7，随着时间流逝快要死，健康值越来越快，越来变快往下掉
 

@@ -1,7 +1,6 @@
 using BigInteger2;
 using System.Collections.Generic;
 using UnityEngine;
-using Game;
 using System.Xml;
 
 
@@ -66,7 +65,7 @@ public class ProduceInfo : CellDataInfo
         int day = GetUpGradeCD();
         day = (int)(timerate * day);
         day = Mathf.Max(1, day);
-        this.upgradeEndTime = GameDataManager.Day + day - 1;
+        this.upgradeEndTime = Game.GameDataManager.Day + day - 1;
     }
 
     //获取升级到最大等级需要多少天
@@ -157,7 +156,7 @@ public class ProduceInfo : CellDataInfo
         //收入
         if (IsUnLock)
         {
-            PeopleInfo info = GameDataManager.GetSelfInfo();
+            PeopleInfo info = Game.GameDataManager.GetSelfInfo();
             if (PeopleInfo.IsCanUse(info))
             {
                 BigInteger money = this.GetProfitMoney();
@@ -177,7 +176,7 @@ public class ProduceInfo : CellDataInfo
         //检测是否要升级了
         if (0 < this.upgradeEndTime)
         {
-            int day = GameDataManager.Day;
+            int day = Game.GameDataManager.Day;
             int over = this.upgradeEndTime - day;
             if (over <= 0)
             {
@@ -191,7 +190,7 @@ public class ProduceInfo : CellDataInfo
     //取得升级剩余时间；
     public int GetUpgradeTime()
     {
-        int day = GameDataManager.Day;
+        int day = Game.GameDataManager.Day;
         int over = this.upgradeEndTime - day;
         if (over <= 0)
         {
@@ -204,7 +203,7 @@ public class ProduceInfo : CellDataInfo
     //取得升级状态是否完成了
     public bool IsUpgradeFinish()
     {
-        int day = GameDataManager.Day;
+        int day = Game.GameDataManager.Day;
         int over = this.upgradeEndTime - day;
         if (over <= 0)
         {

@@ -16,7 +16,7 @@ public class LogTextUI : MonoBehaviour, IUIManager
         Hide();
     }
 
-    public void Show(string des,LogType type)
+    public void Show(string des,LogType type = LogType.LogType_good)
     {
         desText.text = des;
         if (LogType.LogType_good == type)

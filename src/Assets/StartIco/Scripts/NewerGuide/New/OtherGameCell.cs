@@ -1,4 +1,4 @@
-using UnityEngine; using System; using System.Collections.Generic; using System.Collections; using System.Text; using System.IO; using LitJson; using UnityEngine.UI;
+using UnityEngine; using System; using System.Collections.Generic; using System.Collections; using System.Text; using System.IO; using UnityEngine.UI;
 
 public class OtherGameCell : MonoBehaviour
 {

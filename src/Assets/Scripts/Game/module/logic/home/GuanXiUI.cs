@@ -127,7 +127,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 					// 没有上学
 					if(flag){
 						if (!pinfo1.IsFinishLearn && pinfo1.GetSchoolInfo ().SchoolType == SchoolType.School_null
-						    && pinfo1.XueLi < XUELI_TYPE.XUELI_XiaoXue) {
+						    && pinfo1.XueLi < XueLiType.XueLi_xiaoxue) {
 							
 						}
 						else{
@@ -342,7 +342,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				info1.btnTitle [2] = LgManager.GetLgById (455);
 				index = 3;
 			}
-			if(selDateInfo.XueLi < XUELI_TYPE.XUELI_XiaoXue){
+			if(selDateInfo.XueLi < XueLiType.XueLi_xiaoxue){
 				info1.btnTitle [index] = LgManager.GetLgById (241);
 			}
 			info1.onClickEvent = DateBoxClick;
