@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NetWorkTime : MonoBehaviour
+{
+    public NetWorkTimeDelegate onNetWorkTimeDelCallBack;
+
+    public void InitTime()
+    {
+    }
+}

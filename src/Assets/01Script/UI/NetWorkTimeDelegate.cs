@@ -1,0 +1,4 @@
+/// <summary>
+/// 获取网络时间回调
+/// </summary>
+public delegate void NetWorkTimeDelegate(TimeState state);

@@ -1,0 +1,7 @@
+public static class Tips
+{
+    public static string GetTips()
+    {
+        return string.Empty;
+    }
+}

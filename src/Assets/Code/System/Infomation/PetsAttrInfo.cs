@@ -1,0 +1,8 @@
+/// <summary>
+/// 宠物属性变化
+/// </summary>
+public class PetsAttrInfo
+{
+    public PetsAttr peoAttr;
+    public float num;
+}

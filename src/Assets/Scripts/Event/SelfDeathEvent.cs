@@ -1,0 +1,6 @@
+public class SelfDeathEvent : GameEvent
+{
+    public SelfDeathEvent()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// 输入框回调
+/// </summary>
+public delegate int InputInfoBoxDelegate(int type, string input);

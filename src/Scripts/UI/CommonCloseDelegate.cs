@@ -1,0 +1,4 @@
+/// <summary>
+/// 界面关闭/刷新回调
+/// </summary>
+public delegate void CommonCloseDelegate(int type);

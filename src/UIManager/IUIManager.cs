@@ -1,0 +1,9 @@
+/// <summary>
+/// 界面接口
+/// </summary>
+public interface IUIManager
+{
+    void Init();
+    void Show();
+    void Hide();
+}

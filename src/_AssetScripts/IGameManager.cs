@@ -1,0 +1,7 @@
+/// <summary>
+/// 管理器接口
+/// </summary>
+public interface IGameManager
+{
+    void InitInfo();
+}
