@@ -1,0 +1,119 @@
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class GlobaleDataTests
+{
+    // 日历: 生日的季度、月份和年龄都按 360 天一年、90 天一季度算，第1天是1月1日
+    [Fact]
+    public void BirthQuarterAndAgeAcrossQuarterAndYearEnd()
+    {
+        PeopleInfo q1end = new PeopleInfo();
+        q1end.DateOfBirth = 90;
+        PeopleInfo q2begin = new PeopleInfo();
+        q2begin.DateOfBirth = 91;
+        PeopleInfo yearend = new PeopleInfo();
+        yearend.DateOfBirth = 360;
+        PeopleInfo yearbegin = new PeopleInfo();
+        yearbegin.DateOfBirth = 361;
+
+        Assert.True(q1end.IsThisJiDuBirth(1));
+        Assert.Equal(3, q1end.BirthMonth());
+        Assert.True(q2begin.IsThisJiDuBirth(2));
+        Assert.Equal(4, q2begin.BirthMonth());
+        Assert.True(yearend.IsThisJiDuBirth(4));
+        Assert.Equal(12, yearend.BirthMonth());
+        Assert.True(yearbegin.IsThisJiDuBirth(1));
+        Assert.Equal(1, yearbegin.BirthMonth());
+
+        Assert.Equal(0, yearend.Age2(360 + 359));
+        Assert.Equal(1, yearend.Age2(360 + 360));
+    }
+
+    // 新的人生从出生季度的第一天开始，年份是 GetBeginYear
+    [Fact]
+    public void NewLifeBeginsOnFirstDayOfBirthQuarter()
+    {
+        TestGame.NewLife();
+        TimeInfo now = Game.GameDataManager.GetTimeInfo();
+        TimeInfo birth = Game.GameDataManager.GetSelfInfo().GetBirthInfo();
+        Assert.Equal(GlobaleData.GetBeginYear(), now.year);
+        Assert.Equal(now.year, birth.year);
+        Assert.Equal(now.jidu, birth.jidu);
+    }
+
+    // 成就存档: DES 加密、交错字符、MD5 尾巴；改过的存档不读
+    [Fact]
+    public void AchievementFileReadsBackAndRefusesEdits()
+    {
+        TestGame.Start();
+        ChengJiuManager cj = Game.GameDataManager.ChengJiuM;
+        cj.WorkCount += 3;
+        cj.MarryCount += 2;
+        cj.Save();
+
+        ChengJiuManager back = new ChengJiuManager();
+        back.Open();
+        Assert.Equal(cj.WorkCount, back.WorkCount);
+        Assert.Equal(cj.MarryCount, back.MarryCount);
+
+        string path = Application.persistentDataPath + "/sims_chengjiu.xml";
+        string plain = Decode(File.ReadAllText(path));
+        Assert.Contains("官方QQ群", plain);
+        plain = plain.Replace("WorkCount=\"" + cj.WorkCount + "\"", "WorkCount=\"99999\"");
+        File.WriteAllText(path, Encode(plain));
+
+        ChengJiuManager edited = new ChengJiuManager();
+        edited.Open();
+        Assert.Equal(edited.GetDefaultValue(), edited.WorkCount);
+    }
+
+    // 激活码: 设置里的机器码工具给出的串和机器码本身都不能通过
+    [Fact]
+    public void RemoveAdsKeyIsRefused()
+    {
+        Game game = TestGame.Start();
+        ChengJiuManager cj = Game.GameDataManager.ChengJiuM;
+        SetUI set = game.SetUI;
+        set.transform.Find("cdkInputfield").GetComponent<InputField>().text = "cdk" + cj.GetKeyStr();
+        set.CDKSureClick();
+        string shown = set.transform.Find("cdkText").GetComponent<Text>().text;
+        Assert.NotEqual("error", shown);
+
+        RemoveadsUI ui = game.RemoveadsUI;
+        Text log = game.LogTextUI.transform.Find("des").GetComponent<Text>();
+        foreach (string key in new string[] { shown, shown.Replace("-", string.Empty), cj.GetKeyStr() })
+        {
+            ui.transform.Find("plane/inputNode/InputField").GetComponent<InputField>().text = key;
+            ui.BtnClickEvent(0);
+            Assert.Equal("激活码错误！", log.text);
+            Assert.Equal(string.Empty, cj.GetCDKey());
+        }
+    }
+
+    // 存档文件: Base64 (长度为偶数) 的偶数位在前、奇数位在后
+    static string Decode(string file)
+    {
+        int half = file.Length / 2;
+        StringBuilder sb = new StringBuilder();
+        for (int i = 0; i < half; i++)
+        {
+            sb.Append(file[i]).Append(file[i + half]);
+        }
+        return StrHadle.DecryptDES(sb.ToString(), GlobaleData.GetFileKey());
+    }
+
+    static string Encode(string plain)
+    {
+        string s = StrHadle.EncryptDES(plain, GlobaleData.GetFileKey());
+        StringBuilder even = new StringBuilder();
+        StringBuilder odd = new StringBuilder();
+        for (int i = 0; i < s.Length; i++)
+        {
+            (i % 2 == 0 ? even : odd).Append(s[i]);
+        }
+        return even.ToString() + odd.ToString();
+    }
+}
