@@ -87,7 +87,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
             var info = LgManager.GetCarInfo(cell.KeyIndex);
             curCarInfo = info;
             title = info.name;
-            format = LgManager.GetLgById(253) + ":" + GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
+            format = LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
             des = info.des + "\n>>>" + format + "<<<";
             isget = Game.GameDataManager.IsGetCar(cell.KeyIndex);
         }
@@ -96,7 +96,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
             var info = LgManager.GetShaTaninfo(cell.KeyIndex);
             curShanCanInfo = info;
             title = info.name;
-            format = LgManager.GetLgById(253) + ":" +GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
+            format = LgManager.GetLgById(595) + ":" +GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
             des = info.des + "\n>>>" + format + "<<<";
             isget = Game.GameDataManager.IsGetShaTan(cell.KeyIndex);
         }
@@ -112,7 +112,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
         }
         else
         {
-            popinfo.btnTitle[0] = LgManager.GetLgById(254);
+            popinfo.btnTitle[0] = LgManager.GetLgById(596);
             popinfo.isShowClose = true;
         }
         popinfo.isShowMoney = true;
@@ -187,7 +187,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
     void UpdateCarInfo()
     {
         int tsize = Game.GameDataManager.GetTotalCarSize();
-        carInfoText.text = string.Format(LgManager.GetLgById(255),tsize,carlist.Length);
+        carInfoText.text = string.Format(LgManager.GetLgById(597),tsize,carlist.Length);
         for (int i = 0; i < carlist.Length; i++)
         {
             carlist[i].IsGet = Game.GameDataManager.IsGetCar(i);

@@ -1,102 +1,1174 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 多语言文本：界面文字、事件描述、汽车和沙滩别墅
+/// </summary>
 public static class LgManager
 {
+    //界面文字，按编号
+    static Dictionary<int, string> lgtext_en = new Dictionary<int, string>()
+    {
+        { 4, "Age" },
+        { 5, "Sex" },
+        { 10, "OK" },
+        { 11, "Cancel" },
+        { 13, "{0}{1}" },
+        { 14, "(Paid from your own savings)" },
+        { 16, "Notice" },
+        { 19, "{1}/{2}/{0}" },
+        { 20, "{0}/{1}" },
+        { 21, "Parents' spending this quarter" },
+        { 22, "Parents' income this quarter" },
+        { 23, "Income this quarter" },
+        { 24, "Spending this quarter" },
+        { 25, "Balance this quarter" },
+        { 26, "Family balance this quarter" },
+        { 27, "Name" },
+        { 28, "Stamina" },
+        { 29, "Savings" },
+        { 30, "Family savings" },
+        { 32, "Children" },
+        { 33, "{1}/{2}/{0}" },
+        { 34, "Birth" },
+        { 35, "Full-month party" },
+        { 36, "{0} summary" },
+        { 37, "Happy birthday!" },
+        { 38, "Dad's birthday" },
+        { 39, "Mom's birthday" },
+        { 41, "Your birthday" },
+        { 42, "I don't want to go" },
+        { 47, "Go with Mom and Dad" },
+        { 48, "Go by myself" },
+        { 64, "Tips" },
+        { 69, "You can't buy this yet" },
+        { 71, "School" },
+        { 74, "Go to school" },
+        { 75, "Graduation" },
+        { 76, "Apply to be a {0} with wages of {1}? It costs {2} stamina." },
+        { 77, "Congratulations! You were hired as a {0} with wages of {1}." },
+        { 78, "Sorry, you were not hired." },
+        { 82, "Job openings" },
+        { 83, "Position" },
+        { 84, "Wages" },
+        { 87, "Money" },
+        { 93, "Resign" },
+        { 94, "Not now" },
+        { 95, "You resigned from your job as {0}." },
+        { 97, "You will have to find a new job" },
+        { 98, "Education" },
+        { 99, "Occupation" },
+        { 100, "Affection" },
+        { 101, "A date with {0} costs {1} and {2} stamina." },
+        { 102, "Date" },
+        { 103, "Be intimate" },
+        { 104, "Confess" },
+        { 105, "Propose" },
+        { 110, "Pocket money" },
+        { 111, "Thank you, {0}!" },
+        { 112, "Grab it" },
+        { 113, "Let them have it" },
+        { 114, "Tell Mom and Dad" },
+        { 115, "Play together" },
+        { 116, "Make peace" },
+        { 117, "Tell a joke" },
+        { 118, "Join the quarrel" },
+        { 119, "Knowledge" },
+        { 120, "{0} days left" },
+        { 122, " days" },
+        { 123, "My job" },
+        { 127, "Birthday" },
+        { 143, "This quarter's schooling is over." },
+        { 144, "School report" },
+        { 145, "Keep it up" },
+        { 146, "Watch an ad to refresh the job openings." },
+        { 147, "Requirements" },
+        { 148, "None" },
+        { 149, "You don't meet the requirements for this job." },
+        { 150, "Employed for" },
+        { 151, "You were promoted! As {0} your wages rose from {1} to {2}." },
+        { 152, "Your boss is pleased with you." },
+        { 158, "A date with your {0} costs {1} and {2} stamina." },
+        { 159, "Divorce" },
+        { 160, "Break up" },
+        { 161, "Confession accepted" },
+        { 162, "Confession turned down" },
+        { 163, "You and {0} are now a couple." },
+        { 164, "{0} turned you down." },
+        { 165, "Wonderful" },
+        { 166, "Oh well" },
+        { 169, "You can confess once affection reaches {0}" },
+        { 170, "You and {0} had a lovely date. Affection +{1}" },
+        { 171, "You and {0} spent an intimate time together. (Pregnancy chance {1}%) Affection +{2}" },
+        { 172, "Do you really want to divorce {0}?" },
+        { 173, "Parting ways" },
+        { 174, "You divorced your {0} {1}." },
+        { 175, "You already have a {0}" },
+        { 176, "Proposing to {0} will cost {1}. Go ahead?" },
+        { 177, "{0} said yes! You are married!" },
+        { 178, "{0} turned down your proposal." },
+        { 179, "Do you really want to break up with {0}?" },
+        { 180, "You broke up with {0}." },
+        { 181, "{0} refused to break up, and you had a big fight." },
+        { 187, "Sigh" },
+        { 189, "What would you like to do for your {0}? (Each action costs {1} stamina)" },
+        { 190, "What would you like to do for {0}? (Each action costs {1} stamina)" },
+        { 191, "Parents" },
+        { 192, "Children" },
+        { 193, "Care" },
+        { 194, "Give money" },
+        { 195, "Educate" },
+        { 196, "Give pocket money" },
+        { 197, "You gave your parents some money." },
+        { 198, "Your {0} accepted the {1} you gave." },
+        { 199, "You chatted with your parents and asked after their health." },
+        { 200, "You gave {0} {1} of pocket money." },
+        { 201, "You patiently helped your child study." },
+        { 202, "Level" },
+        { 203, "Researching {0} costs {1} and takes {2}." },
+        { 205, "Research" },
+        { 206, "Researching" },
+        { 207, "Research is in progress, please wait." },
+        { 220, "What would you like to do for your {0}? (Each action costs {1} stamina)" },
+        { 221, "You cooked a lovely dinner for your spouse." },
+        { 222, "You went for a walk together and talked from the heart." },
+        { 223, "You gave your spouse a bunch of flowers." },
+        { 224, "You are pregnant with {0}'s child!" },
+        { 225, "{0} is pregnant with your child!" },
+        { 226, "Not this time" },
+        { 227, "Keep the baby" },
+        { 228, "Pregnant" },
+        { 229, "The operation cost {0}." },
+        { 230, "Ending the pregnancy" },
+        { 231, "{0}You gave birth to {1} baby(ies)!" },
+        { 232, "{0}{1} gave birth to {2} baby(ies)!" },
+        { 234, "Your family has grown!" },
+        { 235, "See the babies" },
+        { 236, "A new baby" },
+        { 237, "Cost" },
+        { 241, "School" },
+        { 242, "{0} is studying at {1} and will graduate on {2}." },
+        { 243, "Children can start school at {0}" },
+        { 244, "Your child {0} has graduated." },
+        { 245, "Graduation" },
+        { 246, "Your child {0} has started school." },
+        { 247, "Ask for pocket money" },
+        { 248, "Your {0} gave you {1} of pocket money." },
+        { 249, "Your {0} gave you no pocket money and told you off instead." },
+        { 250, "You don't have a job yet" },
+        { 251, "You are {0} now, a grown-up! Your parents have set aside {1} as a coming-of-age gift." },
+        { 252, "Coming of age" },
+        { 253, "You must both be at least {0} to propose" },
+        { 254, "From the age of {0} you can date and marry." },
+        { 255, "Children under {0} can be looked after by a nanny." },
+        { 256, "Beach houses: {0}/{1}" },
+        { 257, "Your parents are gone; from now on you are on your own." },
+        { 258, "Owned" },
+        { 272, "New life" },
+        { 273, "Inherit" },
+        { 274, "Revive" },
+        { 276, "Your life has come to an end.\nNew life: start a brand-new life\nInherit: a child carries on the family\nRevive: watch an ad to come back once" },
+        { 277, "The end of a life" },
+        { 278, "You have no children" },
+        { 279, "Choose an heir" },
+        { 280, "{0} will inherit {1}." },
+        { 281, "This child has passed away." },
+        { 282, "Watch an ad to start a brand-new life. This family's records will be cleared." },
+        { 283, "Watch an ad to revive. Each life can be revived only once." },
+        { 284, "Rest in peace" },
+        { 285, "Survived: {0}  Died: {1}" },
+        { 286, "{0} is pregnant with your child. You can't do this now!" },
+        { 287, "You are pregnant with {0}'s child. You can't do this now!" },
+        { 288, "That's you" },
+        { 289, "The child's other parent: {0}" },
+        { 290, "You worked hard and learned a lot." },
+        { 291, "You can't be promoted yet" },
+        { 292, "Promotion" },
+        { 293, "Great" },
+        { 294, "You already have a job. Resign first" },
+        { 298, "Your parents married on {0}." },
+        { 299, "{0} has retired." },
+        { 300, "Retirement" },
+        { 301, "You don't have enough money." },
+        { 302, "What would you like to do with your {0}? (Each action costs {1} stamina)" },
+        { 303, "Play" },
+        { 304, "Borrow money" },
+        { 305, "You had a great time with {0}." },
+        { 306, "You had a quarrel with {0}." },
+        { 307, "You don't have enough money." },
+        { 308, "{0} lent you some money." },
+        { 309, "{0} won't lend you any money." },
+        { 310, "Adopting {0} costs {1} stamina." },
+        { 311, "Adopt" },
+        { 312, "Watch an ad to refresh the adoption list." },
+        { 313, "Requirements: age ≥ {0}  morality ≥ {1}  health ≥ {2}  wages ≥ {3}" },
+        { 314, "You are too young" },
+        { 315, "Your morality is too low" },
+        { 316, "Your health is too low" },
+        { 317, "Your wages are too low" },
+        { 318, "You adopted {0}." },
+        { 319, "You renamed {0} to {1}." },
+        { 320, "Name changed" },
+        { 327, "Your child {0} has a {1}: {2}." },
+        { 328, "Give your blessing" },
+        { 329, "Object" },
+        { 330, "Take a look" },
+        { 331, "You gave {0} and {1} your blessing." },
+        { 332, "Because you objected, {0} and {1} broke up." },
+        { 333, "Your child and their partner" },
+        { 334, "Your child {0} married {1}!" },
+        { 335, "Congratulations" },
+        { 336, "Wedding" },
+        { 337, "Your child is in love" },
+        { 340, "You are getting old and your health is failing. (Health -{0})" },
+        { 344, "By some miracle you came back to life!" },
+        { 345, "{0} has taken over the family. A new life begins." },
+        { 346, "Star sign" },
+        { 347, "Players" },
+        { 348, "You practised {0}. Experience +{1}" },
+        { 349, "Congratulations! You reached {0}" },
+        { 350, "\nYou won {0}." },
+        { 351, "\nYou lost {0}." },
+        { 352, "\nYour life was extended by {0} months." },
+        { 353, "Where will you try your luck?\nParty: {0}\nBar: {1}\nStreet: {2}\n(Costs {3} stamina)" },
+        { 354, "Go to a party" },
+        { 355, "Go to a bar" },
+        { 356, "Walk the streets" },
+        { 357, "Chance encounter" },
+        { 358, "View profile" },
+        { 359, "Say hello" },
+        { 360, "Walk away" },
+        { 361, "You walked the streets for ages but met no one special." },
+        { 362, "Someone brushed past you in the street and looked back at you." },
+        { 363, "You sat in the bar all night, but nobody came to talk." },
+        { 364, "In the bar you noticed someone smiling at you." },
+        { 365, "The party was lively, but nobody caught your eye." },
+        { 366, "At the party someone started chatting with you." },
+        { 367, "Profile" },
+        { 368, "You got to know {0}, who is now on your dating list." },
+        { 369, "{0} passed away on {1}." },
+        { 372, "Unlock {0}" },
+        { 373, "Unlocking {0} costs {1}. Go ahead?" },
+        { 374, "{0} unlocked!" },
+        { 375, "Half price (ad)" },
+        { 376, "Research" },
+        { 377, "Requirements" },
+        { 378, "Profit" },
+        { 379, "mo" },
+        { 380, "Upgrade" },
+        { 381, "Upgrading" },
+        { 382, "An upgrade is in progress, please wait." },
+        { 383, "Half price (ad)" },
+        { 384, "Upgrade" },
+        { 385, "Upgrading {0} costs {1} and takes {2}." },
+        { 386, "You don't meet the requirements." },
+        { 390, "Lifespan" },
+        { 394, "The ad failed to play. Please try again later." },
+        { 411, "{0} isn't in the mood today. Affection -{1}" },
+        { 412, "{0} pushed you away. Affection -{1}" },
+        { 415, "Adoption fee: {0}" },
+        { 421, "Watch an ad to claim" },
+        { 424, "{0} refused the divorce." },
+        { 425, "Do you really want to end this life? (You must be at least {0})" },
+        { 426, "You are too young to end this life." },
+        { 427, "You must be at least {0} to do this" },
+        { 433, "Year {0}, {1}" },
+        { 434, "Parents" },
+        { 435, "Spouse" },
+        { 441, "Genes" },
+        { 442, "None" },
+        { 444, "Abnormal data detected. The game will now close. For help, contact the official QQ group: {0}" },
+        { 445, "Quit game" },
+        { 451, "Cut ties" },
+        { 452, "Do you really want to cut ties with {0}?" },
+        { 453, "Family history: {0} years, {1} generations, {2} people" },
+        { 454, "Please wait a moment and try again." },
+        { 455, "Nanny" },
+        { 456, "Choose a nanny to help your child grow up.\nMonthly cost: basic {0}, skilled {1}, senior {2}, gold {3}" },
+        { 457, "Basic " },
+        { 458, "Skilled " },
+        { 459, "Senior " },
+        { 460, "Gold " },
+        { 461, "Change nanny" },
+        { 462, "You have hired a {0}nanny at {1} a month." },
+        { 463, "Dismiss the nanny" },
+        { 464, "Nanny hired" },
+        { 465, "Nanny dismissed" },
+        { 466, "You ran out of money, and {0}'s nanny left." },
+        { 467, "Game saved" },
+        { 468, "Saving failed" },
+        { 469, "Pet market" },
+        { 470, "You don't have any pets yet" },
+        { 471, "My pets" },
+        { 472, "Watch an ad to refresh the pet market." },
+        { 473, "Buying {0} costs {1}. Go ahead?" },
+        { 474, "You bought {0}." },
+        { 476, "Sell {0} for {1}?" },
+        { 478, "Sell" },
+        { 479, "Sold" },
+        { 480, "You played with {0} for a while." },
+        { 481, "Pet" },
+        { 482, "You" },
+        { 483, " days" },
+        { 484, "Bought for" },
+        { 485, "Sells for" },
+        { 486, "{0} is getting old and weaker. (Health -{1})" },
+        { 487, "{0} has left you for good." },
+        { 488, "Bury" },
+        { 489, "The ad did not finish, so there is no reward." },
+        { 490, "Could not get the network time. Please check your connection and try again." },
+        { 491, "Retry" },
+        { 492, "VIP perks\nPregnancy chance +{0}%\nSports experience +{1}\nAd-free times per day: {2}\nPerfect-baby chance +{3}\nStamina +{4}\nPet ascension rate +{5}%\nPet refining rate +{6}%\nPet companionship bonus +{7}" },
+        { 493, "Each ad watched gives {0} VIP experience, up to {1} times a day" },
+        { 494, "Signing in every day also gives VIP experience" },
+        { 495, "You have already signed in today" },
+        { 496, "No more ads today" },
+        { 497, "Congratulations! Your VIP level is now {0}!" },
+        { 498, "VIP experience" },
+        { 499, "Signed in" },
+        { 500, "Signed in with double rewards!" },
+        { 501, "Watch an ad: rewards ×{0}" },
+        { 502, "{0} failed its ascension. Try again?" },
+        { 503, "{0} ascended and became a divine beast!{1}" },
+        { 504, "Try again" },
+        { 505, "It can't ascend yet" },
+        { 506, "{0} has a {1}% chance to ascend. Begin?" },
+        { 507, "Ascend" },
+        { 508, "{0} failed its ascension again." },
+        { 512, "Refining {0} costs {1}, with a {2}% chance of success." },
+        { 513, "Refining succeeded! Your life was extended by {0} months!" },
+        { 514, "Refining {0} failed." },
+        { 515, "Only a pet that has ascended can be refined" },
+        { 516, "Refine" },
+        { 519, "Start game" },
+        { 520, "New life" },
+        { 521, "Achievements" },
+        { 522, "Sign in" },
+        { 523, "Rebirth" },
+        { 524, "Family tree" },
+        { 525, "Family" },
+        { 526, "Sports" },
+        { 527, "Dating" },
+        { 528, "Work" },
+        { 529, "Pets" },
+        { 530, "Assets" },
+        { 531, "Business" },
+        { 532, "Genes" },
+        { 533, "Adoption" },
+        { 534, "Biographies" },
+        { 535, "Next quarter" },
+        { 536, "Back" },
+        { 537, "Family tree" },
+        { 538, "Every generation of your family is recorded here." },
+        { 539, "Family" },
+        { 540, "Not in school" },
+        { 541, "No nanny" },
+        { 542, "Sports" },
+        { 543, "Regular exercise keeps you fit and raises your attributes." },
+        { 546, "Dating" },
+        { 547, "Go out and meet someone" },
+        { 548, "Jobs" },
+        { 549, "My job" },
+        { 550, "Pet market" },
+        { 551, "My pets" },
+        { 552, "Ascend" },
+        { 553, "Refine" },
+        { 554, "Sell" },
+        { 555, "Pets keep you company; a pet that ascends can be refined to extend your life." },
+        { 558, "Business" },
+        { 559, "Invest in a business and earn a steady income every month." },
+        { 560, "Genes" },
+        { 561, "Research genes so your descendants are born better." },
+        { 562, "Adoption" },
+        { 563, "Adopt a child and give them a warm home." },
+        { 564, "A new life" },
+        { 565, "Reroll" },
+        { 566, "Start life" },
+        { 567, "Daily sign-in" },
+        { 568, "Sign in every day to collect money and VIP experience." },
+        { 569, "Sign in" },
+        { 572, "Name" },
+        { 573, "Enter a name" },
+        { 574, "Father's surname" },
+        { 575, "Mother's surname" },
+        { 577, "Give your pet a name" },
+        { 578, "Settings" },
+        { 579, "End this life" },
+        { 580, "Save game" },
+        { 581, "Auto-save" },
+        { 582, "When on, the game is saved every quarter" },
+        { 583, "Unlock eye-care mode" },
+        { 584, "Eye-care mode" },
+        { 585, "Version" },
+        { 586, "VIP" },
+        { 587, "Watching ads and signing in daily raise your VIP level for more perks." },
+        { 588, "Watch ads" },
+        { 589, "Signed in today" },
+        { 591, "Recommended game" },
+        { 592, "Get the ad-free edition" },
+        { 593, "Want to play without ads?" },
+        { 594, "Resets daily at midnight" },
+        { 595, "Price" },
+        { 596, "Buy" },
+        { 597, "Cars: {0}/{1}" },
+    };
+    static Dictionary<int, string> lgtext_cn = new Dictionary<int, string>()
+    {
+        { 4, "年龄" },
+        { 5, "性别" },
+        { 10, "确定" },
+        { 11, "取消" },
+        { 13, "{0}{1}" },
+        { 14, "（使用个人存款支付）" },
+        { 16, "提示" },
+        { 19, "{0}年{1}月{2}日" },
+        { 20, "{0}月{1}日" },
+        { 21, "父母本季度支出" },
+        { 22, "父母本季度收入" },
+        { 23, "本季度收入" },
+        { 24, "本季度支出" },
+        { 25, "本季度结余" },
+        { 26, "家庭本季度结余" },
+        { 27, "姓名" },
+        { 28, "体力" },
+        { 29, "存款" },
+        { 30, "家庭存款" },
+        { 32, "子女" },
+        { 33, "{0}年{1}月{2}日" },
+        { 34, "出生" },
+        { 35, "满月酒" },
+        { 36, "{0}结算" },
+        { 37, "生日快乐！" },
+        { 38, "爸爸的生日" },
+        { 39, "妈妈的生日" },
+        { 41, "你的生日" },
+        { 42, "不想去" },
+        { 47, "和爸妈一起去" },
+        { 48, "自己去逛街" },
+        { 64, "小贴士" },
+        { 69, "暂时还不能购买" },
+        { 71, "学校" },
+        { 74, "去上学" },
+        { 75, "毕业" },
+        { 76, "应聘{0}，工资{1}，需要消耗{2}体力，确定吗？" },
+        { 77, "恭喜你，你被录用为{0}，工资{1}。" },
+        { 78, "很遗憾，你没有被录用。" },
+        { 82, "招聘信息" },
+        { 83, "职位" },
+        { 84, "工资" },
+        { 87, "金钱" },
+        { 93, "辞职" },
+        { 94, "再想想" },
+        { 95, "你辞去了{0}的工作。" },
+        { 97, "辞职后需要重新找工作" },
+        { 98, "学历" },
+        { 99, "职业" },
+        { 100, "好感度" },
+        { 101, "和{0}约会需要花费{1}，消耗{2}体力。" },
+        { 102, "约会" },
+        { 103, "亲密" },
+        { 104, "表白" },
+        { 105, "求婚" },
+        { 110, "零花钱" },
+        { 111, "谢谢{0}！" },
+        { 112, "抢过来" },
+        { 113, "让给TA" },
+        { 114, "告诉爸妈" },
+        { 115, "一起玩" },
+        { 116, "劝架" },
+        { 117, "讲个笑话" },
+        { 118, "一起吵" },
+        { 119, "学识" },
+        { 120, "剩余{0}天" },
+        { 122, "天" },
+        { 123, "我的工作" },
+        { 127, "生日" },
+        { 143, "这个季度的学习结束了。" },
+        { 144, "学习报告" },
+        { 145, "继续努力" },
+        { 146, "观看一段广告即可刷新招聘信息。" },
+        { 147, "要求" },
+        { 148, "暂无" },
+        { 149, "你不满足这个职位的要求。" },
+        { 150, "在职" },
+        { 151, "你升职了！{0}的工资从{1}涨到了{2}。" },
+        { 152, "老板对你的表现很满意。" },
+        { 158, "和{0}约会需要花费{1}，消耗{2}体力。" },
+        { 159, "离婚" },
+        { 160, "分手" },
+        { 161, "表白成功" },
+        { 162, "表白失败" },
+        { 163, "你和{0}成为了恋人。" },
+        { 164, "{0}拒绝了你。" },
+        { 165, "太棒了" },
+        { 166, "好吧" },
+        { 169, "好感度达到{0}才能表白" },
+        { 170, "你和{0}约会，度过了愉快的时光。好感度+{1}" },
+        { 171, "你和{0}度过了亲密的时光。（怀孕几率{1}%）好感度+{2}" },
+        { 172, "确定要和{0}离婚吗？" },
+        { 173, "分道扬镳" },
+        { 174, "你和{0}{1}离婚了。" },
+        { 175, "你已经有{0}了" },
+        { 176, "向{0}求婚需要准备{1}，确定吗？" },
+        { 177, "{0}答应了你的求婚，你们结婚了！" },
+        { 178, "{0}拒绝了你的求婚。" },
+        { 179, "确定要和{0}分手吗？" },
+        { 180, "你和{0}分手了。" },
+        { 181, "{0}不同意分手，你们大吵了一架。" },
+        { 187, "唉" },
+        { 189, "你想为{0}做些什么？（每次互动消耗{1}体力）" },
+        { 190, "你想为{0}做些什么？（每次互动消耗{1}体力）" },
+        { 191, "父母" },
+        { 192, "子女" },
+        { 193, "关心" },
+        { 194, "给钱" },
+        { 195, "教育" },
+        { 196, "给零花钱" },
+        { 197, "你孝敬了父母一些钱。" },
+        { 198, "{0}收下了你给的{1}。" },
+        { 199, "你陪父母聊了聊天，关心他们的身体。" },
+        { 200, "你给了{0}{1}零花钱。" },
+        { 201, "你耐心地辅导孩子学习。" },
+        { 202, "等级" },
+        { 203, "研究{0}需要花费{1}，耗时{2}。" },
+        { 205, "研究" },
+        { 206, "研究中" },
+        { 207, "正在研究中，请耐心等待。" },
+        { 220, "你想为{0}做些什么？（每次互动消耗{1}体力）" },
+        { 221, "你给爱人做了一顿丰盛的晚餐。" },
+        { 222, "你们一起散步，聊了很多心里话。" },
+        { 223, "你送了爱人一束鲜花。" },
+        { 224, "你怀上了{0}的孩子！" },
+        { 225, "{0}怀上了你的孩子！" },
+        { 226, "不要这个孩子" },
+        { 227, "生下来" },
+        { 228, "怀孕了" },
+        { 229, "手术花费了{0}。" },
+        { 230, "终止妊娠" },
+        { 231, "{0}你顺利生下了{1}个宝宝！" },
+        { 232, "{0}{1}顺利生下了{2}个宝宝！" },
+        { 234, "家族又添新成员了！" },
+        { 235, "查看宝宝" },
+        { 236, "喜得贵子" },
+        { 237, "花费" },
+        { 241, "上学" },
+        { 242, "{0}正在{1}上学，将于{2}毕业。" },
+        { 243, "孩子要年满{0}岁才能上学" },
+        { 244, "你的孩子{0}毕业了。" },
+        { 245, "毕业" },
+        { 246, "你的孩子{0}开学了。" },
+        { 247, "要零花钱" },
+        { 248, "{0}给了你{1}零花钱。" },
+        { 249, "{0}不但没给你零花钱，还把你说了一顿。" },
+        { 250, "你还没有工作" },
+        { 251, "你{0}岁了，长大成人了！父母为你准备了{1}的成年礼金。" },
+        { 252, "成年礼" },
+        { 253, "双方都要年满{0}岁才能求婚" },
+        { 254, "年满{0}岁后就可以恋爱、结婚了。" },
+        { 255, "未满{0}岁的孩子可以请保姆照顾。" },
+        { 256, "海景别墅：{0}/{1}" },
+        { 257, "父母已经不在了，今后要靠你自己了。" },
+        { 258, "已拥有" },
+        { 272, "新生" },
+        { 273, "继承" },
+        { 274, "复活" },
+        { 276, "你的一生走到了尽头。\n新生：开始一段全新的人生\n继承：由子女继承家业\n复活：观看广告复活一次" },
+        { 277, "人生落幕" },
+        { 278, "你没有子女" },
+        { 279, "选择继承人" },
+        { 280, "{0}将继承{1}。" },
+        { 281, "TA已经去世了。" },
+        { 282, "观看一段广告，开始一段全新的人生。当前家族的记录将被清除。" },
+        { 283, "观看一段广告即可复活，每段人生只能复活一次。" },
+        { 284, "安息吧" },
+        { 285, "存活：{0}  夭折：{1}" },
+        { 286, "{0}正怀着你的孩子，现在不能这么做！" },
+        { 287, "你正怀着{0}的孩子，现在不能这么做！" },
+        { 288, "这是你自己" },
+        { 289, "孩子的另一位亲人：{0}" },
+        { 290, "你认真工作，学到了不少东西。" },
+        { 291, "还不满足升职条件" },
+        { 292, "升职" },
+        { 293, "太好了" },
+        { 294, "你已经有工作了，请先辞职" },
+        { 298, "父母于{0}结婚。" },
+        { 299, "{0}退休了。" },
+        { 300, "退休" },
+        { 301, "你的钱不够。" },
+        { 302, "你想和{0}做些什么？（每次互动消耗{1}体力）" },
+        { 303, "玩耍" },
+        { 304, "借钱" },
+        { 305, "你和{0}玩得很开心。" },
+        { 306, "你和{0}吵了一架。" },
+        { 307, "你的钱不够。" },
+        { 308, "{0}借给了你一些钱。" },
+        { 309, "{0}不肯借钱给你。" },
+        { 310, "领养{0}需要消耗{1}体力。" },
+        { 311, "领养" },
+        { 312, "观看一段广告即可刷新领养名单。" },
+        { 313, "领养条件：年龄≥{0}  良心≥{1}  健康≥{2}  工资≥{3}" },
+        { 314, "你的年龄不够" },
+        { 315, "你的良心不够" },
+        { 316, "你的健康不够" },
+        { 317, "你的工资不够" },
+        { 318, "你领养了{0}。" },
+        { 319, "你把{0}改名为{1}。" },
+        { 320, "改名成功" },
+        { 327, "你的孩子{0}交了{1}：{2}。" },
+        { 328, "祝福他们" },
+        { 329, "反对" },
+        { 330, "看看TA" },
+        { 331, "你祝福了{0}和{1}。" },
+        { 332, "在你的反对下，{0}和{1}分手了。" },
+        { 333, "孩子和TA的恋人" },
+        { 334, "你的孩子{0}和{1}结婚了！" },
+        { 335, "恭喜" },
+        { 336, "婚礼" },
+        { 337, "孩子恋爱了" },
+        { 340, "你老了，身体每况愈下。（健康-{0}）" },
+        { 344, "你奇迹般地活了过来！" },
+        { 345, "{0}继承了家业，新的人生开始了。" },
+        { 346, "星座" },
+        { 347, "参与人数" },
+        { 348, "你练习了{0}，经验+{1}" },
+        { 349, "恭喜！你的水平提升到了{0}" },
+        { 350, "\n你赢了{0}。" },
+        { 351, "\n你输了{0}。" },
+        { 352, "\n寿命延长了{0}个月。" },
+        { 353, "去哪里碰碰运气？\n聚会：{0}\n酒吧：{1}\n街头：{2}\n（消耗{3}体力）" },
+        { 354, "参加聚会" },
+        { 355, "去酒吧" },
+        { 356, "逛街" },
+        { 357, "偶遇" },
+        { 358, "查看资料" },
+        { 359, "认识一下" },
+        { 360, "走开" },
+        { 361, "你在街上逛了很久，没有遇到有缘人。" },
+        { 362, "你在街头和一个人擦肩而过，TA回头看了你一眼。" },
+        { 363, "你在酒吧坐了一晚上，没有人来搭讪。" },
+        { 364, "你在酒吧里注意到了一个人，TA正朝你微笑。" },
+        { 365, "聚会很热闹，可你没有遇到心动的人。" },
+        { 366, "聚会上有人主动和你聊了起来。" },
+        { 367, "TA的资料" },
+        { 368, "你认识了{0}，TA已加入你的相亲名单。" },
+        { 369, "{0}已于{1}去世了。" },
+        { 372, "解锁{0}" },
+        { 373, "解锁{0}需要花费{1}，确定吗？" },
+        { 374, "成功解锁{0}！" },
+        { 375, "看广告半价" },
+        { 376, "研究" },
+        { 377, "条件" },
+        { 378, "收益" },
+        { 379, "月" },
+        { 380, "升级" },
+        { 381, "升级中" },
+        { 382, "正在升级中，请耐心等待。" },
+        { 383, "看广告半价" },
+        { 384, "升级" },
+        { 385, "升级{0}需要花费{1}，耗时{2}。" },
+        { 386, "你不满足解锁条件。" },
+        { 390, "寿命" },
+        { 394, "广告播放失败，请稍后再试。" },
+        { 411, "{0}今天没有兴致。好感度-{1}" },
+        { 412, "{0}拒绝了你。好感度-{1}" },
+        { 415, "领养费用：{0}" },
+        { 421, "看广告领取" },
+        { 424, "{0}不同意离婚。" },
+        { 425, "确定要结束这一生吗？（需年满{0}岁）" },
+        { 426, "年龄太小，还不能结束这一生。" },
+        { 427, "年满{0}岁才可以这样做" },
+        { 433, "{0}年 {1}" },
+        { 434, "父母" },
+        { 435, "配偶" },
+        { 441, "基因" },
+        { 442, "无" },
+        { 444, "检测到数据异常，游戏即将退出。如有疑问请联系官方QQ群：{0}" },
+        { 445, "退出游戏" },
+        { 451, "断绝来往" },
+        { 452, "确定不再和{0}来往吗？" },
+        { 453, "家族历史{0}年，共{1}代，{2}人" },
+        { 454, "请稍后再试。" },
+        { 455, "保姆" },
+        { 456, "请为孩子选择保姆，保姆会帮助孩子成长。\n每月费用：初级{0}，中级{1}，高级{2}，金牌{3}" },
+        { 457, "初级" },
+        { 458, "中级" },
+        { 459, "高级" },
+        { 460, "金牌" },
+        { 461, "更换保姆" },
+        { 462, "现在请的是{0}保姆，每月费用{1}。" },
+        { 463, "辞退保姆" },
+        { 464, "已请好保姆" },
+        { 465, "已辞退保姆" },
+        { 466, "钱不够了，{0}的保姆离开了。" },
+        { 467, "存档成功" },
+        { 468, "存档失败" },
+        { 469, "宠物市场" },
+        { 470, "你还没有宠物" },
+        { 471, "我的宠物" },
+        { 472, "观看一段广告即可刷新宠物市场。" },
+        { 473, "购买{0}需要花费{1}，确定吗？" },
+        { 474, "你买下了{0}。" },
+        { 476, "以{1}的价格卖掉{0}吗？" },
+        { 478, "出售" },
+        { 479, "出售成功" },
+        { 480, "你陪{0}玩了一会儿。" },
+        { 481, "宠物" },
+        { 482, "你" },
+        { 483, "天" },
+        { 484, "买入价" },
+        { 485, "卖出价" },
+        { 486, "{0}老了，身体越来越差。（健康-{1}）" },
+        { 487, "{0}已经离开了你。" },
+        { 488, "安葬" },
+        { 489, "广告没有播放完，无法获得奖励。" },
+        { 490, "获取网络时间失败，请检查网络后重试。" },
+        { 491, "重试" },
+        { 492, "VIP特权\n怀孕几率 +{0}%\n运动经验 +{1}\n每日免广告 {2} 次\n满属性宝宝几率 +{3}\n体力 +{4}\n宠物渡劫成功率 +{5}%\n宠物炼化成功率 +{6}%\n宠物陪伴属性 +{7}" },
+        { 493, "每观看一次广告，VIP经验+{0}，每日最多{1}次" },
+        { 494, "每日签到也能获得VIP经验" },
+        { 495, "今天已经签到过了" },
+        { 496, "今天的观看次数已用完" },
+        { 497, "恭喜！你的VIP等级提升到了{0}级！" },
+        { 498, "VIP经验" },
+        { 499, "签到成功" },
+        { 500, "签到成功，奖励翻倍！" },
+        { 501, "观看广告，奖励×{0}" },
+        { 502, "{0}渡劫失败了，要再试一次吗？" },
+        { 503, "{0}渡劫成功，成为了神兽！{1}" },
+        { 504, "再试一次" },
+        { 505, "现在还不能渡劫" },
+        { 506, "{0}渡劫的成功率为{1}%，要开始渡劫吗？" },
+        { 507, "渡劫" },
+        { 508, "{0}再次渡劫失败了。" },
+        { 512, "炼化{0}需要花费{1}，成功率{2}%。" },
+        { 513, "炼化成功，你的寿命延长了{0}个月！" },
+        { 514, "炼化{0}失败了。" },
+        { 515, "渡劫成功的神兽才能炼化" },
+        { 516, "炼化" },
+        { 519, "开始游戏" },
+        { 520, "新生" },
+        { 521, "成就" },
+        { 522, "签到" },
+        { 523, "重生" },
+        { 524, "族谱" },
+        { 525, "家庭" },
+        { 526, "运动" },
+        { 527, "相亲" },
+        { 528, "工作" },
+        { 529, "宠物" },
+        { 530, "资产" },
+        { 531, "创业" },
+        { 532, "基因" },
+        { 533, "领养" },
+        { 534, "人物传记" },
+        { 535, "下一季度" },
+        { 536, "返回" },
+        { 537, "族谱" },
+        { 538, "家族每一代人都记录在这里。" },
+        { 539, "家庭" },
+        { 540, "未上学" },
+        { 541, "无保姆" },
+        { 542, "运动" },
+        { 543, "坚持运动可以强身健体，提升各项属性。" },
+        { 546, "相亲" },
+        { 547, "出去偶遇" },
+        { 548, "招聘" },
+        { 549, "我的工作" },
+        { 550, "宠物市场" },
+        { 551, "我的宠物" },
+        { 552, "渡劫" },
+        { 553, "炼化" },
+        { 554, "出售" },
+        { 555, "宠物会陪伴你成长，渡劫成功的神兽还能炼化来延长寿命。" },
+        { 558, "创业" },
+        { 559, "投资创业，每月都有稳定的收益。" },
+        { 560, "基因" },
+        { 561, "研究基因，让后代天生更优秀。" },
+        { 562, "领养" },
+        { 563, "领养一个孩子，给TA一个温暖的家。" },
+        { 564, "新的人生" },
+        { 565, "重新随机" },
+        { 566, "开始人生" },
+        { 567, "每日签到" },
+        { 568, "每天签到可以领取金钱和VIP经验。" },
+        { 569, "签到" },
+        { 572, "取名" },
+        { 573, "请输入名字" },
+        { 574, "随父姓" },
+        { 575, "随母姓" },
+        { 577, "给宠物取个名字吧" },
+        { 578, "设置" },
+        { 579, "结束人生" },
+        { 580, "手动存档" },
+        { 581, "自动存档" },
+        { 582, "开启后每个季度自动保存游戏" },
+        { 583, "解锁护眼模式" },
+        { 584, "护眼模式" },
+        { 585, "版本" },
+        { 586, "VIP" },
+        { 587, "观看广告和每日签到都可以提升VIP等级，享受更多特权。" },
+        { 588, "观看广告" },
+        { 589, "今日已签到" },
+        { 591, "推荐游戏" },
+        { 592, "购买无广告版本" },
+        { 593, "想要没有广告的游戏体验？" },
+        { 594, "每日0点刷新" },
+        { 595, "价格" },
+        { 596, "购买" },
+        { 597, "汽车：{0}/{1}" },
+    };
+    //事件描述，按编号
+    static string[] eventdes_en = new string[]
+    {
+        "{0}: {1} was born, a baby {2}, in {3}. Star sign: {4}.",
+        "Father: {0}, born {1} in {2}, aged {3}. Occupation: {4}, wages: {5}.",
+        "Mother: {0}, born {1} in {2}, aged {3}. Occupation: {4}, wages: {5}.",
+        "{0}: {1}, born {2}, aged {3}.",
+        "{0} passed away at the age of {1}.",
+        "Your star sign is {0}.",
+        "{0} is Dad's birthday. Go and wish him a happy birthday!",
+        "{0}: Mom woke up at {1} o'clock, got up {2} minutes later and spent {3} minutes on breakfast. {4} hours and {5} minutes after that, a baby girl was born: {6}.",
+        "{0}: Mom woke up at {1} o'clock, got up {2} minutes later and spent {3} minutes on breakfast. {4} hours and {5} minutes after that, a baby boy was born: {6}.",
+        "{0}: you are one month old! Your family spent {1} on a party, and the relatives gave you {2} in red envelopes.",
+        "{0} is Mom's birthday. Go and wish her a happy birthday!",
+        "{0} is your birthday. Happy birthday! Your parents have a red envelope of {1} for you.",
+        "{0} is starting (school age {1}). Do you want to go?",
+        "You put on your schoolbag and happily went to {0}.",
+        "You cried and made a fuss about {0}, but Mom and Dad took you anyway.",
+        "It's the weekend. Do you want to go out?",
+        "The streets were so crowded that you came home grumpy.",
+        "You bought a little trinket you love.",
+        "You spent the afternoon reading in a bookshop.",
+        "You tripped and fell on the way.",
+        "You met a cute {0} in the street.",
+        "You found a lottery ticket by the road... but it didn't win.",
+        "You went to the park with Mom and Dad and had a happy day.",
+        "You graduated from kindergarten!",
+        "You graduated from primary school!",
+        "You graduated from middle school!",
+        "You graduated from high school!",
+        "You graduated from university!",
+        "A new stage of school is about to begin.",
+        "Your school days are over. It's time to go out into the world.",
+        "Your {0} gave you {1} of pocket money.",
+        "You and {0} both want the same toy. What will you do?",
+        "You gave up the toy, but you felt hard done by.",
+        "You gave up the toy, and Mom and Dad praised you.",
+        "You grabbed the toy and had a great time.",
+        "Your {0} grabbed the toy back.",
+        "Mom and Dad told you both off.",
+        "Mom and Dad told your {0} off and gave you the toy.",
+        "Mom and Dad bought another toy, one for each of you.",
+        "Mom and Dad talked your {0} into playing with you.",
+        "You played with your {0} and got hurt by accident.",
+        "You had a great time playing together.",
+        "Mom and Dad are having a fight. What will you do?",
+        "Mom and Dad looked at you and stopped arguing.",
+        "They argued even louder, and you were scared stiff.",
+        "You told a joke; Mom and Dad laughed and made up.",
+        "You joined the quarrel and got a spanking.",
+        "{0} is your birthday. Happy birthday!",
+        "Your {0} {1} passed away. You inherited {2}."
+    };
+    static string[] eventdes_cn = new string[]
+    {
+        "{0}，{1}出生了，是个{2}，出生在{3}，星座是{4}。",
+        "父亲{0}，生于{1}，{2}人，今年{3}岁，职业：{4}，工资：{5}。",
+        "母亲{0}，生于{1}，{2}人，今年{3}岁，职业：{4}，工资：{5}。",
+        "{0}{1}，生于{2}，今年{3}岁。",
+        "{0}走完了一生，享年{1}岁。",
+        "你的星座是{0}。",
+        "{0}是爸爸的生日，快去给爸爸送上祝福吧！",
+        "{0}，妈妈早上{1}点醒来，{2}分钟后起床，吃早饭花了{3}分钟，又过了{4}小时{5}分，一个女婴呱呱坠地，她就是{6}。",
+        "{0}，妈妈早上{1}点醒来，{2}分钟后起床，吃早饭花了{3}分钟，又过了{4}小时{5}分，一个男婴呱呱坠地，他就是{6}。",
+        "{0}，你满月了！家里花了{1}办满月酒，亲戚们送了你{2}的红包。",
+        "{0}是妈妈的生日，快去给妈妈送上祝福吧！",
+        "{0}是你的生日，生日快乐！父母为你准备了{1}的生日红包。",
+        "{0}要开学了（入学年龄{1}岁），你想去上学吗？",
+        "你背上书包，开开心心地去{0}报到了。",
+        "你哭着闹着不想去{0}，最后还是被爸妈送去了。",
+        "周末到了，你想出去逛逛吗？",
+        "街上人太多了，你被挤得心烦意乱。",
+        "你买到了一个心爱的小玩意儿。",
+        "你在书店里看了一下午的书。",
+        "你在路上不小心摔了一跤。",
+        "你在街上遇到了一个可爱的{0}。",
+        "你在路边捡到一张彩票……可惜没有中奖。",
+        "你和爸妈一起去公园玩，度过了开心的一天。",
+        "你从幼儿园毕业了！",
+        "你从小学毕业了！",
+        "你从初中毕业了！",
+        "你从高中毕业了！",
+        "你从大学毕业了！",
+        "新的学习阶段就要开始了。",
+        "学生时代结束了，是时候步入社会了。",
+        "{0}给了你{1}零花钱。",
+        "你和{0}看上了同一个玩具，你要怎么做？",
+        "你把玩具让了出去，心里却很委屈。",
+        "你把玩具让了出去，爸妈夸你懂事。",
+        "你抢到了玩具，玩得很开心。",
+        "{0}又把玩具抢了回去。",
+        "爸妈把你们俩都批评了一顿。",
+        "爸妈批评了{0}，把玩具给了你。",
+        "爸妈又买了一个玩具，你们一人一个。",
+        "在爸妈的劝说下，{0}和你一起玩了。",
+        "你和{0}一起玩，不小心被TA碰伤了。",
+        "你们一起玩得很开心。",
+        "爸爸妈妈吵架了，你要怎么办？",
+        "爸妈看了你一眼，停止了争吵。",
+        "爸妈吵得更凶了，你被吓坏了。",
+        "你讲了个笑话，爸妈都笑了，和好如初。",
+        "你也加入了争吵，结果挨了一顿揍。",
+        "{0}是你的生日，生日快乐！",
+        "你的{0}{1}去世了，你继承了{2}的遗产。"
+    };
+    //汽车
+    static CarCell[] carinfo_en = new CarCell[]
+    {
+        new CarCell("Used compact car", "A few years old, but it gets you around.", 50000),
+        new CarCell("Family sedan", "Roomy and comfortable for family trips.", 150000),
+        new CarCell("Off-roader", "Goes anywhere, on road or off.", 400000),
+        new CarCell("Business van", "A great help for doing business.", 800000),
+        new CarCell("Luxury sedan", "A symbol of status.", 2000000),
+        new CarCell("Sports car", "Fast as the wind; every head turns.", 5000000),
+        new CarCell("Supercar", "Only a handful in the whole city.", 20000000),
+        new CarCell("Limited-edition hypercar", "A worldwide limited edition that money can barely buy.", 100000000)
+    };
+    static CarCell[] carinfo_cn = new CarCell[]
+    {
+        new CarCell("二手小轿车", "开了好几年的小车，代步足够了。", 50000),
+        new CarCell("家用轿车", "宽敞舒适，适合一家人出行。", 150000),
+        new CarCell("越野车", "上山下乡，无所不能。", 400000),
+        new CarCell("商务车", "谈生意的好帮手。", 800000),
+        new CarCell("豪华轿车", "身份的象征。", 2000000),
+        new CarCell("跑车", "风驰电掣，回头率百分百。", 5000000),
+        new CarCell("超级跑车", "全城只有几辆。", 20000000),
+        new CarCell("限量版超跑", "全球限量，有钱也难买到。", 100000000)
+    };
+    //沙滩别墅
+    static ShaTanCell[] shataninfo_en = new ShaTanCell[]
+    {
+        new ShaTanCell("Seaside cabin", "Open the window and hear the waves.", 1000000),
+        new ShaTanCell("Sea-view apartment", "Wake up to the sea every morning.", 5000000),
+        new ShaTanCell("Beach villa", "A golden beach right at your door.", 20000000),
+        new ShaTanCell("Private cove villa", "A whole cove all to yourself.", 80000000),
+        new ShaTanCell("Island estate", "A holiday estate among the palms.", 300000000),
+        new ShaTanCell("Private island", "An island that belongs to you alone.", 1000000000)
+    };
+    static ShaTanCell[] shataninfo_cn = new ShaTanCell[]
+    {
+        new ShaTanCell("海边小木屋", "推开窗就能听见海浪声。", 1000000),
+        new ShaTanCell("海景公寓", "每天醒来都能看到大海。", 5000000),
+        new ShaTanCell("沙滩别墅", "门前就是金色的沙滩。", 20000000),
+        new ShaTanCell("私人海湾别墅", "独享一整片海湾。", 80000000),
+        new ShaTanCell("海岛庄园", "椰林环绕的度假庄园。", 300000000),
+        new ShaTanCell("私人岛屿", "一座只属于你的岛。", 1000000000)
+    };
+    static string[] fatherbirthday_en = new string[]
+    {
+        "Dad couldn't stop smiling.",
+        "Dad patted your head and said you had grown up.",
+        "Dad happily ate a big slice of cake.",
+        "Dad said you are the best present he could have."
+    };
+    static string[] fatherbirthday_cn = new string[]
+    {
+        "爸爸笑得合不拢嘴。",
+        "爸爸摸了摸你的头，说你长大了。",
+        "爸爸开心地吃了一大块蛋糕。",
+        "爸爸说，你就是他最好的礼物。"
+    };
+    static string[] motherbirthday_en = new string[]
+    {
+        "Mom was so happy her eyes filled with tears.",
+        "Mom gave you a big hug.",
+        "Mom said it was the happiest day of her year.",
+        "Mom kissed you on the cheek."
+    };
+    static string[] motherbirthday_cn = new string[]
+    {
+        "妈妈高兴得眼眶都红了。",
+        "妈妈紧紧地抱住了你。",
+        "妈妈说，今天是她最开心的一天。",
+        "妈妈亲了亲你的脸蛋。"
+    };
+    static string[] leavejob_en = new string[]
+    {
+        "The world is so big, I want to go and see it.",
+        "Boss, I quit!",
+        "This job isn't right for me.",
+        "I'd like to try somewhere new."
+    };
+    static string[] leavejob_cn = new string[]
+    {
+        "世界那么大，我想去看看。",
+        "老板，我不干了！",
+        "这份工作不适合我。",
+        "我想换个环境试试。"
+    };
+    static string[] acceptbiaobai_en = new string[]
+    {
+        "Actually, I've liked you for a long time too.",
+        "Yes, let's be together!",
+        "I've been waiting so long to hear that."
+    };
+    static string[] acceptbiaobai_cn = new string[]
+    {
+        "其实，我也喜欢你很久了。",
+        "好啊，我们在一起吧！",
+        "我等这句话等了好久。"
+    };
+    static string[] refusebiaobai_en = new string[]
+    {
+        "You're a good person, but we're not right for each other.",
+        "Sorry, I just want to focus on my own life right now.",
+        "Let's just stay friends."
+    };
+    static string[] refusebiaobai_cn = new string[]
+    {
+        "你是个好人，但我们不合适。",
+        "对不起，我现在只想专心过好自己的生活。",
+        "我们还是做朋友吧。"
+    };
+
+    static string GetText(string[] arr_en, string[] arr_cn, int index)
+    {
+        bool EN = Game.Instance.IsEnglish();
+        string[] arr = EN ? arr_en : arr_cn;
+        index = Mathf.Max(0, index);
+        index = Mathf.Min(arr.Length - 1, index);
+        return arr[index];
+    }
+
+    static string RandomText(string[] arr_en, string[] arr_cn)
+    {
+        return GetText(arr_en, arr_cn, UnityEngine.Random.Range(0, arr_cn.Length));
+    }
+
     public static string GetLgById(int id)
     {
+        bool EN = Game.Instance.IsEnglish();
+        Dictionary<int, string> lgtext = EN ? lgtext_en : lgtext_cn;
+        string str;
+        if (lgtext.TryGetValue(id, out str))
+        {
+            return str;
+        }
         return string.Empty;
     }
 
     public static string GetEventDes(int id)
     {
-        return string.Empty;
+        return GetText(eventdes_en, eventdes_cn, id);
     }
 
     public static string GetKeyValue(string key, string value)
     {
-        return string.Empty;
+        if (Game.Instance.IsEnglish())
+        {
+            return string.Format("{0}: {1}", key, value);
+        }
+        return string.Format("{0}：{1}", key, value);
     }
 
+    //sex == true 为女
     public static string GetSex(bool sex)
     {
-        return string.Empty;
+        return GetText(new string[] { "Male", "Female" }, new string[] { "男", "女" }, sex ? 1 : 0);
     }
 
     public static string GetSex2(bool sex)
     {
-        return string.Empty;
+        return GetText(new string[] { "boy", "girl" }, new string[] { "男孩", "女孩" }, sex ? 1 : 0);
     }
 
     public static string GetSexSymbol(bool sex)
     {
-        return string.Empty;
+        return sex ? "♀" : "♂";
     }
 
+    //季度 1..4
     public static string GetJiDu(int jidu)
     {
-        return string.Empty;
+        return GetText(new string[] { "Spring", "Summer", "Autumn", "Winter" }, new string[] { "春季", "夏季", "秋季", "冬季" }, jidu - 1);
     }
 
     public static string GetTimeInfo(int day)
     {
-        return string.Empty;
+        TimeInfo info = GlobaleData.GetTimeInfo(day);
+        return string.Format(GetLgById(19), info.year, info.month, info.day);
     }
 
+    //恋人的称呼，sex 为自己的性别
     public static string GetLoverChengHu(bool sex)
     {
-        return string.Empty;
+        return GetText(new string[] { "girlfriend", "boyfriend" }, new string[] { "女朋友", "男朋友" }, sex ? 1 : 0);
     }
 
+    //配偶的称呼，sex 为自己的性别
     public static string GetSpouseChengHu2(bool sex)
     {
-        return string.Empty;
+        return GetText(new string[] { "wife", "husband" }, new string[] { "妻子", "丈夫" }, sex ? 1 : 0);
     }
 
     public static string GetArrow(int v)
     {
-        return string.Empty;
+        return v < 0 ? "↓" : "↑";
     }
 
     public static string GetLvlStr(int lvl)
     {
-        return string.Empty;
+        if (Game.Instance.IsEnglish())
+        {
+            return string.Format("Lv.{0}", lvl);
+        }
+        return string.Format("{0}级", lvl);
     }
 
+    //好感度变化
     public static string AddHaoGanduStr(int v)
     {
-        return string.Empty;
+        return string.Format("\n( {0}{1}{2} )", GetLgById(100), GetArrow(v), Mathf.Abs(v));
     }
 
     public static string RandomFatherBirthdayDes()
     {
-        return string.Empty;
+        return RandomText(fatherbirthday_en, fatherbirthday_cn);
     }
 
     public static string RandomMontherBirthdayDes()
     {
-        return string.Empty;
+        return RandomText(motherbirthday_en, motherbirthday_cn);
     }
 
     public static string RandomLeaveJobDes()
     {
-        return string.Empty;
+        return RandomText(leavejob_en, leavejob_cn);
     }
 
     public static string RandomAcceptBiaoBaiDes()
     {
-        return string.Empty;
+        return RandomText(acceptbiaobai_en, acceptbiaobai_cn);
     }
 
     public static string RandomRefuseBiaoBaiDes()
     {
-        return string.Empty;
+        return RandomText(refusebiaobai_en, refusebiaobai_cn);
     }
 
     public static CarCell GetCarInfo(int index)
     {
-        return null;
+        CarCell[] arr = Game.Instance.IsEnglish() ? carinfo_en : carinfo_cn;
+        index = Mathf.Max(0, index);
+        index = Mathf.Min(arr.Length - 1, index);
+        return arr[index];
     }
 
     public static ShaTanCell GetShaTaninfo(int index)
     {
-        return null;
+        ShaTanCell[] arr = Game.Instance.IsEnglish() ? shataninfo_en : shataninfo_cn;
+        index = Mathf.Max(0, index);
+        index = Mathf.Min(arr.Length - 1, index);
+        return arr[index];
     }
 }
