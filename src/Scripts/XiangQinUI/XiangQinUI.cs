@@ -850,7 +850,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			textstr = textstr + textstr2 +reducestr;
 
 			selfpeo.AddPeoAttr(wflist);
-			selfpeo.AddMoney(totalcost,BillType.BillType_dailylife);
+			selfpeo.AddMoney(-totalcost,BillType.BillType_dailylife);
 			info0.des = textstr;
 			info0.title = LgManager.GetLgById(230);
 

@@ -247,7 +247,7 @@ public class WorkInfo: CellDataInfo
     {
         WorkTermType type = info.worktermtype;
         int v = info.num;
-        if (type <= WorkTermType.WorkTermType_jk)
+        if (type < WorkTermType.WorkTermType_xueli)
         {
             int pv = (int)peoinfo.GetPeoAttr((PeoAttr)type);
             if (pv < v)
