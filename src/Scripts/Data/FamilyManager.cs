@@ -150,7 +150,7 @@ public class FamilyManager
         }
 
         int marryday = firstbirth - Random.Range(180, 3 * 360);
-        marryday = Mathf.Max(marryday, Mathf.Max(father.DateOfBirth, mother.DateOfBirth) + 20 * 360);
+        marryday = Mathf.Max(marryday, Mathf.Max(father.DateOfBirth, mother.DateOfBirth) + GlobaleData.GetAdultAge() * 360);
         JieHun(father, mother, marryday);
 
         //玩家
@@ -642,7 +642,7 @@ public class FamilyManager
     //今天 (网络时间的日期)
     private int GetToday()
     {
-        System.DateTime today = Game.Instance.NetWorkTime.GetToday();
+        System.DateTime today = System.DateTime.Now.Date;
         return today.Year * 10000 + today.Month * 100 + today.Day;
     }
 
@@ -910,26 +910,19 @@ public class FamilyManager
         target.IsActive = true;
     }
 
-    //离婚 存款平分, des是分财产的说明
+    //离婚 提出离婚的一方把一半存款分给对方, des是分财产的说明
     public static void LiHun(PeopleInfo self, PeopleInfo target, ref string des)
     {
         self.SpouseID = 0;
         target.SpouseID = 0;
 
-        BigInteger half = (self.Deposit + target.Deposit) / 2;
-        BigInteger give = self.Deposit - half;
-        string name = string.Format("{0} {1}", LgManager.GetSpouseChengHu2(self.Sex), target.GetName());
+        BigInteger give = self.Deposit / 2;
         if (0 < give)
         {
             self.AddMoney(-give, BillType.BillType_dailylife);
             target.AddMoney(give, BillType.BillType_othershouru);
+            string name = string.Format("{0} {1}", LgManager.GetSpouseChengHu2(self.Sex), target.GetName());
             des = string.Format(LgManager.GetLgById(198), name, GlobaleData.MoneySplit(give.ToString()));
-        }
-        else if (give < 0)
-        {
-            self.AddMoney(-give, BillType.BillType_othershouru);
-            target.AddMoney(give, BillType.BillType_dailylife);
-            des = string.Format(LgManager.GetLgById(248), name, GlobaleData.MoneySplit((-give).ToString()));
         }
     }
 
