@@ -1,0 +1,318 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Xml;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// 家族: 新的人生, 金钱, 体力, 工作 基因 宠物 签到 VIP, 结婚离婚, 存档
+public class FamilyManagerTests
+{
+    static FamilyManager FM
+    {
+        get { return Game.GameDataManager.FamilyM; }
+    }
+
+    static string LogText(Game game)
+    {
+        return game.LogTextUI.transform.Find("des").GetComponent<Text>().text;
+    }
+
+    // 点列表里的一格, 像点单元格一样
+    static void ClickCell(Component screen, string list, CellDataInfo data, int type)
+    {
+        screen.transform.Find(list).GetComponent<ScroViewList>().onClickDelegate(data, type);
+    }
+
+    static void MakeAdult(PeopleInfo info)
+    {
+        info.DateOfBirth = Game.GameDataManager.Day - 20 * 360;
+    }
+
+    [Fact]
+    public void NewLifeIsBabyWithMarriedWorkingParents()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        PeopleInfo father = self.Father();
+        PeopleInfo mother = self.Mother();
+
+        Assert.Equal(0, self.Age());
+        Assert.False(father.Sex);
+        Assert.True(mother.Sex);
+        Assert.True(GlobaleData.GetAdultAge() <= father.Age() && GlobaleData.GetAdultAge() <= mother.Age());
+        Assert.Same(mother, father.Spouse());
+        Assert.Same(father, mother.Spouse());
+        Assert.True(0 < father.GetWages() && 0 < mother.GetWages());
+        Assert.Equal(father.GetWages() + mother.GetWages(), FM.GetParentsMonthWages());
+        Assert.Equal(father.Deposit + mother.Deposit, FM.GetParentsDespit());
+        Assert.Same(father, FM.GetRootPeopleInfo());
+        Assert.True(self.IsPlayerFamily && father.IsPlayerFamily && mother.IsPlayerFamily);
+
+        List<CellDataInfo> brothers = new List<CellDataInfo>();
+        FM.GetBrotherList(self, ref brothers);
+        foreach (PeopleInfo brother in brothers)
+        {
+            Assert.True(brother.DateOfBirth < self.DateOfBirth);
+            Assert.True(brother.IsPlayerFamily);
+        }
+    }
+
+    [Fact]
+    public void QuarterEndPaysWagesBusinessAndResearch()
+    {
+        TestGame.NewLife();
+        GameDataManager gm = Game.GameDataManager;
+        PeopleInfo father = FM.SelfInfo.Father();
+        long wages = father.GetWages();
+
+        List<CellDataInfo> produces = new List<CellDataInfo>();
+        FM.GetProduceList(ref produces);
+        ProduceInfo produce = (ProduceInfo)produces[0];
+        produce.UnLock();
+        FM.AddProduceInfo(produce);
+        GeneInfo gene = FM.GetGeneInfo(GeneType.GeneType_zs);
+        Assert.Null(gene);
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        FM.GetGeneList(ref genes);
+        gene = (GeneInfo)genes[(int)GeneType.GeneType_zs];
+        gene.UnLock();
+        gene.BeginUpgrade(1);
+
+        gm.JiDuBeginSettlement();
+        gm.JiDuEndSettlementt();
+
+        Assert.Equal(3 * wages, father.GetBillinfoList()[BillType.BillType_wages].money);
+        Assert.Equal(long.Parse((produce.GetProfitMoney() * 3).ToString()), FM.SelfInfo.GetBillinfoList()[BillType.BillType_othershouru].money);
+        Assert.Equal(1, FM.GetGeneInfo(GeneType.GeneType_zs).GetLevel());
+    }
+
+    [Fact]
+    public void StaminaSpentIsGoneUntilNextQuarter()
+    {
+        Game game = TestGame.NewLife();
+        int full = FM.GetTiLi();
+        YunDongInfo run = FM.GetYungDongInfo(YunDongType.YunDongType_paobu);
+        game.YunDongUI.Show();
+
+        ClickCell(game.YunDongUI, "yundonglist", run, 0);
+        game.PopBox.BtnClickEvent(0);
+        Assert.Equal(full - run.GetNeedTiLi(), FM.GetTiLi());
+        Assert.Equal(1, run.GetPlayerCount());
+
+        Game.GameDataManager.JiDuBeginSettlement();
+        Assert.Equal(full, FM.GetTiLi());
+    }
+
+    [Fact]
+    public void ActionsRefusedWhileQuarterRunsOrDeadAndWithoutMoney()
+    {
+        Game game = TestGame.NewLife();
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        FM.GetGeneList(ref genes);
+        GeneInfo gene = (GeneInfo)genes[0];
+        game.GeneUI.Show();
+
+        Game.TurnBased.IsBegin = true;
+        ClickCell(game.GeneUI, "list", gene, -2);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(454), LogText(game));
+        Game.TurnBased.IsBegin = false;
+
+        ClickCell(game.GeneUI, "list", gene, -2);
+        game.PopBox.BtnClickEvent(0);
+        Assert.Equal(LgManager.GetLgById(301), LogText(game));
+        Assert.False(gene.IsUnLock);
+
+        FM.AddSelfMoney(gene.GetUnLockCost(), BillType.BillType_othershouru);
+        game.PopBox.BtnClickEvent(0);
+        Assert.True(gene.IsUnLock);
+        Assert.Same(gene, FM.GetGeneInfo(gene.Genetype));
+        Assert.Equal((BigInteger2.BigInteger)0, FM.GetSelfDeposit());
+
+        FM.SelfInfo.SetDead(Game.GameDataManager.Day);
+        ClickCell(game.GeneUI, "list", gene, -1);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(284), LogText(game));
+    }
+
+    [Fact]
+    public void JobsCarryTermsTheApplicantMustMeet()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        MakeAdult(self);
+        List<CellDataInfo> jobs = new List<CellDataInfo>();
+        FM.GetWorkList(ref jobs);
+        WorkInfo job = (WorkInfo)jobs.Find((CellDataInfo c) => ((WorkInfo)c).Worktype < WorkType.workType_paobu);
+        game.WorkUI.Show();
+
+        for (int i = 0; i < (int)PeoAttr.PeoAttr_count; i++)
+        {
+            self.SetPeoAttr((PeoAttr)i, 0);
+        }
+        ClickCell(game.WorkUI, "worklist", job, 0);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(149), LogText(game));
+
+        for (int i = 0; i < (int)PeoAttr.PeoAttr_count; i++)
+        {
+            self.SetPeoAttr((PeoAttr)i, GlobaleData.PeoAttrMax());
+        }
+        self.XueLi = XueLiType.XueLi_daxue;
+        self.SetLearnLevel(10000000);
+        ClickCell(game.WorkUI, "worklist", job, 0);
+        Assert.True(game.PopBox.IsShowIng());
+        Assert.Contains(job.GetName(), game.PopBox.GetCurDes());
+    }
+
+    [Fact]
+    public void FameAndMoodTermsCompareTheAttribute()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        for (int type = (int)WorkTermType.WorkTermType_ms; type < (int)WorkTermType.WorkTermType_xueli; type++)
+        {
+            WorkTermInfo term = new WorkTermInfo((WorkTermType)type, 80);
+            self.SetPeoAttr((PeoAttr)type, 79);
+            Assert.False(WorkInfo.IsFuHeTerm(term, self));
+            self.SetPeoAttr((PeoAttr)type, 80);
+            Assert.True(WorkInfo.IsFuHeTerm(term, self));
+        }
+    }
+
+    [Fact]
+    public void MarriageAndDivorceChangeBothSpouses()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        MakeAdult(self);
+        PeopleInfo lover = FamilyManager.GeneralLover(self);
+        Assert.True(self.IsLovers(lover.PeoPleID) && lover.IsLovers(self.PeoPleID));
+
+        FamilyManager.JieHun(self, lover, 0);
+        Assert.Same(lover, self.Spouse());
+        Assert.Same(self, lover.Spouse());
+        Assert.Equal(Game.GameDataManager.Day, self.MarryTime);
+
+        FM.AddSelfMoney(10000, BillType.BillType_othershouru);
+        BigInteger2.BigInteger loverMoney = lover.Deposit;
+        string des = string.Empty;
+        FamilyManager.LiHun(self, lover, ref des);
+        Assert.Null(self.Spouse());
+        Assert.Null(lover.Spouse());
+        Assert.Equal((BigInteger2.BigInteger)5000, self.Deposit);
+        Assert.Equal(loverMoney + 5000, lover.Deposit);
+        Assert.Contains(GlobaleData.MoneySplit(5000), des);
+    }
+
+    [Fact]
+    public void PetBoughtThenSoldMovesPriceAndSellPrice()
+    {
+        Game game = TestGame.NewLife();
+        FM.AddSelfMoney(1000000, BillType.BillType_othershouru);
+        List<CellDataInfo> market = new List<CellDataInfo>();
+        FM.GetShiChangPetsList(ref market);
+        PetsInfo pet = (PetsInfo)market[0];
+        long price = pet.GetBuyPrice();
+        game.ChongwuUI.Show();
+
+        ClickCell(game.ChongwuUI, "shichang_list", pet, 0);
+        game.PopBox.BtnClickEvent(0);
+        Assert.Equal((BigInteger2.BigInteger)(1000000 - price), FM.GetSelfDeposit());
+        List<CellDataInfo> mine = new List<CellDataInfo>();
+        FM.GetPlayerHavePetsList(ref mine);
+        Assert.Equal(new List<CellDataInfo> { pet }, mine);
+
+        long sell = pet.GetSellPrice();
+        ClickCell(game.ChongwuUI, "my_list", pet, 2);
+        game.PopBox.BtnClickEvent(0);
+        Assert.Equal((BigInteger2.BigInteger)(1000000 - price + sell), FM.GetSelfDeposit());
+        mine.Clear();
+        FM.GetPlayerHavePetsList(ref mine);
+        Assert.Empty(mine);
+        Assert.Null(Game.GameDataManager.PetsM.GetPetsInfo(pet.PetsId));
+    }
+
+    [Fact]
+    public void SecondSignInOfTheDayIsRefused()
+    {
+        Game game = TestGame.NewLife();
+        game.SignInUI.Show();
+        game.SignInUI.transform.Find("isSelAdsNode").GetComponent<Toggle>().isOn = false;
+        game.SignInUI.SureClick();
+        Assert.Equal((BigInteger2.BigInteger)game.SignInUI.GetAddMoneyValue(), FM.GetSelfDeposit());
+        Assert.Equal(FM.GetSignAddVipScore(), FM.GetVipExp());
+        Assert.True(FM.GetIsHaveSign());
+
+        game.SignInUI.Show();
+        Assert.False(game.SignInUI.IsShowIng());
+        game.VipUI.SignCLick();
+        Assert.Equal(LgManager.GetLgById(495), LogText(game));
+    }
+
+    [Fact]
+    public void VipAdsAddExperienceUpToDailyLimit()
+    {
+        Game game = TestGame.NewLife();
+        int limit = FamilyManager.GetVipPlayAdsLimit();
+        for (int i = 0; i < limit; i++)
+        {
+            game.VipUI.PlayVipAdsClick();
+            TestGame.Run();
+        }
+        Assert.Equal(limit, FM.GetTodayVipAdsSize());
+        Assert.Equal(1, FM.GetVipLvl());
+        Assert.Equal(limit * FM.GetPlayadsAddVipExp() - 100, FM.GetVipExp());
+        Assert.True(0 < FM.GetVIPBuffInfo().addtilivalue);
+
+        game.VipUI.PlayVipAdsClick();
+        TestGame.Run();
+        Assert.Equal(LgManager.GetLgById(496), LogText(game));
+        Assert.Equal(limit, FM.GetTodayVipAdsSize());
+    }
+
+    [Fact]
+    public void FamilySurvivesSaveAndLoad()
+    {
+        Game game = TestGame.NewLife();
+        FamilyManager fm = FM;
+        fm.AddTiLi(-30);
+        fm.SetIsHaveSign(true);
+        bool up = false;
+        fm.AddVipExp(150, ref up);
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        fm.GetGeneList(ref genes);
+        ((GeneInfo)genes[3]).UnLock();
+        List<CellDataInfo> market = new List<CellDataInfo>();
+        fm.GetShiChangPetsList(ref market);
+        fm.BuyPets((PetsInfo)market[0]);
+        List<CellDataInfo> jobs = new List<CellDataInfo>();
+        fm.GetWorkList(ref jobs);
+        List<CellDataInfo> children = new List<CellDataInfo>();
+        fm.GetLingYangList(ref children);
+        string saved = fm.Save();
+        Assert.True(game.SaveGame());
+
+        TestGame.Restart();
+        TestGame.Find<MainUI>().Begin();
+        TestGame.Run();
+
+        Assert.NotSame(fm, FM);
+        Assert.Equal(saved, FM.Save());
+        Assert.Equal(fm.SelfInfo.GetName(), FM.SelfInfo.GetName());
+        Assert.Equal(fm.GetRootPeopleInfo().PeoPleID, FM.GetRootPeopleInfo().PeoPleID);
+        Assert.True(FM.GetIsHaveSign());
+        Assert.Equal(1, FM.GetVipLvl());
+        Assert.NotNull(FM.GetGeneInfo((GeneType)3));
+        List<CellDataInfo> pets = new List<CellDataInfo>();
+        FM.GetPlayerHavePetsList(ref pets);
+        Assert.Equal(((PetsInfo)market[0]).PetsId, ((PetsInfo)pets[0]).PetsId);
+
+        // 换了一天, 签到重新计
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(Regex.Replace(saved, "signday=\"\\d+\"", "signday=\"20000101\""));
+        FM.Open(doc.DocumentElement);
+        Assert.False(FM.GetIsHaveSign());
+    }
+}
