@@ -729,7 +729,7 @@ public class FamilyManager
         VIPBUffInfo info = new VIPBUffInfo();
         info.huaiyunvalue = viplvl * 2;
         info.yundongvalue = viplvl * 2;
-        info.tiaoguoadsvalue = viplvl * 5;
+        info.tiaoguoadsvalue = viplvl / 2;
         info.manshuxingvalue = viplvl * 3;
         info.addtilivalue = viplvl * 5;
         info.petDujievalue = viplvl * 2;
