@@ -207,6 +207,37 @@ public class FamilyManagerTests
     }
 
     [Fact]
+    public void AbortionTakesItsCost()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        MakeAdult(self);
+        PeopleInfo spouse = FamilyManager.GeneralLover(self);
+        FamilyManager.JieHun(self, spouse, 0);
+        PeopleInfo girl = self.Sex ? self : spouse;
+        MakeAdult(girl);
+        girl.SetPeoAttr(PeoAttr.PeoAttr_jk, GlobaleData.PeoAttrMax());
+        spouse.AddCof(self, 100);
+        FM.AddSelfMoney(100000, BillType.BillType_othershouru);
+        game.XiangQinUI.Show();
+
+        // 亲密到怀孕为止, 然后不要这个孩子
+        for (int i = 0; i < 60 && !girl.IsHuaiYun() && FM.GetSelfDeposit() == 100000; i++)
+        {
+            FM.AddTiLi(17);
+            ClickCell(game.XiangQinUI, "peolist", spouse, 0);
+            game.PopBox.BtnClickEvent(1);
+            game.PopBox.BtnClickEvent(0);
+            if (game.PopBox.IsShowIng())
+            {
+                game.PopBox.BtnClickEvent(1);
+            }
+        }
+        Assert.True(FM.GetSelfDeposit() < 100000);
+        Assert.False(girl.IsHuaiYun());
+    }
+
+    [Fact]
     public void PetBoughtThenSoldMovesPriceAndSellPrice()
     {
         Game game = TestGame.NewLife();
