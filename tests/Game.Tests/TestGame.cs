@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// 测试用: 像宿主程序一样创建场景根节点并跑帧
+/// </summary>
+public static class TestGame
+{
+    // 新的存档目录, 新的场景, 跑到加载完成
+    public static Game Start()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", path);
+        return Restart();
+    }
+
+    // 同一个存档目录, 重新启动游戏
+    public static Game Restart()
+    {
+        PlayerLoop.Reset();
+        GameObject root = new GameObject("Game");
+        Game game = root.AddComponent<Game>();
+        Run();
+        return game;
+    }
+
+    // 启动后开始一段新的人生
+    public static Game NewLife()
+    {
+        Game game = Start();
+        Find<MainUI>().Begin();
+        Run();
+        game.NewLifeUI.BtnClick(1);
+        Run();
+        return game;
+    }
+
+    // 跑帧直到游戏等待点击: 至少两秒, 没有协程, 季度未在进行或弹框显示中
+    public static void Run()
+    {
+        for (int i = 1; i <= 20000; i++)
+        {
+            bool pending = PlayerLoop.RunFrame();
+            if (120 <= i && !pending && (!Game.TurnBased.IsBegin || Game.Instance.PopBox.IsShowIng()))
+            {
+                return;
+            }
+        }
+    }
+
+    // 场景里的组件 (激活的优先)
+    public static T Find<T>() where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>()[0];
+    }
+}
