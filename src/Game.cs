@@ -217,11 +217,14 @@ public class Game : MonoBehaviour
     public bool TiLiIsEngouth(int need, bool tips = true)
     {
         FamilyManager familyM = GameDataManager.FamilyM;
-        if (familyM.GetTiLi() < need)
+        int tili = familyM.GetTiLi();
+        if (tili < need)
         {
             if (tips)
             {
-                logTextUI.Show(LgManager.GetLgById(28), LogType.LogType_error);
+                // 体力: 现有/需要
+                string str = string.Format("{0}/{1}", tili, need);
+                logTextUI.Show(LgManager.GetKeyValue(LgManager.GetLgById(28), str), LogType.LogType_error);
             }
             return false;
         }
