@@ -162,6 +162,10 @@ public class GameTests
         Assert.False(Game.TurnBased.IsBegin);
         Assert.Equal(day + 90, Game.GameDataManager.Day);
         Assert.Equal(1, Game.GameDataManager.GetTimeInfo().jiduday);
+        // 季度末加上下一季度的时间标题
+        var report = Game.GameDataManager.GetReportStr();
+        Assert.Equal(1, report[report.Count - 1].style);
+        Assert.Contains(LgManager.GetJiDu(Game.GameDataManager.GetTimeInfo().jidu), report[report.Count - 1].showtext);
         Assert.True(File.Exists(path));
         Assert.Contains("day=\"" + (day + 90) + "\"", File.ReadAllText(path));
     }
