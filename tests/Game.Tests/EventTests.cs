@@ -154,22 +154,34 @@ public class EventTests
     }
 
     [Fact]
-    public void SavedPendingEventShowsAfterLoading()
+    public void EventPendingWhenSavedShowsAfterLoading()
     {
         Game game = TestGame.NewLife();
+        PeopleInfo father = Game.GameDataManager.GetSelfInfo().Father();
+        int fatherid = father.PeoPleID;
         int jidu = Game.GameDataManager.GetTimeInfo().jidu;
+        father.DateOfYuJiDead = 1;
+        father.SetPeoAttr(PeoAttr.PeoAttr_jk, 0);
         game.FuncUI.NextClick();
         TestGame.Run();
-        Assert.Equal(LgManager.GetLgById(34), CurPop().title);
+        for (int i = 0; i < 100 && !IsBill(CurPop(), jidu); i++)
+        {
+            game.PopBox.BtnClickEvent(0);
+            TestGame.Run();
+        }
+        // 账单显示时存档, 爸爸去世的事件还没发生
         Assert.True(game.SaveGame());
 
         game = TestGame.Restart();
         TestGame.Find<MainUI>().Begin();
         TestGame.Run();
-        Assert.False(game.PopBox.IsShowIng());
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        father = Game.GameDataManager.PeopleM.GetPeopleInfo(fatherid);
+        string chenghu = PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetParentsChengHu(self, father));
+        string des = string.Format(LgManager.GetEventDes(48), chenghu, father.GetName(), GlobaleData.MoneySplit("0"));
 
         List<Pop> pops = RunQuarter();
-        Assert.Equal(LgManager.GetLgById(34), pops[0].title);
-        Assert.Single(pops.FindAll(p => IsBill(p, jidu)));
+        Assert.Single(pops);
+        Assert.Equal(des, pops[0].des);
     }
 }

@@ -14,6 +14,8 @@ public class GameEventManager
     private List<GameEvent> eventList = new List<GameEvent>();
     //正在进行的事件
     private GameEvent curEvent = null;
+    //已经安排了事件的季度的最后一天
+    private int jiduEndDay = 0;
 
     //随机事件的概率(%)
     private const int randomEventRate = 30;
@@ -33,6 +35,7 @@ public class GameEventManager
     {
         eventList.Clear();
         curEvent = null;
+        jiduEndDay = 0;
     }
 
     /// <summary>
@@ -88,20 +91,17 @@ public class GameEventManager
     /// </summary>
     public void JiDuBeginSettlementt()
     {
-        //读档后 本季度的事件还在
-        foreach (GameEvent e in eventList)
-        {
-            if (e.EventType == GameEventType.event_jidusettle)
-            {
-                return;
-            }
-        }
-
         GameDataManager dataM = Game.GameDataManager;
+        int beginday = dataM.Day;
+        //季度中间读档 本季度的事件已经安排过了
+        if (beginday <= jiduEndDay)
+        {
+            return;
+        }
         PeopleInfo self = dataM.GetSelfInfo();
         TimeInfo timeInfo = dataM.GetTimeInfo();
-        int beginday = dataM.Day;
         int endday = beginday - timeInfo.jiduday + 90;//季度最后一天
+        jiduEndDay = endday;
         int birthday = self.DateOfBirth;
 
         //出生 满月酒
@@ -230,15 +230,16 @@ public class GameEventManager
     }
 
     /// <summary>
-    /// 保存还没结束的事件: 类名、日期和目标
+    /// 保存还没发生的事件: 类名、日期和目标
+    /// 正在显示的事件已经发生过了, 不保存
     /// </summary>
     public string Save()
     {
         StringBuilder sb = new StringBuilder();
-        sb.Append("<gameeventlist>");
+        sb.AppendFormat("<gameeventlist jiduendday=\"{0}\">", jiduEndDay);
         foreach (GameEvent e in eventList)
         {
-            if (e.IsDone)
+            if (e.IsDone || e == curEvent)
             {
                 continue;
             }
@@ -258,6 +259,7 @@ public class GameEventManager
     public void Open(XmlElement elm)
     {
         RemoveAllEvent();
+        jiduEndDay = int.Parse(elm.GetAttribute("jiduendday"));
         foreach (XmlElement eventElm in elm.ChildNodes)
         {
             System.Type type = System.Type.GetType(eventElm.GetAttribute("class"));
