@@ -14,12 +14,9 @@ public class SchoolUI : MonoBehaviour, IUIManager
     [SerializeField]
     private Text desText;
 
-    [SerializeField]
-    private Text schoolInfoText1;
-    [SerializeField]
-    private Text schoolInfoText2;
-    [SerializeField]
-    private Text schoolInfoText3;
+    private Text schoolInfoText1;           // 学校
+    private Text schoolInfoText2;           // 等级
+    private Text schoolInfoText3;           // 入学 毕业日期
 
     private Transform schoolListNode;
     private Transform schoolInfoNode;
@@ -44,6 +41,10 @@ public class SchoolUI : MonoBehaviour, IUIManager
         schoolListNode = transform.Find("schoollist");
         schoolInfoNode = transform.Find("curschool");
         activityNode = transform.Find("activitylist");
+
+        schoolInfoText1 = schoolInfoNode.Find("text1").GetComponent<Text>();
+        schoolInfoText2 = schoolInfoNode.Find("text2").GetComponent<Text>();
+        schoolInfoText3 = schoolInfoNode.Find("text3").GetComponent<Text>();
 
         schoolScroList = schoolListNode.GetComponent<ScroViewList>();
         schoolScroList.InitInfo();
@@ -180,7 +181,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
         // 学力不够
         if (selPeople.GetLearnLevel() < selSchoolInfo.NeedLearnLevel())
         {
-            Game.Instance.LogTextUI.Show(LgManager.GetLgById(149), LogType.LogType_error);
+            Game.Instance.LogTextUI.Show(LgManager.GetLgById(386), LogType.LogType_error);
             return;
         }
 

@@ -1,0 +1,259 @@
+using System.Collections.Generic;
+using BigInteger2;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// 学校, 传记, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
+public class ScreenTests
+{
+    static string TextAt(Component screen, string path)
+    {
+        return screen.transform.Find(path).GetComponent<Text>().text;
+    }
+
+    static bool Shown(Component screen)
+    {
+        return screen.gameObject.activeSelf;
+    }
+
+    // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
+    static void Tap(Component screen, string cellpath, int type)
+    {
+        screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);
+        TestGame.Run();
+    }
+
+    static void Box(Game game, int btn)
+    {
+        game.PopBox.BtnClickEvent(btn);
+        TestGame.Run();
+    }
+
+    static BigInteger Deposit()
+    {
+        return Game.GameDataManager.FamilyM.GetSelfDeposit();
+    }
+
+    static SchoolInfo Kindergarten(int lvl)
+    {
+        SchoolInfo info = new SchoolInfo();
+        info.SchoolType = SchoolType.School_youeryuan;
+        info.Level = lvl;
+        return info;
+    }
+
+    // 学校: 列出学校, 交学费入学, 在校活动花体力长学力
+    [Fact]
+    public void SchoolListsSchoolsEnrolsForTheFeeAndStudies()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.AddMoney(1000000, BillType.BillType_othershouru);
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+
+        SchoolInfo school = Kindergarten(1);
+        Assert.True(Shown(game.SchoolUI));
+        Assert.Equal(school.GetName(), TextAt(game.SchoolUI, "schoollist/1/name"));
+        Assert.Contains(GlobaleData.MoneySplit(school.GetCost()), TextAt(game.SchoolUI, "schoollist/1/cost"));
+
+        BigInteger before = Deposit();
+        Tap(game.SchoolUI, "schoollist/1", 0);
+        Box(game, 0);
+        Assert.Equal(before - school.GetCost(), Deposit());
+        Assert.Equal(school.GetName(), self.GetSchoolInfo().GetName());
+        Assert.False(game.SchoolUI.transform.Find("schoollist").gameObject.activeSelf);
+        Assert.Contains(school.GetName(), TextAt(game.SchoolUI, "curschool/text1"));
+
+        // 努力学习
+        int tili = Game.GameDataManager.FamilyM.GetTiLi();
+        float lvl = self.GetLearnLevel();
+        Tap(game.SchoolUI, "activitylist/0", 0);
+        Assert.Equal(tili - 15, Game.GameDataManager.FamilyM.GetTiLi());
+        Assert.True(lvl < self.GetLearnLevel());
+        Assert.True(game.PopBox.IsShowIng());
+    }
+
+    [Fact]
+    public void EnrollingIsRefusedWithoutTheFeeOrTheKnowledge()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.AddMoney(-Deposit(), BillType.BillType_dailylife);
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+
+        Tap(game.SchoolUI, "schoollist/1", 0);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(301), TextAt(game.LogTextUI, "des"));
+        Assert.False(self.IsStudent());
+
+        // 中学要学力
+        self.XueLi = XueLiType.XueLi_xiaoxue;
+        self.AddMoney(100000000, BillType.BillType_othershouru);
+        game.SchoolUI.Show(self);
+        TestGame.Run();
+        Tap(game.SchoolUI, "schoollist/5", 0);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(386), TextAt(game.LogTextUI, "des"));
+        Assert.False(self.IsStudent());
+    }
+
+    // 关系界面给子女选学校, 选好后回到关系界面
+    [Fact]
+    public void ChildSchoolIsChosenFromTheRelationsScreen()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.AddMoney(1000000, BillType.BillType_othershouru);
+        PeopleInfo mate = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        mate.Sex = !self.Sex;
+        PeopleInfo mother = self.Sex ? self : mate;
+        PeopleInfo child = mother.DirBirthChild(self.Sex ? mate : self, Game.GameDataManager.Day - 6 * 360);
+
+        game.FuncUI.GuanXiClick();
+        TestGame.Run();
+        game.GuanxiUI.SortClick(0);         // 没上学的子女
+        Assert.Contains(child.GetName(), TextAt(game.GuanxiUI, "list/0/text1"));
+        Tap(game.GuanxiUI, "list/0", 0);
+        Box(game, 3);                       // 上学
+        Assert.True(Shown(game.SchoolUI));
+
+        BigInteger before = Deposit();
+        Tap(game.SchoolUI, "schoollist/2", 0);
+        Box(game, 0);
+        Assert.False(Shown(game.SchoolUI));
+        Assert.True(child.IsStudent());
+        Assert.Equal(before - Kindergarten(2).GetCost(), Deposit());
+        Assert.False(game.GuanxiUI.transform.Find("list/0").gameObject.activeSelf);
+    }
+
+    // 结束人生后看传记, 可以新生
+    [Fact]
+    public void EndingLifeShowsTheBiography()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+        Tap(game.SchoolUI, "schoollist/0", 0);
+        Box(game, 0);
+        game.SchoolUI.BackClick();
+
+        game.SetUI.Show();
+        game.SetUI.EndLifeClick();
+        TestGame.Run();
+        Box(game, 0);
+
+        Assert.True(self.IsDead());
+        Assert.True(Shown(game.DeathUI));
+        Assert.Contains(self.GetName(), TextAt(game.DeathUI, "nameText"));
+        Assert.Contains(string.Format(LgManager.GetLgById(369), self.GetName(), LgManager.GetTimeInfo(self.DateOfDead)), TextAt(game.DeathUI, "lifeText"));
+        Assert.Contains(PeopleInfoEnum.GetXueLiType(self.XueLi), TextAt(game.DeathUI, "infoText"));
+        Assert.Contains(Kindergarten(0).GetName(), TextAt(game.DeathUI, "recordText"));
+
+        game.DeathUI.RebornClick();
+        TestGame.Run();
+        Assert.False(Shown(game.DeathUI));
+        Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
+    }
+
+    // 成就: 进度, 完成后领一次奖励
+    [Fact]
+    public void AchievementShowsProgressAndPaysOnce()
+    {
+        Game game = TestGame.NewLife();
+        Game.GameDataManager.ChengJiuM.WorkCount++;
+        game.FuncUI.ChengJiuCLick();
+        TestGame.Run();
+
+        int work1 = ChengJiuType.chengjiuType_work1 - ChengJiuType.chengjiu_tiancai_qs;
+        string cell = "list/" + work1;
+        Assert.True(Shown(game.ChengJiuUI));
+        Assert.Equal("1/1", TextAt(game.ChengJiuUI, cell + "/jindu"));
+        Assert.Equal("1/10", TextAt(game.ChengJiuUI, "list/" + (work1 + 1) + "/jindu"));
+        Assert.False(game.ChengJiuUI.transform.Find("list/" + (work1 + 1) + "/get").gameObject.activeSelf);
+
+        BigInteger before = Deposit();
+        Tap(game.ChengJiuUI, cell, 0);
+        Assert.Equal(before + 1000, Deposit());
+        Tap(game.ChengJiuUI, cell, 0);
+        Assert.Equal(before + 1000, Deposit());
+        Assert.True(Game.GameDataManager.ChengJiuM.GetChengJiuInfo(ChengJiuType.chengjiuType_work1).IsGet);
+    }
+
+    // 浮动条显示在宠物界面上, 退出后隐藏
+    [Fact]
+    public void FloatingBarShowsStaminaAndMoneyOverPets()
+    {
+        Game game = TestGame.NewLife();
+        game.FuncUI.ChongWuClick();
+        TestGame.Run();
+
+        Assert.True(Shown(game.FlyUI));
+        Assert.Contains(Game.GameDataManager.FamilyM.GetTiLi().ToString(), TextAt(game.FlyUI, "tilitext"));
+        Assert.Contains(GlobaleData.MoneySplit(Deposit().ToString()), TextAt(game.FlyUI, "moneytext"));
+
+        game.ChongwuUI.BackClick();
+        TestGame.Run();
+        Assert.False(Shown(game.FlyUI));
+    }
+
+    [Fact]
+    public void AssetsScreenListsCarsAndBeachHouses()
+    {
+        Game game = TestGame.NewLife();
+        game.FuncUI.FangChanClick();
+        TestGame.Run();
+
+        Transform list = game.FangchanUI.transform.Find("listContent");
+        Assert.True(Shown(game.FangchanUI));
+        Assert.Equal(GlobaleData.GetCarSize(), list.Find("car/Panel").childCount);
+        Assert.Equal(GlobaleData.GetShaTanSize(), list.Find("shatan/Panel").childCount);
+        Assert.Equal(LgManager.GetCarInfo(0).name, list.Find("car/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
+        Assert.Equal(LgManager.GetShaTaninfo(0).name, list.Find("shatan/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
+    }
+
+    // 赌博: 用滑条押上一半存款, 输赢都改变存款
+    [Fact]
+    public void CasinoStakeChangesTheDeposit()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.AddMoney(100000, BillType.BillType_othershouru);
+        game.FuncUI.FangChanClick();
+        game.FangchanUI.DuBoClick(0);
+        TestGame.Run();
+        Assert.True(Shown(game.DuBoUI));
+
+        BigInteger before = Deposit();
+        BigInteger stake = before / 2;
+        game.DuBoUI.DuBoClick();
+        game.PopBox.transform.Find("plane/num/slider").GetComponent<Slider>().value = 50;
+        game.PopBox.OnSliderValueChange(50);
+        Assert.Contains(GlobaleData.MoneySplit(stake.ToString()), TextAt(game.PopBox, "destext"));
+        Box(game, 0);
+
+        int lgid = Deposit() == before + stake ? 350 : 351;
+        Assert.Equal(lgid == 350 ? before + stake : before - stake, Deposit());
+        Assert.Equal(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), TextAt(game.LogTextUI, "des"));
+    }
+
+    // 列表单元格的按钮到达界面的处理: 基因解锁
+    [Fact]
+    public void TappedCellReachesTheScreensHandler()
+    {
+        Game game = TestGame.NewLife();
+        game.FuncUI.GeneClick();
+        TestGame.Run();
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetGeneList(ref genes);
+        GeneInfo gene = (GeneInfo)genes[0];
+
+        Tap(game.GeneUI, "list/0", -2);
+        Assert.True(game.PopBox.IsShowIng());
+        Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), TextAt(game.PopBox, "destext"));
+    }
+}
