@@ -238,7 +238,7 @@ public class ScreenTests
 
         int lgid = Deposit() == before + stake ? 350 : 351;
         Assert.Equal(lgid == 350 ? before + stake : before - stake, Deposit());
-        Assert.Equal(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), TextAt(game.LogTextUI, "des"));
+        Assert.EndsWith(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), TextAt(game.LogTextUI, "des"));
     }
 
     // 列表单元格的按钮到达界面的处理: 基因解锁

@@ -111,16 +111,16 @@ public class DuBoUI : MonoBehaviour, IUIManager
         if (Random.Range(0, 100) < 50)
         {
             familyM.AddSelfMoney(stake, BillType.BillType_othershouru);
-            content = string.Format(LgManager.GetLgById(350), GlobaleData.MoneySplit(stake.ToString()));
+            content = titleText.text + string.Format(LgManager.GetLgById(350), GlobaleData.MoneySplit(stake.ToString()));
             Game.Instance.LogTextUI.Show(content, LogType.LogType_good);
         }
         else
         {
             familyM.AddSelfMoney(-stake, BillType.BillType_dailylife);
-            content = string.Format(LgManager.GetLgById(351), GlobaleData.MoneySplit(stake.ToString()));
+            content = titleText.text + string.Format(LgManager.GetLgById(351), GlobaleData.MoneySplit(stake.ToString()));
             Game.Instance.LogTextUI.Show(content, LogType.LogType_error);
         }
-        Game.GameDataManager.AddReport(string.Format("{0} {1}", titleText.text, content));
+        Game.GameDataManager.AddReport(content);
         UpdateInfo();
         return 0;
     }
