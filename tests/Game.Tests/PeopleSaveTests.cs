@@ -51,11 +51,13 @@ public class PeopleSaveTests
         Assert.Equal(1, back.GetSpouseNum());
         Assert.Equal(1, back.GetChildrenNum());
         Assert.Equal(self.GetCof(wife), back.GetCof(wife));
+        List<RecordInfo> before = new List<RecordInfo>();
         List<RecordInfo> records = new List<RecordInfo>();
-        Assert.Equal(1, back.GetRecordInfo(ref records));
-        Assert.Equal(7300, records[0].data_0);
-        Assert.Equal((int)SchoolType.School_xiaoxue, records[0].data_1);
-        Assert.Equal(2, records[0].data_2);
+        Assert.Equal(self.GetRecordInfo(ref before), back.GetRecordInfo(ref records));
+        RecordInfo last = records[records.Count - 1];
+        Assert.Equal(7300, last.data_0);
+        Assert.Equal((int)SchoolType.School_xiaoxue, last.data_1);
+        Assert.Equal(2, last.data_2);
         Assert.Equal(xml, loaded.Save());
     }
 }
