@@ -202,13 +202,28 @@ public class PetsSetJobsTests
         Assert.Empty(MyPets());
     }
 
-    // J40: 死去的宠物点一下就移走
+    // J40: 过了寿命的宠物每季度掉健康 (报告), 死去的宠物点一下就移走
     [Fact]
-    public void DeadPetIsTakenAwayWhenTapped()
+    public void OldPetWeakensEachQuarterAndDeadPetIsTakenAway()
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
+        game.ChongwuUI.BackClick();
+        pet.DateOfYuJiDead = Game.GameDataManager.Day - 1;
+        float health = pet.GetPetsAttr(PetsAttr.PetsAttr_jk);
+        game.FuncUI.NextClick();
+        TestGame.Run();
+        while (game.PopBox.IsShowIng())
+        {
+            Box(game, 0);
+        }
+        Assert.True(pet.GetPetsAttr(PetsAttr.PetsAttr_jk) < health);
+        string weaker = LgManager.GetLgById(486);
+        Assert.Contains(Game.GameDataManager.GetReportStr(), r => r.showtext.StartsWith(string.Format(weaker.Substring(0, weaker.IndexOf("{1}")), pet.GetName())));
+
         pet.SetDead(Game.GameDataManager.Day);
+        game.FuncUI.ChongWuClick();
+        TestGame.Run();
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.StartsWith(string.Format(LgManager.GetLgById(487), pet.GetName(), pet.GetNeedTiLi()), BoxDes(game));
         Box(game, 0);
