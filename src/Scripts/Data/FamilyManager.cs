@@ -642,7 +642,7 @@ public class FamilyManager
     //今天 (网络时间的日期)
     private int GetToday()
     {
-        System.DateTime today = System.DateTime.Now.Date;
+        System.DateTime today = Game.Instance.NetWorkTime.GetToday();
         return today.Year * 10000 + today.Month * 100 + today.Day;
     }
 
