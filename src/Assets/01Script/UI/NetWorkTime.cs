@@ -11,4 +11,10 @@ public class NetWorkTime : MonoBehaviour
     {
         onNetWorkTimeDelCallBack(TimeState.state_success);
     }
+
+    // 今天的日期 (签到 每日广告次数)
+    public System.DateTime GetToday()
+    {
+        return System.DateTime.Now.Date;
+    }
 }
