@@ -189,17 +189,18 @@ public static class Program
         throw new Exception("no component class " + name);
     }
 
-    // 最上层的界面 (根节点下最后一个激活的子物体), 再加上显示中的弹框和提示
+    // 最上层的界面 (根节点下最后一个激活的子物体), 再加上显示中的浮动条, 弹框和提示
     static void PrintScreen()
     {
         Transform root = Game.Instance.transform;
         Transform popbox = Game.Instance.PopBox.transform;
         Transform logtext = Game.Instance.LogTextUI.transform;
+        Transform flyui = Game.Instance.FlyUI.transform;
         Transform top = null;
         for (int i = 0; i < root.childCount; i++)
         {
             Transform child = root.GetChild(i);
-            if (child.gameObject.activeSelf && child != popbox && child != logtext)
+            if (child.gameObject.activeSelf && child != popbox && child != logtext && child != flyui)
             {
                 top = child;
             }
@@ -208,6 +209,10 @@ public static class Program
         if (top != null)
         {
             shown.Add(top);
+        }
+        if (flyui.gameObject.activeSelf)
+        {
+            shown.Add(flyui);
         }
         if (popbox.gameObject.activeSelf)
         {
