@@ -231,6 +231,25 @@ public class PetsSetJobsTests
         Assert.Equal(LgManager.GetLgById(470), TextAt(game.ChongwuUI, "titleText"));
     }
 
+    // J49: 去广告按钮一直隐藏, 界面打不开; 空的激活码不处理, 输入的码都不通过
+    [Fact]
+    public void RemoveAdsStaysHiddenAndRefusesKeys()
+    {
+        Game game = TestGame.NewLife();
+        Assert.False(game.FuncUI.transform.Find("removenode").gameObject.activeSelf);
+        game.FuncUI.RemoveClick();
+        Assert.False(game.RemoveadsUI.gameObject.activeSelf);
+
+        InputField input = game.RemoveadsUI.transform.Find("plane/inputNode/InputField").GetComponent<InputField>();
+        input.text = string.Empty;
+        game.RemoveadsUI.BtnClickEvent(0);
+        Assert.False(game.LogTextUI.gameObject.activeSelf);
+        input.text = "ABCD-1234";
+        game.RemoveadsUI.BtnClickEvent(0);
+        Assert.Equal("激活码错误！", Log(game));
+        Assert.Equal(string.Empty, Game.GameDataManager.ChengJiuM.GetCDKey());
+    }
+
     // J50: 一岁前不能结束人生; 一岁后看广告结束, 显示传记
     [Fact]
     public void EndLifeNeedsAgeOneThenShowsBiography()
