@@ -362,7 +362,11 @@ public class PetsSetJobsTests
         self.DateOfBirth = Game.GameDataManager.Day - 40 * 360;
         PeopleInfo partner = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
         partner.Sex = !self.Sex;
-        PeopleInfo child = self.Sex ? self.DirBirthChild(partner, Game.GameDataManager.Day - 20 * 360) : partner.DirBirthChild(self, Game.GameDataManager.Day - 20 * 360);
+        PeopleInfo mother = self.Sex ? self : partner;
+        PeopleInfo father = self.Sex ? partner : self;
+        PeopleInfo dead = mother.DirBirthChild(father, Game.GameDataManager.Day - 22 * 360);
+        dead.SetDead(Game.GameDataManager.Day - 360);
+        PeopleInfo child = mother.DirBirthChild(father, Game.GameDataManager.Day - 20 * 360);
         self.AddMoney(1000, BillType.BillType_othershouru);
         BigInteger childmoney = child.Deposit;
         self.SetDead(Game.GameDataManager.Day);
@@ -371,6 +375,9 @@ public class PetsSetJobsTests
         Box(game, 1);
         Assert.Equal(LgManager.GetLgById(279), TextAt(game.CommonListUI001, "title"));
         Tap(game.CommonListUI001, "list/0", 0);
+        Assert.Equal(LgManager.GetLgById(281), Log(game));
+        Assert.False(game.PopBox.transform.Find("plane/num").gameObject.activeSelf);
+        Tap(game.CommonListUI001, "list/1", 0);
         Slider slider = game.PopBox.transform.Find("plane/num/slider").GetComponent<Slider>();
         Assert.Equal(100, slider.maxValue);
         Assert.Equal("100%", TextAt(game.PopBox, "plane/num/num"));

@@ -310,7 +310,7 @@ public static class LgManager
         { 481, "Pet" },
         { 482, "You" },
         { 483, " days" },
-        { 484, "Bought for" },
+        { 484, "Buy price" },
         { 485, "Sells for" },
         { 486, "{0} is getting old and weaker. (Health -{1})" },
         { 487, "{0} has left you for good." },
