@@ -197,6 +197,32 @@ public class WorkJobsTests
         Assert.False(game.PopBox.IsShowIng());
     }
 
+    // J38: 研究过的属性基因加在玩家的孩子身上
+    [Fact]
+    public void ResearchedGeneRaisesPlayersChild()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = FM.SelfInfo;
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        FM.GetGeneList(ref genes);
+        GeneInfo gene = (GeneInfo)genes[(int)GeneType.GeneType_qs];
+        gene.UnLock();
+        for (int i = 0; i < 3; i++)
+        {
+            gene.BeginUpgrade(1);
+            gene.JiDuEndSettlementt();
+        }
+
+        PeopleInfo mate = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        mate.Sex = !self.Sex;
+        self.SetPeoAttr(PeoAttr.PeoAttr_qs, 0);
+        mate.SetPeoAttr(PeoAttr.PeoAttr_qs, 0);
+        UnityEngine.Random.InitState(1);
+        PeopleInfo child = (self.Sex ? self : mate).DirBirthChild(self.Sex ? mate : self, Game.GameDataManager.Day);
+        Assert.Equal(6, gene.GetEffectValue());
+        Assert.Equal(6, child.GetPeoAttr(PeoAttr.PeoAttr_qs));
+    }
+
     // J42: 没钱不能打牌; 打麻将花体力长经验, 输赢写在弹框里
     [Fact]
     public void SportNeedsMoneyThenMahjongWinsOrLoses()
