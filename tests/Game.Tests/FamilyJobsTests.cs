@@ -257,9 +257,9 @@ public class FamilyJobsTests
         Assert.Contains(PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetSpouseChengHu(Self.Sex)), TextAt(game.XiangQinUI, "peolist/0/text1"));
     }
 
-    // 好感不够不能表白, 没钱不能约会, 未成年不能求婚
+    // 好感不够不能表白, 没钱不能约会, 未成年不能求婚, 去世的人不能约
     [Fact]
-    public void DatingRefusedWithoutAffectionMoneyOrAge()
+    public void DatingRefusedWithoutAffectionMoneyAgeOrLife()
     {
         Game game = TestGame.NewLife();
         PeopleInfo friend = MakeFriend(game, 20);
@@ -281,6 +281,14 @@ public class FamilyJobsTests
         Box(game, 1);
         Assert.Equal(string.Format(LgManager.GetLgById(253), GlobaleData.GetAdultAge()), LogText(game));
         Assert.Null(Self.Spouse());
+
+        // 去世的人点了就从列表里去掉
+        friend.SetDead(Game.GameDataManager.Day);
+        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Assert.Equal(string.Format(LgManager.GetLgById(369), friend.GetName(), LgManager.GetTimeInfo(friend.DateOfDead)), BoxText(game));
+        Box(game, 0);
+        Assert.Equal(0, Friends());
+        Assert.False(Self.IsLovers(friend.PeoPleID));
     }
 
     // 离婚: 先被拒绝几次, 最后离成, 记成就
