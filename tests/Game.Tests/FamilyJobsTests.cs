@@ -38,14 +38,14 @@ public class FamilyJobsTests
         TestGame.Run();
     }
 
-    // 点列表里显示这个人的单元格, 像宿主的 "界面/list/N.ClickEvent type"
+    // 点列表里显示这个人的单元格 (名字和生日), 像宿主的 "界面/list/N.ClickEvent type"
     static void Tap(Component screen, string list, PeopleInfo who, int type)
     {
         Transform node = screen.transform.Find(list);
         for (int i = 0; i < node.childCount; i++)
         {
             Transform cell = node.GetChild(i);
-            if (cell.gameObject.activeSelf && TextAt(cell, "text1").StartsWith(who.GetName()))
+            if (cell.gameObject.activeSelf && TextAt(cell, "text1").StartsWith(who.GetName()) && TextAt(cell, "text3").Contains(who.GetBirthStr()))
             {
                 cell.GetComponent<ScroViewCell>().ClickEvent(type);
                 TestGame.Run();
@@ -66,7 +66,7 @@ public class FamilyJobsTests
         info.DateOfBirth = Game.GameDataManager.Day - years * 360 - 10;
     }
 
-    // 成年的自己和异性生的孩子
+    // 成年的自己和异性生的孩子 (生日和自己的不同)
     static PeopleInfo MakeChild(int years)
     {
         PeopleInfo self = Self;
@@ -75,7 +75,7 @@ public class FamilyJobsTests
         mate.Sex = !self.Sex;
         mate.SurnameId = self.SurnameId + 1;
         PeopleInfo mother = self.Sex ? self : mate;
-        return mother.DirBirthChild(self.Sex ? mate : self, Game.GameDataManager.Day - years * 360 - 10);
+        return mother.DirBirthChild(self.Sex ? mate : self, Game.GameDataManager.Day - years * 360 - 40);
     }
 
     // 成年的自己, 一个好感为 cof 的异性朋友, 打开相亲界面
