@@ -3,6 +3,7 @@ using BigInteger2;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 关系, 保姆, 改名, 相亲 (约会 表白 求婚 离婚 怀孕 偶遇), 家族树, 领养 (通过 Game 和界面的公开方法)
 public class FamilyJobsTests
@@ -15,27 +16,6 @@ public class FamilyJobsTests
     static PeopleInfo Self
     {
         get { return Game.GameDataManager.GetSelfInfo(); }
-    }
-
-    static string TextAt(Component screen, string path)
-    {
-        return screen.transform.Find(path).GetComponent<Text>().text;
-    }
-
-    static string BoxText(Game game)
-    {
-        return TextAt(game.PopBox, "destext");
-    }
-
-    static string LogText(Game game)
-    {
-        return TextAt(game.LogTextUI, "des");
-    }
-
-    static void Box(Game game, int btn)
-    {
-        game.PopBox.BtnClickEvent(btn);
-        TestGame.Run();
     }
 
     // 点列表里显示这个人的单元格 (名字和生日), 像宿主的 "界面/list/N.ClickEvent type"

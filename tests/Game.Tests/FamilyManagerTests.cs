@@ -4,6 +4,7 @@ using System.Xml;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 家族: 新的人生, 金钱, 体力, 工作 基因 宠物 签到 VIP, 结婚离婚, 存档
 public class FamilyManagerTests
@@ -11,11 +12,6 @@ public class FamilyManagerTests
     static FamilyManager FM
     {
         get { return Game.GameDataManager.FamilyM; }
-    }
-
-    static string LogText(Game game)
-    {
-        return game.LogTextUI.transform.Find("des").GetComponent<Text>().text;
     }
 
     // 点列表里的一格, 像点单元格一样

@@ -2,20 +2,11 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 启动, 新的人生, 存档读档, 季度, 设置 (通过 Game 和界面的公开方法)
 public class GameTests
 {
-    static string TextAt(Component screen, string path)
-    {
-        return screen.transform.Find(path).GetComponent<Text>().text;
-    }
-
-    static bool Shown(Component screen)
-    {
-        return screen.gameObject.activeSelf;
-    }
-
     [Fact]
     public void LoadingReachesFullAndShowsTip()
     {
@@ -66,7 +57,7 @@ public class GameTests
         game.NewLifeUI.BtnClick(0);
         Assert.Same(third, Game.GameDataManager.GetSelfInfo());
         Assert.True(Shown(game.LogTextUI));
-        Assert.Equal(LgManager.GetLgById(454), TextAt(game.LogTextUI, "des"));
+        Assert.Equal(LgManager.GetLgById(454), LogText(game));
         Assert.Equal(GlobaleData.TimeToStr(game.NewLifeUI.GetLeaveTime()), TextAt(game.NewLifeUI, "cdtext"));
     }
 
@@ -99,7 +90,7 @@ public class GameTests
         int reports = Game.GameDataManager.ReportSize();
 
         game.SetUI.SaveGameClick();
-        Assert.Equal(LgManager.GetLgById(467), TextAt(game.LogTextUI, "des"));
+        Assert.Equal(LgManager.GetLgById(467), LogText(game));
 
         game = TestGame.Restart();
         TestGame.Find<MainUI>().Begin();
@@ -121,7 +112,7 @@ public class GameTests
         TestGame.Run();
 
         game.SetUI.SaveGameClick();
-        Assert.Equal(LgManager.GetLgById(468), TextAt(game.LogTextUI, "des"));
+        Assert.Equal(LgManager.GetLgById(468), LogText(game));
         UnityEngine.Application.Quit();
         Assert.False(File.Exists(UnityEngine.Application.persistentDataPath + "/sims_noencryption_001.xml"));
     }

@@ -4,6 +4,7 @@ using BigInteger2;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 设置, 重生 (新生 继承 复活), 通用列表, 弹框
 public class PetsSetJobsTests
@@ -17,34 +18,7 @@ public class PetsSetJobsTests
         get { return Game.GameDataManager.FamilyM; }
     }
 
-    static string TextAt(Component screen, string path)
-    {
-        return screen.transform.Find(path).GetComponent<Text>().text;
-    }
-
-    static string Log(Game game)
-    {
-        return TextAt(game.LogTextUI, "des");
-    }
-
-    static string BoxDes(Game game)
-    {
-        return TextAt(game.PopBox, "destext");
-    }
-
-    static void Box(Game game, int btn)
-    {
-        game.PopBox.BtnClickEvent(btn);
-        TestGame.Run();
-    }
-
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
-    static void Tap(Component screen, string cellpath, int type)
-    {
-        screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);
-        TestGame.Run();
-    }
-
     static List<CellDataInfo> MyPets()
     {
         List<CellDataInfo> list = new List<CellDataInfo>();
@@ -85,7 +59,7 @@ public class PetsSetJobsTests
         Assert.Equal(pet.GetName(), TextAt(game.ChongwuUI, "shichang_list/0/name"));
 
         Tap(game.ChongwuUI, "shichang_list/0", 0);
-        Assert.Equal(string.Format(LgManager.GetLgById(473), pet.GetName(), GlobaleData.MoneySplit(pet.GetBuyPrice())), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(473), pet.GetName(), GlobaleData.MoneySplit(pet.GetBuyPrice())), BoxText(game));
         Box(game, 0);
         Assert.True(game.PopBox.IsShowIng());
         Assert.Empty(MyPets());
@@ -114,7 +88,7 @@ public class PetsSetJobsTests
         TestGame.Run();
         Assert.Equal("-Bob-", pet.GetName());
         Assert.Equal("-Bob-", TextAt(game.ChongwuUI, "my_list/0/name"));
-        Assert.Equal(LgManager.GetLgById(320), Log(game));
+        Assert.Equal(LgManager.GetLgById(320), LogText(game));
         Assert.False(game.PetsInputUI.gameObject.activeSelf);
     }
 
@@ -126,14 +100,14 @@ public class PetsSetJobsTests
         PetsInfo pet = OwnPet(game);
         int tili = FM.GetTiLi();
         Tap(game.ChongwuUI, "my_list/0", 0);
-        Assert.StartsWith(string.Format(LgManager.GetLgById(480), pet.GetName()), BoxDes(game));
+        Assert.StartsWith(string.Format(LgManager.GetLgById(480), pet.GetName()), BoxText(game));
         Assert.Equal(tili - pet.GetNeedTiLi(), FM.GetTiLi());
         Box(game, 0);
 
         FM.AddTiLi(-FM.GetTiLi());
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.False(game.PopBox.IsShowIng());
-        Assert.Contains(string.Format("0/{0}", pet.GetNeedTiLi()), Log(game));
+        Assert.Contains(string.Format("0/{0}", pet.GetNeedTiLi()), LogText(game));
     }
 
     // J40 渡劫: 四项属性满才可以; 成功加寿命, 两次失败宠物死去
@@ -143,16 +117,16 @@ public class PetsSetJobsTests
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
         Tap(game.ChongwuUI, "my_list/0", 3);
-        Assert.Equal(LgManager.GetLgById(505), Log(game));
+        Assert.Equal(LgManager.GetLgById(505), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         FullAttributes(pet);
         int life = pet.DateOfYuJiDead;
         Tap(game.ChongwuUI, "my_list/0", 3);
-        Assert.Equal(string.Format(LgManager.GetLgById(506), pet.GetName(), 10), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(506), pet.GetName(), 10), BoxText(game));
         Random.InitState(SeedWin);
         Box(game, 0);
-        Assert.StartsWith(string.Format(LgManager.GetLgById(503), pet.GetName(), string.Empty), BoxDes(game));
+        Assert.StartsWith(string.Format(LgManager.GetLgById(503), pet.GetName(), string.Empty), BoxText(game));
         Box(game, 0);
         Assert.True(pet.DuJie);
         Assert.True(life + 600 * 30 < pet.DateOfYuJiDead);
@@ -163,10 +137,10 @@ public class PetsSetJobsTests
         Tap(game.ChongwuUI, "my_list/0", 3);
         Random.InitState(SeedLose);
         Box(game, 0);
-        Assert.Equal(string.Format(LgManager.GetLgById(502), pet.GetName()), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(502), pet.GetName()), BoxText(game));
         Random.InitState(SeedLose);
         Box(game, 0);
-        Assert.Equal(string.Format(LgManager.GetLgById(508), pet.GetName()), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(508), pet.GetName()), BoxText(game));
         Box(game, 0);
         Assert.True(pet.IsDead());
         Assert.False(pet.DuJie);
@@ -179,7 +153,7 @@ public class PetsSetJobsTests
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
         Tap(game.ChongwuUI, "my_list/0", 4);
-        Assert.Equal(LgManager.GetLgById(515), Log(game));
+        Assert.Equal(LgManager.GetLgById(515), LogText(game));
 
         pet.DuJie = true;
         Tap(game.ChongwuUI, "my_list/0", 4);
@@ -197,7 +171,7 @@ public class PetsSetJobsTests
         Assert.Equal((BigInteger)0, FM.GetSelfDeposit());
         Assert.Equal(lianyao + 1, Game.GameDataManager.ChengJiuM.LianYao);
         Assert.True(life < self.DateOfYuJiDead);
-        Assert.Equal(string.Format(LgManager.GetLgById(513), (self.DateOfYuJiDead - life) / 30), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(513), (self.DateOfYuJiDead - life) / 30), BoxText(game));
         Box(game, 0);
         Assert.Empty(MyPets());
     }
@@ -225,7 +199,7 @@ public class PetsSetJobsTests
         game.FuncUI.ChongWuClick();
         TestGame.Run();
         Tap(game.ChongwuUI, "my_list/0", 0);
-        Assert.StartsWith(string.Format(LgManager.GetLgById(487), pet.GetName(), pet.GetNeedTiLi()), BoxDes(game));
+        Assert.StartsWith(string.Format(LgManager.GetLgById(487), pet.GetName(), pet.GetNeedTiLi()), BoxText(game));
         Box(game, 0);
         Assert.Empty(MyPets());
         Assert.Equal(LgManager.GetLgById(470), TextAt(game.ChongwuUI, "titleText"));
@@ -246,7 +220,7 @@ public class PetsSetJobsTests
         Assert.False(game.LogTextUI.gameObject.activeSelf);
         input.text = "ABCD-1234";
         game.RemoveadsUI.BtnClickEvent(0);
-        Assert.Equal("激活码错误！", Log(game));
+        Assert.Equal("激活码错误！", LogText(game));
         Assert.Equal(string.Empty, Game.GameDataManager.ChengJiuM.GetCDKey());
     }
 
@@ -259,7 +233,7 @@ public class PetsSetJobsTests
         game.FuncUI.SetClick();
         game.SetUI.EndLifeClick();
         Box(game, 0);
-        Assert.Equal(LgManager.GetLgById(426), Log(game));
+        Assert.Equal(LgManager.GetLgById(426), LogText(game));
         Assert.False(self.IsDead());
 
         self.DateOfBirth = Game.GameDataManager.Day - 360;
@@ -296,7 +270,7 @@ public class PetsSetJobsTests
 
         game.SetUI.SaveGameClick();
         Assert.True(File.Exists(path));
-        Assert.Equal(LgManager.GetLgById(467), Log(game));
+        Assert.Equal(LgManager.GetLgById(467), LogText(game));
     }
 
     // J51 复活 + J55 弹框: 三个按钮和关闭键; 复活只有一次
@@ -375,7 +349,7 @@ public class PetsSetJobsTests
         Box(game, 1);
         Assert.Equal(LgManager.GetLgById(279), TextAt(game.CommonListUI001, "title"));
         Tap(game.CommonListUI001, "list/0", 0);
-        Assert.Equal(LgManager.GetLgById(281), Log(game));
+        Assert.Equal(LgManager.GetLgById(281), LogText(game));
         Assert.False(game.PopBox.transform.Find("plane/num").gameObject.activeSelf);
         Tap(game.CommonListUI001, "list/1", 0);
         Slider slider = game.PopBox.transform.Find("plane/num/slider").GetComponent<Slider>();
@@ -384,7 +358,7 @@ public class PetsSetJobsTests
         slider.value = 40;
         game.PopBox.OnSliderValueChange(40);
         Assert.Equal("40%", TextAt(game.PopBox, "plane/num/num"));
-        Assert.Equal(string.Format(LgManager.GetLgById(280), child.GetName(), GlobaleData.MoneySplit("400")), BoxDes(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(280), child.GetName(), GlobaleData.MoneySplit("400")), BoxText(game));
 
         Box(game, 0);
         Assert.Same(child, FM.SelfInfo);

@@ -3,33 +3,12 @@ using BigInteger2;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 学校, 传记, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
 public class ScreenTests
 {
-    static string TextAt(Component screen, string path)
-    {
-        return screen.transform.Find(path).GetComponent<Text>().text;
-    }
-
-    static bool Shown(Component screen)
-    {
-        return screen.gameObject.activeSelf;
-    }
-
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
-    static void Tap(Component screen, string cellpath, int type)
-    {
-        screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);
-        TestGame.Run();
-    }
-
-    static void Box(Game game, int btn)
-    {
-        game.PopBox.BtnClickEvent(btn);
-        TestGame.Run();
-    }
-
     static BigInteger Deposit()
     {
         return Game.GameDataManager.FamilyM.GetSelfDeposit();
@@ -86,7 +65,7 @@ public class ScreenTests
 
         Tap(game.SchoolUI, "schoollist/1", 0);
         Assert.False(game.PopBox.IsShowIng());
-        Assert.Equal(LgManager.GetLgById(301), TextAt(game.LogTextUI, "des"));
+        Assert.Equal(LgManager.GetLgById(301), LogText(game));
         Assert.False(self.IsStudent());
 
         // 中学要学力
@@ -96,7 +75,7 @@ public class ScreenTests
         TestGame.Run();
         Tap(game.SchoolUI, "schoollist/5", 0);
         Assert.False(game.PopBox.IsShowIng());
-        Assert.Equal(LgManager.GetLgById(386), TextAt(game.LogTextUI, "des"));
+        Assert.Equal(LgManager.GetLgById(386), LogText(game));
         Assert.False(self.IsStudent());
     }
 
@@ -233,12 +212,12 @@ public class ScreenTests
         game.DuBoUI.DuBoClick();
         game.PopBox.transform.Find("plane/num/slider").GetComponent<Slider>().value = 50;
         game.PopBox.OnSliderValueChange(50);
-        Assert.Contains(GlobaleData.MoneySplit(stake.ToString()), TextAt(game.PopBox, "destext"));
+        Assert.Contains(GlobaleData.MoneySplit(stake.ToString()), BoxText(game));
         Box(game, 0);
 
         int lgid = Deposit() == before + stake ? 350 : 351;
         Assert.Equal(lgid == 350 ? before + stake : before - stake, Deposit());
-        Assert.EndsWith(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), TextAt(game.LogTextUI, "des"));
+        Assert.EndsWith(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), LogText(game));
     }
 
     // 列表单元格的按钮到达界面的处理: 基因解锁
@@ -254,6 +233,6 @@ public class ScreenTests
 
         Tap(game.GeneUI, "list/0", -2);
         Assert.True(game.PopBox.IsShowIng());
-        Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), TextAt(game.PopBox, "destext"));
+        Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), BoxText(game));
     }
 }

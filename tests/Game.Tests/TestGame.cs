@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -55,5 +56,42 @@ public static class TestGame
     public static T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectsOfType<T>()[0];
+    }
+
+    // 界面下某个子物体的文字
+    public static string TextAt(Component screen, string path)
+    {
+        return screen.transform.Find(path).GetComponent<Text>().text;
+    }
+
+    // 弹框的内容
+    public static string BoxText(Game game)
+    {
+        return TextAt(game.PopBox, "destext");
+    }
+
+    // 提示条的文字
+    public static string LogText(Game game)
+    {
+        return TextAt(game.LogTextUI, "des");
+    }
+
+    public static bool Shown(Component screen)
+    {
+        return screen.gameObject.activeSelf;
+    }
+
+    // 点弹框的按钮
+    public static void Box(Game game, int btn)
+    {
+        game.PopBox.BtnClickEvent(btn);
+        Run();
+    }
+
+    // 点列表单元格的按钮, 像宿主的 "界面/list/0.ClickEvent type"
+    public static void Tap(Component screen, string cellpath, int type)
+    {
+        screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);
+        Run();
     }
 }

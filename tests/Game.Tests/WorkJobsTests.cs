@@ -3,6 +3,7 @@ using BigInteger2;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 // 工作 (应聘 刷新 活动 晋升 辞职), 基因, 运动, 产业, 签到, VIP (从 FuncUI 的按钮进入, 点界面的公开方法)
 public class WorkJobsTests
@@ -12,35 +13,13 @@ public class WorkJobsTests
         get { return Game.GameDataManager.FamilyM; }
     }
 
-    static string TextAt(Component screen, string path)
-    {
-        return screen.transform.Find(path).GetComponent<Text>().text;
-    }
-
-    static string Log(Game game)
-    {
-        return TextAt(game.LogTextUI, "des");
-    }
-
     static string LastReport()
     {
         List<ShowTextInfo> list = Game.GameDataManager.GetReportStr();
         return list[list.Count - 1].showtext;
     }
 
-    static void Box(Game game, int btn)
-    {
-        game.PopBox.BtnClickEvent(btn);
-        TestGame.Run();
-    }
-
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
-    static void Tap(Component screen, string cellpath, int type)
-    {
-        screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);
-        TestGame.Run();
-    }
-
     static void Open(System.Action click)
     {
         click();
@@ -76,7 +55,7 @@ public class WorkJobsTests
         Game game = TestGame.NewLife();
         Open(game.FuncUI.WorkClick);
         Tap(game.WorkUI, "worklist/0", 0);
-        Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), Log(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         PeopleInfo self = Able();
@@ -101,7 +80,7 @@ public class WorkJobsTests
 
         game.WorkUI.FuncBtnClick(0);
         Tap(game.WorkUI, "worklist/" + cell, 0);
-        Assert.Equal(LgManager.GetLgById(294), Log(game));
+        Assert.Equal(LgManager.GetLgById(294), LogText(game));
     }
 
     // J29: 看完广告换一批招聘
@@ -142,7 +121,7 @@ public class WorkJobsTests
         Box(game, 0);
 
         Tap(game.WorkUI, "activitylist/5", 0);
-        Assert.Equal(LgManager.GetLgById(291), Log(game));
+        Assert.Equal(LgManager.GetLgById(291), LogText(game));
         Assert.Equal(0, work.GetLevel());
 
         work.AddManYiDu(100);
@@ -177,7 +156,7 @@ public class WorkJobsTests
         Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), game.PopBox.GetCurDes());
         Box(game, 0);
         string unlocked = string.Format(LgManager.GetLgById(374), gene.GetName());
-        Assert.Equal(unlocked, Log(game));
+        Assert.Equal(unlocked, LogText(game));
         Assert.Equal(unlocked, LastReport());
         Assert.Equal(gene.GetName(), TextAt(game.GeneUI, "list/0/name"));
 
@@ -193,7 +172,7 @@ public class WorkJobsTests
         Assert.Equal(LgManager.GetLgById(206), TextAt(game.GeneUI, "list/0/uplvl/title"));
 
         Tap(game.GeneUI, "list/0", -1);
-        Assert.Equal(LgManager.GetLgById(207), Log(game));
+        Assert.Equal(LgManager.GetLgById(207), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
     }
 
@@ -231,7 +210,7 @@ public class WorkJobsTests
         Open(game.FuncUI.YunDongClick);
         int tili = FM.GetTiLi();
         Tap(game.YunDongUI, "yundonglist/6", 0);
-        Assert.Equal(LgManager.GetLgById(301), Log(game));
+        Assert.Equal(LgManager.GetLgById(301), LogText(game));
         Assert.Equal(tili, FM.GetTiLi());
 
         FM.AddSelfMoney(100000, BillType.BillType_othershouru);
@@ -265,13 +244,13 @@ public class WorkJobsTests
         FM.AddSelfMoney(1000000, BillType.BillType_othershouru);
         Open(game.FuncUI.GongSiClick);
         Tap(game.ProduceUI, "list/0", -2);
-        Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), Log(game));
+        Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         FM.SelfInfo.DateOfBirth = Game.GameDataManager.Day - 20 * 360;
         Tap(game.ProduceUI, "list/0", -2);
         Box(game, 0);
-        Assert.Equal(LgManager.GetLgById(386), Log(game));
+        Assert.Equal(LgManager.GetLgById(386), LogText(game));
         Assert.False(shop.IsUnLock);
         Box(game, 1);
 
@@ -295,7 +274,7 @@ public class WorkJobsTests
         Assert.Equal(money - cost / 2, FM.GetSelfDeposit());
         Assert.Equal(cd / 2 - 1, shop.GetUpgradeTime());
         Tap(game.ProduceUI, "list/0", -1);
-        Assert.Equal(LgManager.GetLgById(382), Log(game));
+        Assert.Equal(LgManager.GetLgById(382), LogText(game));
     }
 
     // J47: 出生七个季度后签到自己弹出; 看广告签到钱和VIP经验都乘16
@@ -313,7 +292,7 @@ public class WorkJobsTests
 
         game.SignInUI.SureClick();
         TestGame.Run();
-        Assert.Equal(LgManager.GetLgById(500), Log(game));
+        Assert.Equal(LgManager.GetLgById(500), LogText(game));
         Assert.False(game.SignInUI.IsShowIng());
         Assert.Equal((BigInteger)money, FM.GetSelfDeposit());
         Assert.Equal(1, FM.GetVipLvl());
@@ -330,7 +309,7 @@ public class WorkJobsTests
         PalyAdsInfo unseen = new PalyAdsInfo();
         unseen.asdState = AdsState.AdsState_playOk;
         game.VipUI.PlayVIPAds_001(unseen);
-        Assert.Equal(LgManager.GetLgById(394), Log(game));
+        Assert.Equal(LgManager.GetLgById(394), LogText(game));
         Assert.Equal(0, FM.GetVipExp());
 
         int limit = FamilyManager.GetVipPlayAdsLimit();
