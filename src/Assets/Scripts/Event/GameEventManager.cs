@@ -193,19 +193,19 @@ public class GameEventManager
         AddGameEvent(new JiDuSettlement(endday));
     }
 
-    //日期内的生日 没有返回0
+    //本季度(最后一天是endday)里beginday以后的生日 没有返回0
     private int GetBirthday(PeopleInfo info, int beginday, int endday)
     {
-        TimeInfo birthInfo = info.GetBirthInfo();
-        for (int day = beginday; day <= endday; ++day)
+        if (!info.IsThisJiDuBirth(GlobaleData.GetTimeInfo(endday).jidu))
         {
-            TimeInfo timeInfo = GlobaleData.GetTimeInfo(day);
-            if (info.DateOfBirth < day && timeInfo.month == birthInfo.month && timeInfo.day == birthInfo.day)
-            {
-                return day;
-            }
+            return 0;
         }
-        return 0;
+        int day = endday - 90 + info.GetBirthInfo().jiduday;
+        if (day < beginday || day <= info.DateOfBirth)
+        {
+            return 0;
+        }
+        return day;
     }
 
     //有没有10岁以下的兄弟姐妹
