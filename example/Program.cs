@@ -48,8 +48,8 @@ public static class Program
         Application.Quit();
     }
 
-    // 跑帧直到游戏等待点击: 至少两秒, 没有协程, 季度未在进行或弹框显示中
-    static void Run()
+    // 跑帧直到游戏等待点击: 至少两秒, 没有协程, 季度未在进行或弹框显示中 (测试也用它)
+    public static void Run()
     {
         for (int i = 1; i <= 20000; i++)
         {
@@ -174,7 +174,7 @@ public static class Program
 
     static Type FindType(string name)
     {
-        Type[] types = new Type[] { typeof(Game), typeof(Text), typeof(GameObject) };
+        Type[] types = new Type[] { typeof(Game), typeof(Text) };
         for (int i = 0; i < types.Length; i++)
         {
             Assembly asm = types[i].Assembly;

@@ -39,17 +39,10 @@ public static class TestGame
         return game;
     }
 
-    // 跑帧直到游戏等待点击: 至少两秒, 没有协程, 季度未在进行或弹框显示中
+    // 跑帧直到游戏等待点击, 和宿主程序一样
     public static void Run()
     {
-        for (int i = 1; i <= 20000; i++)
-        {
-            bool pending = PlayerLoop.RunFrame();
-            if (120 <= i && !pending && (!Game.TurnBased.IsBegin || Game.Instance.PopBox.IsShowIng()))
-            {
-                return;
-            }
-        }
+        Program.Run();
     }
 
     // 场景里的组件 (激活的优先)
