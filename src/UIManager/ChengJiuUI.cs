@@ -50,7 +50,7 @@ public class ChengJiuUI : MonoBehaviour, IUIManager
     void UpdateInfo(bool b)
     {
         List<CellDataInfo> showList = new List<CellDataInfo>();
-        int finishnum = Game.GameDataManager.ChengJiuM.GetChengJiuList(showList);
+        int finishnum = Game.GameDataManager.GetChengJiuList(showList);
         desText.text = string.Format("{0}/{1}", finishnum, showList.Count);
         dateScroList.UpdateShow(showList, b);
     }
