@@ -36,6 +36,12 @@ public class FlyUI : MonoBehaviour, IUIManager
         transform.gameObject.SetActive(false);
     }
 
+    // 每帧刷新: 每个操作之后都显示现在的体力和存款
+    void Update()
+    {
+        UpdateInfo();
+    }
+
     public void UpdateInfo()
     {
         FamilyManager familyM = Game.GameDataManager.FamilyM;

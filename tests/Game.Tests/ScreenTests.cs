@@ -163,19 +163,24 @@ public class ScreenTests
         Assert.True(Game.GameDataManager.ChengJiuM.GetChengJiuInfo(ChengJiuType.chengjiuType_work1).IsGet);
     }
 
-    // 浮动条显示在宠物界面上, 退出后隐藏
+    // 浮动条显示在运动界面上, 每次运动之后是现在的体力和存款, 退出后隐藏
     [Fact]
-    public void FloatingBarShowsStaminaAndMoneyOverPets()
+    public void FloatingBarShowsStaminaAndMoneyAfterEachAction()
     {
         Game game = TestGame.NewLife();
-        game.FuncUI.ChongWuClick();
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        familyM.AddSelfMoney(100, BillType.BillType_othershouru);
+        game.FuncUI.YunDongClick();
         TestGame.Run();
+        Tap(game.YunDongUI, "yundonglist/3", 0);        // 武术: 花体力和钱
 
         Assert.True(Shown(game.FlyUI));
-        Assert.Contains(Game.GameDataManager.FamilyM.GetTiLi().ToString(), TextAt(game.FlyUI, "tilitext"));
-        Assert.Contains(GlobaleData.MoneySplit(Deposit().ToString()), TextAt(game.FlyUI, "moneytext"));
+        Assert.True(familyM.GetTiLi() < 100);
+        Assert.EndsWith(" " + familyM.GetTiLi(), TextAt(game.FlyUI, "tilitext"));
+        Assert.EndsWith(" " + GlobaleData.MoneySplit(Deposit().ToString()), TextAt(game.FlyUI, "moneytext"));
+        Assert.NotEqual(100, Deposit());
 
-        game.ChongwuUI.BackClick();
+        game.YunDongUI.BackClick();
         TestGame.Run();
         Assert.False(Shown(game.FlyUI));
     }
