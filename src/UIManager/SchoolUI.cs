@@ -143,7 +143,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
 
         long money = info.GetCost();
         cost.text = string.Format("{0} {1}", LgManager.GetLgById(237), GlobaleData.MoneySplit(money));
-        if (Game.GameDataManager.FamilyM.SelfDespotIsEnough(money, false))
+        if (MoneyIsEnough(money, false))
         {
             cost.color = GlobaleData.GetNormalColor();
         }
@@ -162,6 +162,31 @@ public class SchoolUI : MonoBehaviour, IUIManager
         {
             need.color = GlobaleData.GetRedColor();
         }
+    }
+
+    // 未成年的玩家由父母交学费
+    bool IsParentsPay()
+    {
+        return selPeople.IsPlayer() && selPeople.Age() < GlobaleData.GetAdultAge();
+    }
+
+    // 交学费的人存款够不够
+    bool MoneyIsEnough(long cost, bool tips)
+    {
+        FamilyManager famManager = Game.GameDataManager.FamilyM;
+        if (!IsParentsPay())
+        {
+            return famManager.SelfDespotIsEnough(cost, tips);
+        }
+        if (cost <= famManager.GetParentsDespit())
+        {
+            return true;
+        }
+        if (tips)
+        {
+            Game.Instance.LogTextUI.Show(LgManager.GetLgById(301), LogType.LogType_error);
+        }
+        return false;
     }
 
     void SchoolClick(CellDataInfo dateInfo, int type)
@@ -186,7 +211,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
         }
 
         long cost = selSchoolInfo.GetCost();
-        if (!famManager.SelfDespotIsEnough(cost, true))
+        if (!MoneyIsEnough(cost, true))
         {
             return;
         }
@@ -211,13 +236,20 @@ public class SchoolUI : MonoBehaviour, IUIManager
 
         FamilyManager famManager = Game.GameDataManager.FamilyM;
         long cost = selSchoolInfo.GetCost();
-        if (!famManager.SelfDespotIsEnough(cost, true))
+        if (!MoneyIsEnough(cost, true))
         {
             return 1;
         }
 
         // 交学费 入学
-        famManager.AddSelfMoney(-cost, BillType.BillType_xuefei);
+        if (IsParentsPay())
+        {
+            famManager.AddParentsMoney(-cost, BillType.BillType_xuefei);
+        }
+        else
+        {
+            famManager.AddSelfMoney(-cost, BillType.BillType_xuefei);
+        }
         selPeople.GotoSchool(selSchoolInfo, 0);
 
         SchoolInfo curschool = selPeople.GetSchoolInfo();

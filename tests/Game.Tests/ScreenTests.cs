@@ -28,7 +28,8 @@ public class ScreenTests
     {
         Game game = TestGame.NewLife();
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        self.AddMoney(1000000, BillType.BillType_othershouru);
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        familyM.AddParentsMoney(1000000, BillType.BillType_othershouru);
         game.FuncUI.SchoolClick();
         TestGame.Run();
 
@@ -37,10 +38,13 @@ public class ScreenTests
         Assert.Equal(school.GetName(), TextAt(game.SchoolUI, "schoollist/1/name"));
         Assert.Contains(GlobaleData.MoneySplit(school.GetCost()), TextAt(game.SchoolUI, "schoollist/1/cost"));
 
-        BigInteger before = Deposit();
+        // 未成年: 父母交学费, 记在父母的账上
+        BigInteger before = familyM.GetParentsDespit();
         Tap(game.SchoolUI, "schoollist/1", 0);
         Box(game, 0);
-        Assert.Equal(before - school.GetCost(), Deposit());
+        Assert.Equal(before - school.GetCost(), familyM.GetParentsDespit());
+        Assert.Equal(0, Deposit());
+        Assert.Equal(school.GetCost() / 2, self.Father().GetBillinfoList()[BillType.BillType_xuefei].money);
         Assert.Equal(school.GetName(), self.GetSchoolInfo().GetName());
         Assert.False(game.SchoolUI.transform.Find("schoollist").gameObject.activeSelf);
         Assert.Contains(school.GetName(), TextAt(game.SchoolUI, "curschool/text1"));
@@ -59,7 +63,9 @@ public class ScreenTests
     {
         Game game = TestGame.NewLife();
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        self.AddMoney(-Deposit(), BillType.BillType_dailylife);
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        self.AddMoney(1000000, BillType.BillType_othershouru);          // 孩子自己的钱不交学费
+        familyM.AddParentsMoney(-familyM.GetParentsDespit(), BillType.BillType_dailylife);
         game.FuncUI.SchoolClick();
         TestGame.Run();
 
@@ -70,7 +76,7 @@ public class ScreenTests
 
         // 中学要学力
         self.XueLi = XueLiType.XueLi_xiaoxue;
-        self.AddMoney(100000000, BillType.BillType_othershouru);
+        familyM.AddParentsMoney(100000000, BillType.BillType_othershouru);
         game.SchoolUI.Show(self);
         TestGame.Run();
         Tap(game.SchoolUI, "schoollist/5", 0);
