@@ -183,7 +183,7 @@ public class GameEventManager
             }
             List<PeopleInfo> parents = new List<PeopleInfo>();
             FamilyManager.GetParentsList(ref parents, self, true);
-            if (1 < parents.Count && IsRandomEvent())
+            if (!isadult && 1 < parents.Count && IsRandomEvent())
             {
                 AddGameEvent(new ParentsChaoJiaEvent(Random.Range(liveday, endday)));
             }

@@ -167,10 +167,10 @@ public static class GlobaleData
         Application.Quit();
     }
 
-    //官方QQ群
+    //官方QQ群: 群号不在文件里
     public static string GetQQString()
     {
-        return "618325947";
+        return string.Empty;
     }
 
     public static string GetGameVersion()
@@ -217,12 +217,12 @@ public static class GlobaleData
     //车的数量
     public static int GetCarSize()
     {
-        return 8;
+        return LgManager.carinfo_en.Length;
     }
 
     //沙滩的数量
     public static int GetShaTanSize()
     {
-        return 6;
+        return LgManager.shataninfo_en.Length;
     }
 }

@@ -326,7 +326,7 @@ public static class LgManager
         { 497, "Congratulations! Your VIP level is now {0}!" },
         { 498, "VIP experience" },
         { 499, "Signed in" },
-        { 500, "Signed in with double rewards!" },
+        { 500, "Signed in with ×16 rewards!" },
         { 501, "Watch an ad: rewards ×{0}" },
         { 502, "{0} failed its ascension. Try again?" },
         { 503, "{0} ascended and became a divine beast!{1}" },
@@ -731,7 +731,7 @@ public static class LgManager
         { 497, "恭喜！你的VIP等级提升到了{0}级！" },
         { 498, "VIP经验" },
         { 499, "签到成功" },
-        { 500, "签到成功，奖励翻倍！" },
+        { 500, "签到成功，奖励×16！" },
         { 501, "观看广告，奖励×{0}" },
         { 502, "{0}渡劫失败了，要再试一次吗？" },
         { 503, "{0}渡劫成功，成为了神兽！{1}" },
@@ -829,7 +829,7 @@ public static class LgManager
         "{0} is Dad's birthday. Go and wish him a happy birthday!",
         "{0}: Mom woke up at {1} o'clock, got up {2} minutes later and spent {3} minutes on breakfast. {4} hours and {5} minutes after that, a baby girl was born: {6}.",
         "{0}: Mom woke up at {1} o'clock, got up {2} minutes later and spent {3} minutes on breakfast. {4} hours and {5} minutes after that, a baby boy was born: {6}.",
-        "{0}: you are one month old! Your family spent {1} on a party, and the relatives gave you {2} in red envelopes.",
+        "{0}: you are one month old! At your party the relatives gave your family {1} in gifts, and you {2} in red envelopes.",
         "{0} is Mom's birthday. Go and wish her a happy birthday!",
         "{0} is your birthday. Happy birthday! Your parents have a red envelope of {1} for you.",
         "{0} is starting (school age {1}). Do you want to go?",
@@ -881,7 +881,7 @@ public static class LgManager
         "{0}是爸爸的生日，快去给爸爸送上祝福吧！",
         "{0}，妈妈{1}点醒来，{2}分钟后起床，吃早饭花了{3}分钟，又过了{4}小时{5}分，一个女婴呱呱坠地，她就是{6}。",
         "{0}，妈妈{1}点醒来，{2}分钟后起床，吃早饭花了{3}分钟，又过了{4}小时{5}分，一个男婴呱呱坠地，他就是{6}。",
-        "{0}，你满月了！家里花了{1}办满月酒，亲戚们送了你{2}的红包。",
+        "{0}，你满月了！满月酒上亲戚们送了家里{1}的礼金，还送了你{2}的红包。",
         "{0}是妈妈的生日，快去给妈妈送上祝福吧！",
         "{0}是你的生日，生日快乐！父母为你准备了{1}的生日红包。",
         "{0}要开学了（入学年龄{1}岁），你想去上学吗？",
@@ -923,7 +923,7 @@ public static class LgManager
         "你的{0}{1}去世了，你继承了{2}的遗产。"
     };
     //汽车
-    static CarCell[] carinfo_en = new CarCell[]
+    public static CarCell[] carinfo_en = new CarCell[]
     {
         new CarCell("Used compact car", "A few years old, but it gets you around.", 50000),
         new CarCell("Family sedan", "Roomy and comfortable for family trips.", 150000),
@@ -946,7 +946,7 @@ public static class LgManager
         new CarCell("限量版超跑", "全球限量，有钱也难买到。", 100000000)
     };
     //沙滩别墅
-    static ShaTanCell[] shataninfo_en = new ShaTanCell[]
+    public static ShaTanCell[] shataninfo_en = new ShaTanCell[]
     {
         new ShaTanCell("Seaside cabin", "Open the window and hear the waves.", 1000000),
         new ShaTanCell("Sea-view apartment", "Wake up to the sea every morning.", 5000000),
