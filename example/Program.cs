@@ -21,7 +21,7 @@ public static class Program
         PrintScreen();
 
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while (!Application.HasQuit && (line = Console.ReadLine()) != null)
         {
             line = line.Trim();
             if (line.Length == 0)
@@ -45,7 +45,10 @@ public static class Program
             Run();
             PrintScreen();
         }
-        Application.Quit();
+        if (!Application.HasQuit)
+        {
+            Application.Quit();
+        }
     }
 
     // 跑帧直到游戏等待点击: 至少两秒, 没有协程, 季度未在进行或弹框显示中 (测试也用它)
@@ -63,11 +66,11 @@ public static class Program
 
     static void Tap(string line)
     {
-        int eq = line.IndexOf(" = ");
+        int eq = (line + " ").IndexOf(" = ");      // 行尾的 " =" 输入空的文字
         if (0 < eq)
         {
             Transform target = FindPath(line.Substring(0, eq).Trim());
-            string value = line.Substring(eq + 3);
+            string value = line.Substring(Math.Min(eq + 3, line.Length));
             InputField input = (InputField)target.gameObject.GetComponent(typeof(InputField));
             Toggle toggle = (Toggle)target.gameObject.GetComponent(typeof(Toggle));
             Slider slider = (Slider)target.gameObject.GetComponent(typeof(Slider));
@@ -142,7 +145,7 @@ public static class Program
         return Convert.ChangeType(s, type, CultureInfo.InvariantCulture);
     }
 
-    // 第一段是组件类名 (激活的优先), 其余是子物体名
+    // 第一段是组件类名 (激活的优先), 其余是子物体名; 同名的子物体取最后一个, "名字#k" 取第 k 个
     static Transform FindPath(string path)
     {
         string[] parts = path.Split('/');
@@ -155,14 +158,17 @@ public static class Program
         Transform cur = ((Component)found[0]).transform;
         for (int i = 1; i < parts.Length; i++)
         {
-            Transform next = null;
+            string[] namek = parts[i].Split('#');
+            List<Transform> same = new List<Transform>();
             for (int j = 0; j < cur.childCount; j++)
             {
-                if (cur.GetChild(j).name == parts[i])
+                if (cur.GetChild(j).name == namek[0])
                 {
-                    next = cur.GetChild(j);
+                    same.Add(cur.GetChild(j));
                 }
             }
+            int k = namek.Length == 2 ? int.Parse(namek[1]) : same.Count;
+            Transform next = 0 < k && k <= same.Count ? same[k - 1] : null;
             if (next == null)
             {
                 throw new Exception("no child " + parts[i] + " under " + cur.name);
