@@ -86,15 +86,6 @@ namespace UnityEngine
             return cur;
         }
 
-        public int GetSiblingIndex()
-        {
-            if (ReferenceEquals(m_Parent, null))
-            {
-                return 0;
-            }
-            return m_Parent.m_Children.IndexOf(this);
-        }
-
         public void SetAsLastSibling()
         {
             if (ReferenceEquals(m_Parent, null))
