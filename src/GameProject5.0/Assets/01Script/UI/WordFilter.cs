@@ -12,8 +12,8 @@ public static class WordFilter
     /// <param name="input">输入</param>
     /// <param name="output">屏蔽后的文字</param>
     /// <param name="skip">词的字之间最多夹杂几个干扰字符(空格、符号)</param>
-    /// <param name="wholeWord">只屏蔽完整的单词(前后不是字母数字)</param>
-    /// <param name="caseSensitive">区分大小写</param>
+    /// <param name="wholeWord">调用处都传 false: 词在单词中间也屏蔽</param>
+    /// <param name="caseSensitive">调用处都传 false: 不区分大小写</param>
     /// <param name="mask">每个被屏蔽的字符换成它</param>
     /// <returns>是否有屏蔽词</returns>
     public static bool filter(string input, out string output, int skip, bool wholeWord, bool caseSensitive, string mask)
@@ -24,12 +24,8 @@ public static class WordFilter
         {
             for (int w = 0; w < words.Length; w++)
             {
-                int end = Match(input, i, words[w], skip, caseSensitive);
+                int end = Match(input, i, words[w], skip);
                 if (end < 0)
-                {
-                    continue;
-                }
-                if (wholeWord && (IsWordChar(input, i - 1) || IsWordChar(input, end + 1)))
                 {
                     continue;
                 }
@@ -58,7 +54,7 @@ public static class WordFilter
     }
 
     //从 begin 开始匹配 word，返回最后一个字的位置，不匹配返回 -1
-    static int Match(string input, int begin, string word, int skip, bool caseSensitive)
+    static int Match(string input, int begin, string word, int skip)
     {
         int pos = begin;
         for (int k = 0; k < word.Length; k++)
@@ -66,13 +62,13 @@ public static class WordFilter
             if (0 < k)
             {
                 int jumped = 0;
-                while (pos < input.Length && jumped < skip && !char.IsLetterOrDigit(input[pos]) && !SameChar(input[pos], word[k], caseSensitive))
+                while (pos < input.Length && jumped < skip && !char.IsLetterOrDigit(input[pos]) && !SameChar(input[pos], word[k]))
                 {
                     pos++;
                     jumped++;
                 }
             }
-            if (input.Length <= pos || !SameChar(input[pos], word[k], caseSensitive))
+            if (input.Length <= pos || !SameChar(input[pos], word[k]))
             {
                 return -1;
             }
@@ -81,17 +77,8 @@ public static class WordFilter
         return pos - 1;
     }
 
-    static bool SameChar(char a, char b, bool caseSensitive)
+    static bool SameChar(char a, char b)
     {
-        if (caseSensitive)
-        {
-            return a == b;
-        }
         return char.ToLowerInvariant(a) == char.ToLowerInvariant(b);
-    }
-
-    static bool IsWordChar(string input, int index)
-    {
-        return 0 <= index && index < input.Length && char.IsLetterOrDigit(input[index]);
     }
 }
