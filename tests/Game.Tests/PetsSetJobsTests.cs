@@ -9,7 +9,7 @@ using static TestGame;
 // 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 设置, 重生 (新生 继承 复活), 通用列表, 弹框
 public class PetsSetJobsTests
 {
-    // 渡劫/炼化的随机数种子: 第一次 Range(0,100) 得 4 (成功) 或 81 (失败)
+    // 渡劫/炼化的随机数种子: 种子 14 的第一次 Range(0,100) 得 4 (成功), 种子 4 得 81 (失败)
     const int SeedWin = 14;
     const int SeedLose = 4;
 
