@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class GlobaleDataTests
@@ -68,29 +67,6 @@ public class GlobaleDataTests
         ChengJiuManager edited = new ChengJiuManager();
         edited.Open();
         Assert.Equal(edited.GetDefaultValue(), edited.WorkCount);
-    }
-
-    // 激活码: 设置里的机器码工具给出的串和机器码本身都不能通过
-    [Fact]
-    public void RemoveAdsKeyIsRefused()
-    {
-        Game game = TestGame.Start();
-        ChengJiuManager cj = Game.GameDataManager.ChengJiuM;
-        SetUI set = game.SetUI;
-        set.transform.Find("cdkInputfield").GetComponent<InputField>().text = "cdk" + cj.GetKeyStr();
-        set.CDKSureClick();
-        string shown = set.transform.Find("cdkText").GetComponent<Text>().text;
-        Assert.NotEqual("error", shown);
-
-        RemoveadsUI ui = game.RemoveadsUI;
-        Text log = game.LogTextUI.transform.Find("des").GetComponent<Text>();
-        foreach (string key in new string[] { shown, shown.Replace("-", string.Empty), cj.GetKeyStr() })
-        {
-            ui.transform.Find("plane/inputNode/InputField").GetComponent<InputField>().text = key;
-            ui.BtnClickEvent(0);
-            Assert.Equal("激活码错误！", log.text);
-            Assert.Equal(string.Empty, cj.GetCDKey());
-        }
     }
 
     // 存档文件: Base64 (长度为偶数) 的偶数位在前、奇数位在后

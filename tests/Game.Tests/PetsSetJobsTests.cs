@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 设置, 重生 (新生 继承 复活), 通用列表, 弹框
+// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 去广告, 设置, 重生 (新生 继承 复活), 通用列表, 弹框
 public class PetsSetJobsTests
 {
     // 渡劫/炼化的随机数种子: 种子 14 的第一次 Range(0,100) 得 4 (成功), 种子 4 得 81 (失败)
@@ -205,7 +205,7 @@ public class PetsSetJobsTests
         Assert.Equal(LgManager.GetLgById(470), TextAt(game.ChongwuUI, "titleText"));
     }
 
-    // J49: 去广告按钮一直隐藏, 界面打不开; 空的激活码不处理, 输入的码都不通过
+    // J49: 去广告按钮一直隐藏, 界面打不开; 空的激活码不处理; 设置里的机器码工具给出的串和机器码本身都不通过
     [Fact]
     public void RemoveAdsStaysHiddenAndRefusesKeys()
     {
@@ -214,14 +214,23 @@ public class PetsSetJobsTests
         game.FuncUI.RemoveClick();
         Assert.False(game.RemoveadsUI.gameObject.activeSelf);
 
+        ChengJiuManager cj = Game.GameDataManager.ChengJiuM;
+        game.SetUI.transform.Find("cdkInputfield").GetComponent<InputField>().text = "cdk" + cj.GetKeyStr();
+        game.SetUI.CDKSureClick();
+        string shown = TextAt(game.SetUI, "cdkText");
+        Assert.NotEqual("error", shown);
+
         InputField input = game.RemoveadsUI.transform.Find("plane/inputNode/InputField").GetComponent<InputField>();
         input.text = string.Empty;
         game.RemoveadsUI.BtnClickEvent(0);
         Assert.False(game.LogTextUI.gameObject.activeSelf);
-        input.text = "ABCD-1234";
-        game.RemoveadsUI.BtnClickEvent(0);
-        Assert.Equal("激活码错误！", LogText(game));
-        Assert.Equal(string.Empty, Game.GameDataManager.ChengJiuM.GetCDKey());
+        foreach (string key in new string[] { shown, shown.Replace("-", string.Empty), cj.GetKeyStr() })
+        {
+            input.text = key;
+            game.RemoveadsUI.BtnClickEvent(0);
+            Assert.Equal("激活码错误！", LogText(game));
+            Assert.Equal(string.Empty, cj.GetCDKey());
+        }
     }
 
     // J50: 一岁前不能结束人生; 一岁后看广告结束, 显示传记
