@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 去广告, 设置, 重生 (新生 继承 复活), 通用列表, 弹框
+// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 去广告, 设置, 传记, 重生 (新生 继承 复活), 通用列表, 弹框
 public class PetsSetJobsTests
 {
     // 渡劫/炼化的随机数种子: 种子 14 的第一次 Range(0,100) 得 4 (成功), 种子 4 得 81 (失败)
@@ -233,7 +233,7 @@ public class PetsSetJobsTests
         }
     }
 
-    // J50: 一岁前不能结束人生; 一岁后看广告结束, 显示传记
+    // J50 + J52: 一岁前不能结束人生; 一岁后看广告结束, 传记显示名字 生平 学历 上学记录, 可以新生
     [Fact]
     public void EndLifeNeedsAgeOneThenShowsBiography()
     {
@@ -244,12 +244,32 @@ public class PetsSetJobsTests
         Box(game, 0);
         Assert.Equal(LgManager.GetLgById(426), LogText(game));
         Assert.False(self.IsDead());
+        Box(game, 1);
+        game.SetUI.BackClick();
 
-        self.DateOfBirth = Game.GameDataManager.Day - 360;
+        self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+        Tap(game.SchoolUI, "schoollist/0", 0);
+        Box(game, 0);
+        string school = self.GetSchoolInfo().GetName();
+        game.SchoolUI.BackClick();
+
+        game.FuncUI.SetClick();
+        game.SetUI.EndLifeClick();
         Box(game, 0);
         Assert.True(self.IsDead());
         Assert.False(game.SetUI.gameObject.activeSelf);
         Assert.True(game.DeathUI.gameObject.activeSelf);
+        Assert.Contains(self.GetName(), TextAt(game.DeathUI, "nameText"));
+        Assert.Contains(string.Format(LgManager.GetLgById(369), self.GetName(), LgManager.GetTimeInfo(self.DateOfDead)), TextAt(game.DeathUI, "lifeText"));
+        Assert.Contains(PeopleInfoEnum.GetXueLiType(self.XueLi), TextAt(game.DeathUI, "infoText"));
+        Assert.Contains(school, TextAt(game.DeathUI, "recordText"));
+
+        game.DeathUI.RebornClick();
+        TestGame.Run();
+        Assert.False(game.DeathUI.gameObject.activeSelf);
+        Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
     }
 
     // J50: 护眼模式看广告解锁; 关掉自动存档后季度末不存, 手动存档才存

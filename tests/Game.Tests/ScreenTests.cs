@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 学校, 传记, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
+// 学校, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
 public class ScreenTests
 {
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
@@ -106,37 +106,6 @@ public class ScreenTests
         Assert.True(child.IsStudent());
         Assert.Equal(before - Kindergarten(2).GetCost(), Deposit());
         Assert.False(game.GuanxiUI.transform.Find("list/0").gameObject.activeSelf);
-    }
-
-    // 结束人生后看传记, 可以新生
-    [Fact]
-    public void EndingLifeShowsTheBiography()
-    {
-        Game game = TestGame.NewLife();
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
-        game.FuncUI.SchoolClick();
-        TestGame.Run();
-        Tap(game.SchoolUI, "schoollist/0", 0);
-        Box(game, 0);
-        game.SchoolUI.BackClick();
-
-        game.SetUI.Show();
-        game.SetUI.EndLifeClick();
-        TestGame.Run();
-        Box(game, 0);
-
-        Assert.True(self.IsDead());
-        Assert.True(Shown(game.DeathUI));
-        Assert.Contains(self.GetName(), TextAt(game.DeathUI, "nameText"));
-        Assert.Contains(string.Format(LgManager.GetLgById(369), self.GetName(), LgManager.GetTimeInfo(self.DateOfDead)), TextAt(game.DeathUI, "lifeText"));
-        Assert.Contains(PeopleInfoEnum.GetXueLiType(self.XueLi), TextAt(game.DeathUI, "infoText"));
-        Assert.Contains(Kindergarten(0).GetName(), TextAt(game.DeathUI, "recordText"));
-
-        game.DeathUI.RebornClick();
-        TestGame.Run();
-        Assert.False(Shown(game.DeathUI));
-        Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
     }
 
     // 成就: 进度, 完成后领一次奖励
