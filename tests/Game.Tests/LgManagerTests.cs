@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using Xunit;
 
 // 文本表: 调用处用到的每个编号都有中英文文本, 并且按调用处传入的参数个数格式化
@@ -85,31 +84,5 @@ public class LgManagerTests
             Environment.SetEnvironmentVariable("LANG", oldLang);
             Environment.SetEnvironmentVariable("LC_ALL", oldAll);
         }
-    }
-
-    // 资产界面: 车和沙滩别墅的表与 GlobaleData 的数量一致, 点开一辆车显示它的说明和价格
-    [Fact]
-    public void AssetScreenShowsEveryCarAndBeachHouse()
-    {
-        Game game = TestGame.NewLife();
-        for (int i = 0; i < GlobaleData.GetCarSize(); i++)
-        {
-            Assert.True(0 < LgManager.GetCarInfo(i).Price());
-        }
-        for (int i = 0; i < GlobaleData.GetShaTanSize(); i++)
-        {
-            Assert.True(0 < LgManager.GetShaTaninfo(i).Price());
-        }
-        Assert.NotEqual(LgManager.GetCarInfo(0).name, LgManager.GetCarInfo(GlobaleData.GetCarSize() - 1).name);
-
-        game.FangchanUI.Show();
-        CarCell car = LgManager.GetCarInfo(GlobaleData.GetCarSize() - 1);
-        ZiChanCell cell = Array.Find(UnityEngine.Object.FindObjectsOfType<ZiChanCell>(), c => c.Title == car.name);
-        cell.ClickEvent();
-        TestGame.Run();
-
-        string des = game.PopBox.GetCurDes();
-        Assert.Contains(car.des, des);
-        Assert.Contains(LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(car.Price()), des);
     }
 }

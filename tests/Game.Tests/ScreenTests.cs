@@ -149,6 +149,18 @@ public class ScreenTests
         Assert.False(Shown(game.FlyUI));
     }
 
+    // 资产: 每一行显示车或沙滩别墅的名字, 点开显示它的说明和价格
+    static void AssetRow(Game game, Transform row, string name, string des, long price)
+    {
+        Assert.Equal(name, row.Find("Text").GetComponent<Text>().text);
+        Assert.True(0 < price);
+        row.GetComponent<ZiChanCell>().ClickEvent();
+        TestGame.Run();
+        Assert.Contains(des, game.PopBox.GetCurDes());
+        Assert.Contains(LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(price), game.PopBox.GetCurDes());
+        Box(game, -1);
+    }
+
     [Fact]
     public void AssetsScreenListsCarsAndBeachHouses()
     {
@@ -158,10 +170,20 @@ public class ScreenTests
 
         Transform list = game.FangchanUI.transform.Find("listContent");
         Assert.True(Shown(game.FangchanUI));
-        Assert.Equal(GlobaleData.GetCarSize(), list.Find("car/Panel").childCount);
-        Assert.Equal(GlobaleData.GetShaTanSize(), list.Find("shatan/Panel").childCount);
-        Assert.Equal(LgManager.GetCarInfo(0).name, list.Find("car/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
-        Assert.Equal(LgManager.GetShaTaninfo(0).name, list.Find("shatan/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
+        HashSet<string> names = new HashSet<string>();
+        for (int i = 0; i < GlobaleData.GetCarSize(); i++)
+        {
+            CarCell car = LgManager.GetCarInfo(i);
+            AssetRow(game, list.Find("car/Panel").GetChild(i), car.name, car.des, car.Price());
+            names.Add(car.name);
+        }
+        for (int i = 0; i < GlobaleData.GetShaTanSize(); i++)
+        {
+            ShaTanCell house = LgManager.GetShaTaninfo(i);
+            AssetRow(game, list.Find("shatan/Panel").GetChild(i), house.name, house.des, house.Price());
+            names.Add(house.name);
+        }
+        Assert.Equal(GlobaleData.GetCarSize() + GlobaleData.GetShaTanSize(), names.Count);
     }
 
     // 赌博: 用滑条押上一半存款, 输赢都改变存款
