@@ -279,27 +279,6 @@ public class FamilyManagerTests
     }
 
     [Fact]
-    public void VipAdsAddExperienceUpToDailyLimit()
-    {
-        Game game = TestGame.NewLife();
-        int limit = FamilyManager.GetVipPlayAdsLimit();
-        for (int i = 0; i < limit; i++)
-        {
-            game.VipUI.PlayVipAdsClick();
-            TestGame.Run();
-        }
-        Assert.Equal(limit, FM.GetTodayVipAdsSize());
-        Assert.Equal(1, FM.GetVipLvl());
-        Assert.Equal(limit * FM.GetPlayadsAddVipExp() - 100, FM.GetVipExp());
-        Assert.True(0 < FM.GetVIPBuffInfo().addtilivalue);
-
-        game.VipUI.PlayVipAdsClick();
-        TestGame.Run();
-        Assert.Equal(LgManager.GetLgById(496), LogText(game));
-        Assert.Equal(limit, FM.GetTodayVipAdsSize());
-    }
-
-    [Fact]
     public void FamilySurvivesSaveAndLoad()
     {
         Game game = TestGame.NewLife();

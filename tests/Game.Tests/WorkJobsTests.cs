@@ -300,7 +300,7 @@ public class WorkJobsTests
         Assert.True(FM.GetIsHaveSign());
     }
 
-    // J48: 广告没有真的看完不给经验; 看满当天次数时升级弹框, 界面显示次数和经验
+    // J48: 广告没有真的看完不给经验; 看满当天次数时升级弹框, 界面显示次数和经验; 看满后不能再看
     [Fact]
     public void VipScreenCountsAdsAndAnnouncesLevelUp()
     {
@@ -322,5 +322,13 @@ public class WorkJobsTests
         Assert.Equal(string.Format(LgManager.GetLgById(497), 1), game.PopBox.GetCurDes());
         Assert.Equal(FM.GetVipExp() + "/" + FM.GetCurLvlMaxVIPExp(), TextAt(game.VipUI, "vipbartext"));
         Assert.Contains("Vip.1", TextAt(game.VipUI, "viplvltext"));
+        Assert.Equal(1, FM.GetVipLvl());
+        Assert.Equal(limit * FM.GetPlayadsAddVipExp() - 100, FM.GetVipExp());
+        Assert.True(0 < FM.GetVIPBuffInfo().addtilivalue);
+
+        game.VipUI.PlayVipAdsClick();
+        TestGame.Run();
+        Assert.Equal(LgManager.GetLgById(496), LogText(game));
+        Assert.Equal(limit, FM.GetTodayVipAdsSize());
     }
 }
