@@ -101,38 +101,6 @@ public class FamilyManagerTests
     }
 
     [Fact]
-    public void ActionsRefusedWhileQuarterRunsOrDeadAndWithoutMoney()
-    {
-        Game game = TestGame.NewLife();
-        List<CellDataInfo> genes = new List<CellDataInfo>();
-        FM.GetGeneList(ref genes);
-        GeneInfo gene = (GeneInfo)genes[0];
-        game.GeneUI.Show();
-
-        Game.TurnBased.IsBegin = true;
-        ClickCell(game.GeneUI, "list", gene, -2);
-        Assert.False(game.PopBox.IsShowIng());
-        Assert.Equal(LgManager.GetLgById(454), LogText(game));
-        Game.TurnBased.IsBegin = false;
-
-        ClickCell(game.GeneUI, "list", gene, -2);
-        game.PopBox.BtnClickEvent(0);
-        Assert.Equal(LgManager.GetLgById(301), LogText(game));
-        Assert.False(gene.IsUnLock);
-
-        FM.AddSelfMoney(gene.GetUnLockCost(), BillType.BillType_othershouru);
-        game.PopBox.BtnClickEvent(0);
-        Assert.True(gene.IsUnLock);
-        Assert.Same(gene, FM.GetGeneInfo(gene.Genetype));
-        Assert.Equal((BigInteger2.BigInteger)0, FM.GetSelfDeposit());
-
-        FM.SelfInfo.SetDead(Game.GameDataManager.Day);
-        ClickCell(game.GeneUI, "list", gene, -1);
-        Assert.False(game.PopBox.IsShowIng());
-        Assert.Equal(LgManager.GetLgById(284), LogText(game));
-    }
-
-    [Fact]
     public void JobsCarryTermsTheApplicantMustMeet()
     {
         Game game = TestGame.NewLife();

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 学校, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
+// 学校, 成就, 浮动条, 资产, 赌博 (通过 Game 和界面的公开方法)
 public class ScreenTests
 {
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
@@ -209,21 +209,5 @@ public class ScreenTests
         int lgid = Deposit() == before + stake ? 350 : 351;
         Assert.Equal(lgid == 350 ? before + stake : before - stake, Deposit());
         Assert.EndsWith(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), LogText(game));
-    }
-
-    // 列表单元格的按钮到达界面的处理: 基因解锁
-    [Fact]
-    public void TappedCellReachesTheScreensHandler()
-    {
-        Game game = TestGame.NewLife();
-        game.FuncUI.GeneClick();
-        TestGame.Run();
-        List<CellDataInfo> genes = new List<CellDataInfo>();
-        Game.GameDataManager.FamilyM.GetGeneList(ref genes);
-        GeneInfo gene = (GeneInfo)genes[0];
-
-        Tap(game.GeneUI, "list/0", -2);
-        Assert.True(game.PopBox.IsShowIng());
-        Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), BoxText(game));
     }
 }

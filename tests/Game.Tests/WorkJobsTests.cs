@@ -141,7 +141,7 @@ public class WorkJobsTests
         Assert.Equal(LgManager.GetLgById(250), TextAt(game.WorkUI, "title"));
     }
 
-    // J38: 解锁基因写进报告; 看广告半价半时研究, 研究中不能再研究
+    // J38: 季度进行中和死后都不能点; 钱不够不解锁; 解锁花钱写进报告; 看广告半价半时研究, 研究中不能再研究
     [Fact]
     public void GeneUnlocksThenResearchesAtHalfWithAd()
     {
@@ -149,12 +149,25 @@ public class WorkJobsTests
         List<CellDataInfo> genes = new List<CellDataInfo>();
         FM.GetGeneList(ref genes);
         GeneInfo gene = (GeneInfo)genes[0];
-        FM.AddSelfMoney(100000, BillType.BillType_othershouru);
         Open(game.FuncUI.GeneClick);
+
+        // 季度进行中: 点了只提示 (不跑帧, 时间不走)
+        Game.TurnBased.IsBegin = true;
+        game.GeneUI.transform.Find("list/0").GetComponent<ScroViewCell>().ClickEvent(-2);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(454), LogText(game));
+        Game.TurnBased.IsBegin = false;
 
         Tap(game.GeneUI, "list/0", -2);
         Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), game.PopBox.GetCurDes());
         Box(game, 0);
+        Assert.Equal(LgManager.GetLgById(301), LogText(game));
+        Assert.False(gene.IsUnLock);
+
+        FM.AddSelfMoney(100000, BillType.BillType_othershouru);
+        Box(game, 0);
+        Assert.Same(gene, FM.GetGeneInfo(gene.Genetype));
+        Assert.Equal(100000 - gene.GetUnLockCost(), FM.GetSelfDeposit());
         string unlocked = string.Format(LgManager.GetLgById(374), gene.GetName());
         Assert.Equal(unlocked, LogText(game));
         Assert.Equal(unlocked, LastReport());
@@ -174,6 +187,11 @@ public class WorkJobsTests
         Tap(game.GeneUI, "list/0", -1);
         Assert.Equal(LgManager.GetLgById(207), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
+
+        FM.SelfInfo.SetDead(Game.GameDataManager.Day);
+        Tap(game.GeneUI, "list/0", -2);
+        Assert.False(game.PopBox.IsShowIng());
+        Assert.Equal(LgManager.GetLgById(284), LogText(game));
     }
 
     // J38: 研究过的属性基因加在玩家的孩子身上
