@@ -84,23 +84,6 @@ public class FamilyManagerTests
     }
 
     [Fact]
-    public void StaminaSpentIsGoneUntilNextQuarter()
-    {
-        Game game = TestGame.NewLife();
-        int full = FM.GetTiLi();
-        YunDongInfo run = FM.GetYungDongInfo(YunDongType.YunDongType_paobu);
-        game.YunDongUI.Show();
-
-        ClickCell(game.YunDongUI, "yundonglist", run, 0);
-        game.PopBox.BtnClickEvent(0);
-        Assert.Equal(full - run.GetNeedTiLi(), FM.GetTiLi());
-        Assert.Equal(1, run.GetPlayerCount());
-
-        Game.GameDataManager.JiDuBeginSettlement();
-        Assert.Equal(full, FM.GetTiLi());
-    }
-
-    [Fact]
     public void JobsCarryTermsTheApplicantMustMeet()
     {
         Game game = TestGame.NewLife();

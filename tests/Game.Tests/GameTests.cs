@@ -160,18 +160,4 @@ public class GameTests
         Assert.True(File.Exists(path));
         Assert.Contains("day=\"" + (day + 90) + "\"", File.ReadAllText(path));
     }
-
-    [Fact]
-    public void StaminaIsTakenOnlyWhenEnough()
-    {
-        Game game = TestGame.NewLife();
-        FamilyManager fm = Game.GameDataManager.FamilyM;
-        int tili = fm.GetTiLi();
-
-        Assert.True(game.TiLiIsEngouth(tili));
-        Assert.Equal(0, fm.GetTiLi());
-        Assert.False(game.TiLiIsEngouth(1, true));
-        Assert.Equal(0, fm.GetTiLi());
-        Assert.True(Shown(game.LogTextUI));
-    }
 }

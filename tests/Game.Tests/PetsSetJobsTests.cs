@@ -92,22 +92,26 @@ public class PetsSetJobsTests
         Assert.False(game.PetsInputUI.gameObject.activeSelf);
     }
 
-    // J40 陪伴: 花体力; 体力不够不陪
+    // J40 陪伴: 花体力, 刚好够也可以; 体力不够不陪, 体力不变; 下个季度体力回满
     [Fact]
     public void PlayCostsStaminaAndIsRefusedWithoutIt()
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
-        int tili = FM.GetTiLi();
+        int full = FM.GetTiLi();
+        FM.AddTiLi(pet.GetNeedTiLi() - full);
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.StartsWith(string.Format(LgManager.GetLgById(480), pet.GetName()), BoxText(game));
-        Assert.Equal(tili - pet.GetNeedTiLi(), FM.GetTiLi());
+        Assert.Equal(0, FM.GetTiLi());
         Box(game, 0);
 
-        FM.AddTiLi(-FM.GetTiLi());
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Contains(string.Format("0/{0}", pet.GetNeedTiLi()), LogText(game));
+        Assert.Equal(0, FM.GetTiLi());
+
+        Game.GameDataManager.JiDuBeginSettlement();
+        Assert.Equal(full, FM.GetTiLi());
     }
 
     // J40 渡劫: 四项属性满才可以; 成功加寿命, 两次失败宠物死去
