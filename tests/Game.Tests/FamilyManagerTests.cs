@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
-using System.Xml;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 家族: 新的人生, 金钱, 体力, 工作 基因 宠物 签到 VIP, 结婚离婚, 存档
+// 家族: 新的人生, 金钱, 工作 基因 宠物 签到, 结婚离婚
 public class FamilyManagerTests
 {
     static FamilyManager FM
@@ -227,49 +225,5 @@ public class FamilyManagerTests
         Assert.False(game.SignInUI.IsShowIng());
         game.VipUI.SignCLick();
         Assert.Equal(LgManager.GetLgById(495), LogText(game));
-    }
-
-    [Fact]
-    public void FamilySurvivesSaveAndLoad()
-    {
-        Game game = TestGame.NewLife();
-        FamilyManager fm = FM;
-        fm.AddTiLi(-30);
-        fm.SetIsHaveSign(true);
-        bool up = false;
-        fm.AddVipExp(150, ref up);
-        List<CellDataInfo> genes = new List<CellDataInfo>();
-        fm.GetGeneList(ref genes);
-        ((GeneInfo)genes[3]).UnLock();
-        List<CellDataInfo> market = new List<CellDataInfo>();
-        fm.GetShiChangPetsList(ref market);
-        fm.BuyPets((PetsInfo)market[0]);
-        List<CellDataInfo> jobs = new List<CellDataInfo>();
-        fm.GetWorkList(ref jobs);
-        List<CellDataInfo> children = new List<CellDataInfo>();
-        fm.GetLingYangList(ref children);
-        string saved = fm.Save();
-        Assert.True(game.SaveGame());
-
-        TestGame.Restart();
-        TestGame.Find<MainUI>().Begin();
-        TestGame.Run();
-
-        Assert.NotSame(fm, FM);
-        Assert.Equal(saved, FM.Save());
-        Assert.Equal(fm.SelfInfo.GetName(), FM.SelfInfo.GetName());
-        Assert.Equal(fm.GetRootPeopleInfo().PeoPleID, FM.GetRootPeopleInfo().PeoPleID);
-        Assert.True(FM.GetIsHaveSign());
-        Assert.Equal(1, FM.GetVipLvl());
-        Assert.NotNull(FM.GetGeneInfo((GeneType)3));
-        List<CellDataInfo> pets = new List<CellDataInfo>();
-        FM.GetPlayerHavePetsList(ref pets);
-        Assert.Equal(((PetsInfo)market[0]).PetsId, ((PetsInfo)pets[0]).PetsId);
-
-        // 换了一天, 签到重新计
-        XmlDocument doc = new XmlDocument();
-        doc.LoadXml(Regex.Replace(saved, "signday=\"\\d+\"", "signday=\"20000101\""));
-        FM.Open(doc.DocumentElement);
-        Assert.False(FM.GetIsHaveSign());
     }
 }

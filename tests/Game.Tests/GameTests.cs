@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Xml;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -80,15 +83,58 @@ public class GameTests
         Assert.Contains(self.GetName(), report[1].showtext);
     }
 
+    // 存档里的一个人: 名字 性别 生日 寿命 存款 父亲 配偶 子女 属性 和 other 的亲密度 上学记录
+    static string Person(PeopleInfo p, PeopleInfo other)
+    {
+        List<object> all = new List<object> { p.SurnameId, p.NameId, p.Sex, p.DateOfBirth, p.DateOfYuJiDead, p.Deposit, p.FatherID, p.SpouseID, p.GetSpouseNum(), p.GetChildrenNum(), p.GetCof(other) };
+        for (int i = 0; i < (int)PeoAttr.PeoAttr_count; i++)
+        {
+            all.Add(p.GetPeoAttr((PeoAttr)i));
+        }
+        List<RecordInfo> records = new List<RecordInfo>();
+        p.GetRecordInfo(ref records);
+        foreach (RecordInfo r in records)
+        {
+            all.Add((int)r.recordtype + ":" + r.data_0 + ":" + r.data_1 + ":" + r.data_2);
+        }
+        return string.Join(",", all);
+    }
+
+    // 存档后重启: 人物 家族 (体力 签到 VIP 基因 宠物) 和时间原样读回; 换了一天签到重新计
     [Fact]
     public void SavedLifeLoadsOnNextStart()
     {
         Game game = TestGame.NewLife();
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        string name = self.GetName();
+        FamilyManager fm = Game.GameDataManager.FamilyM;
+        PeopleInfo self = fm.SelfInfo;
+        PeopleInfo father = self.Father();
+        PeopleInfo mother = self.Mother();
+        self.AddMoney(123456789012345L, BillType.BillType_othershouru);
+        self.AddCof(father, 30);
+        SchoolInfo school = new SchoolInfo();
+        school.SchoolType = SchoolType.School_xiaoxue;
+        school.Level = 2;
+        self.GotoSchool(school, Game.GameDataManager.Day);
+        fm.AddTiLi(-30);
+        fm.SetIsHaveSign(true);
+        bool up = false;
+        fm.AddVipExp(150, ref up);
+        List<CellDataInfo> genes = new List<CellDataInfo>();
+        fm.GetGeneList(ref genes);
+        ((GeneInfo)genes[3]).UnLock();
+        List<CellDataInfo> market = new List<CellDataInfo>();
+        fm.GetShiChangPetsList(ref market);
+        fm.BuyPets((PetsInfo)market[0]);
+        List<CellDataInfo> lists = new List<CellDataInfo>();
+        fm.GetWorkList(ref lists);
+        fm.GetLingYangList(ref lists);
+        string[] people = { Person(self, father), Person(father, mother), Person(mother, self) };
+        string family = fm.Save();
+        string peoplexml = Game.GameDataManager.PeopleM.Save();
         int day = Game.GameDataManager.Day;
         int reports = Game.GameDataManager.ReportSize();
 
+        game.FuncUI.SetClick();
         game.SetUI.SaveGameClick();
         Assert.Equal(LgManager.GetLgById(467), LogText(game));
 
@@ -98,10 +144,28 @@ public class GameTests
 
         Assert.True(Shown(game.FuncUI));
         Assert.False(Shown(game.NewLifeUI));
-        Assert.Equal(name, Game.GameDataManager.GetSelfInfo().GetName());
+        FamilyManager back = Game.GameDataManager.FamilyM;
+        Assert.NotSame(fm, back);
+        self = back.SelfInfo;
+        Assert.Equal(people, new string[] { Person(self, self.Father()), Person(self.Father(), self.Mother()), Person(self.Mother(), self) });
+        Assert.Equal(peoplexml, Game.GameDataManager.PeopleM.Save());
+        Assert.Equal(family, back.Save());
+        Assert.Equal(fm.GetRootPeopleInfo().PeoPleID, back.GetRootPeopleInfo().PeoPleID);
+        Assert.True(back.GetIsHaveSign());
+        Assert.Equal(1, back.GetVipLvl());
+        Assert.NotNull(back.GetGeneInfo((GeneType)3));
+        List<CellDataInfo> pets = new List<CellDataInfo>();
+        back.GetPlayerHavePetsList(ref pets);
+        Assert.Equal(((PetsInfo)market[0]).PetsId, ((PetsInfo)pets[0]).PetsId);
         Assert.Equal(day, Game.GameDataManager.Day);
         Assert.Equal(reports, Game.GameDataManager.ReportSize());
-        Assert.Contains(name, TextAt(game.FuncUI, "nametext"));
+        Assert.Contains(self.GetName(), TextAt(game.FuncUI, "nametext"));
+
+        // 换了一天, 签到重新计
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(Regex.Replace(family, "signday=\"\\d+\"", "signday=\"20000101\""));
+        back.Open(doc.DocumentElement);
+        Assert.False(back.GetIsHaveSign());
     }
 
     [Fact]
