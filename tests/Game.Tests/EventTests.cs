@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine.UI;
 using Xunit;
 
-// 季度时间和事件 (FuncUI.NextClick, 弹框按钮)
+// 季度时间和事件, 季度末自动存档 (FuncUI.NextClick, 弹框按钮)
 public class EventTests
 {
     // 一个弹框: 出现的日期、标题、内容
@@ -62,6 +63,8 @@ public class EventTests
         int day = Game.GameDataManager.Day;
         int jidu = Game.GameDataManager.GetTimeInfo().jidu;
         int reports = Game.GameDataManager.ReportSize();
+        string path = UnityEngine.Application.persistentDataPath + "/sims_noencryption_001.xml";
+        Assert.False(File.Exists(path));
 
         game.FuncUI.NextClick();
         TestGame.Run();
@@ -81,6 +84,13 @@ public class EventTests
         Assert.Contains(LgManager.GetLgById(22), bill.des);
         Assert.Single(pops.FindAll(p => IsBill(p, jidu)));
         Assert.True(reports < Game.GameDataManager.ReportSize());
+        // 季度末加上下一季度的时间标题, 自动存档
+        TimeInfo now = Game.GameDataManager.GetTimeInfo();
+        Assert.Equal(1, now.jiduday);
+        List<ShowTextInfo> report = Game.GameDataManager.GetReportStr();
+        Assert.Equal(1, report[report.Count - 1].style);
+        Assert.Contains(LgManager.GetJiDu(now.jidu), report[report.Count - 1].showtext);
+        Assert.Contains("day=\"" + (day + 90) + "\"", File.ReadAllText(path));
     }
 
     [Fact]

@@ -197,31 +197,4 @@ public class GameTests
         game.SetUI.NightModeClick();
         Assert.Equal(day, bg.color);
     }
-
-    [Fact]
-    public void QuarterRunsNinetyDaysAndAutoSaves()
-    {
-        Game game = TestGame.NewLife();
-        int day = Game.GameDataManager.Day;
-        string path = UnityEngine.Application.persistentDataPath + "/sims_noencryption_001.xml";
-        Assert.False(File.Exists(path));
-
-        game.FuncUI.NextClick();
-        TestGame.Run();
-        while (game.PopBox.IsShowIng())
-        {
-            game.PopBox.BtnClickEvent(0);
-            TestGame.Run();
-        }
-
-        Assert.False(Game.TurnBased.IsBegin);
-        Assert.Equal(day + 90, Game.GameDataManager.Day);
-        Assert.Equal(1, Game.GameDataManager.GetTimeInfo().jiduday);
-        // 季度末加上下一季度的时间标题
-        var report = Game.GameDataManager.GetReportStr();
-        Assert.Equal(1, report[report.Count - 1].style);
-        Assert.Contains(LgManager.GetJiDu(Game.GameDataManager.GetTimeInfo().jidu), report[report.Count - 1].showtext);
-        Assert.True(File.Exists(path));
-        Assert.Contains("day=\"" + (day + 90) + "\"", File.ReadAllText(path));
-    }
 }
