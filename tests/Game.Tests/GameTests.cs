@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 启动, 新的人生, 存档读档, 季度, 设置 (通过 Game 和界面的公开方法)
+// 启动, 新的人生, 存档读档 (通过 Game 和界面的公开方法)
 public class GameTests
 {
     [Fact]
@@ -179,22 +177,5 @@ public class GameTests
         Assert.Equal(LgManager.GetLgById(468), LogText(game));
         UnityEngine.Application.Quit();
         Assert.False(File.Exists(UnityEngine.Application.persistentDataPath + "/sims_noencryption_001.xml"));
-    }
-
-    [Fact]
-    public void NightModeChangesBackgroundColour()
-    {
-        Game game = TestGame.NewLife();
-        Image bg = game.FuncUI.transform.Find("bgnode").GetComponent<Image>();
-        Color day = bg.color;
-
-        game.SetUI.Show();
-        game.SetUI.NightModeClick();
-        Assert.True(game.GetIsNightMode());
-        Assert.NotEqual(day, bg.color);
-        Assert.Equal(bg.color, game.PopBox.transform.Find("bgnode").GetComponent<Image>().color);
-
-        game.SetUI.NightModeClick();
-        Assert.Equal(day, bg.color);
     }
 }

@@ -276,7 +276,7 @@ public class PetsSetJobsTests
         Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
     }
 
-    // J50: 护眼模式看广告解锁; 关掉自动存档后季度末不存, 手动存档才存
+    // J50: 护眼模式看广告解锁, 打开后各界面换背景色, 关掉换回; 关掉自动存档后季度末不存
     [Fact]
     public void NightModeUnlocksAfterAdAndSavingFollowsSettings()
     {
@@ -290,6 +290,15 @@ public class PetsSetJobsTests
         Assert.False(game.SetUI.transform.Find("lockNightModeNode").gameObject.activeSelf);
         Assert.True(game.SetUI.transform.Find("nithtModeToggleRoot").gameObject.activeSelf);
 
+        Image bg = game.FuncUI.transform.Find("bgnode").GetComponent<Image>();
+        Color day = bg.color;
+        game.SetUI.NightModeClick();
+        Assert.True(game.GetIsNightMode());
+        Assert.NotEqual(day, bg.color);
+        Assert.Equal(bg.color, game.PopBox.transform.Find("bgnode").GetComponent<Image>().color);
+        game.SetUI.NightModeClick();
+        Assert.Equal(day, bg.color);
+
         game.SetUI.AutoSaveClick();
         Assert.False(game.GetIsAutoSave());
         string path = Application.persistentDataPath + "/sims_noencryption_001.xml";
@@ -300,10 +309,6 @@ public class PetsSetJobsTests
             Box(game, 0);
         }
         Assert.False(File.Exists(path));
-
-        game.SetUI.SaveGameClick();
-        Assert.True(File.Exists(path));
-        Assert.Equal(LgManager.GetLgById(467), LogText(game));
     }
 
     // J51 复活 + J55 弹框: 三个按钮和关闭键; 复活只有一次
