@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 家族: 新的人生, 金钱, 工作 基因 宠物 签到, 结婚离婚
+// 家族: 金钱, 工作 基因 宠物 签到, 结婚离婚
 public class FamilyManagerTests
 {
     static FamilyManager FM
@@ -21,35 +21,6 @@ public class FamilyManagerTests
     static void MakeAdult(PeopleInfo info)
     {
         info.DateOfBirth = Game.GameDataManager.Day - 20 * 360;
-    }
-
-    [Fact]
-    public void NewLifeIsBabyWithMarriedWorkingParents()
-    {
-        TestGame.NewLife();
-        PeopleInfo self = FM.SelfInfo;
-        PeopleInfo father = self.Father();
-        PeopleInfo mother = self.Mother();
-
-        Assert.Equal(0, self.Age());
-        Assert.False(father.Sex);
-        Assert.True(mother.Sex);
-        Assert.True(GlobaleData.GetAdultAge() <= father.Age() && GlobaleData.GetAdultAge() <= mother.Age());
-        Assert.Same(mother, father.Spouse());
-        Assert.Same(father, mother.Spouse());
-        Assert.True(0 < father.GetWages() && 0 < mother.GetWages());
-        Assert.Equal(father.GetWages() + mother.GetWages(), FM.GetParentsMonthWages());
-        Assert.Equal(father.Deposit + mother.Deposit, FM.GetParentsDespit());
-        Assert.Same(father, FM.GetRootPeopleInfo());
-        Assert.True(self.IsPlayerFamily && father.IsPlayerFamily && mother.IsPlayerFamily);
-
-        List<CellDataInfo> brothers = new List<CellDataInfo>();
-        FM.GetBrotherList(self, ref brothers);
-        foreach (PeopleInfo brother in brothers)
-        {
-            Assert.True(brother.DateOfBirth < self.DateOfBirth);
-            Assert.True(brother.IsPlayerFamily);
-        }
     }
 
     [Fact]

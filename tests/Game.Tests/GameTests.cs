@@ -20,20 +20,6 @@ public class GameTests
     }
 
     [Fact]
-    public void BeginWithoutSaveShowsNewRandomFamily()
-    {
-        Game game = TestGame.Start();
-        TestGame.Find<MainUI>().Begin();
-        TestGame.Run();
-
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        Assert.True(Shown(game.NewLifeUI));
-        Assert.Contains(self.GetName(), TextAt(game.NewLifeUI, "selnametext"));
-        Assert.Contains(self.Father().GetName(), TextAt(game.NewLifeUI, "fathernametext"));
-        Assert.Contains(self.Mother().GetName(), TextAt(game.NewLifeUI, "mothernametext"));
-    }
-
-    [Fact]
     public void RerollWatchesAdThenWaitsForCoolDown()
     {
         Game game = TestGame.Start();
@@ -62,12 +48,23 @@ public class GameTests
         Assert.Equal(GlobaleData.TimeToStr(game.NewLifeUI.GetLeaveTime()), TextAt(game.NewLifeUI, "cdtext"));
     }
 
+    // 没有存档: 开始后显示随机的一家人; 确定后是婴儿, 父母成年 结婚 有工作, 从出生的季度开始, 显示主界面和出生报告
     [Fact]
     public void StartingLifeShowsMainScreenAndBirthReport()
     {
-        Game game = TestGame.NewLife();
+        Game game = TestGame.Start();
+        TestGame.Find<MainUI>().Begin();
+        TestGame.Run();
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        PeopleInfo father = self.Father();
+        PeopleInfo mother = self.Mother();
+        Assert.True(Shown(game.NewLifeUI));
+        Assert.Contains(self.GetName(), TextAt(game.NewLifeUI, "selnametext"));
+        Assert.Contains(father.GetName(), TextAt(game.NewLifeUI, "fathernametext"));
+        Assert.Contains(mother.GetName(), TextAt(game.NewLifeUI, "mothernametext"));
 
+        game.NewLifeUI.BtnClick(1);
+        TestGame.Run();
         Assert.False(Shown(game.NewLifeUI));
         Assert.False(Shown(TestGame.Find<MainUI>()));
         Assert.True(Shown(game.FuncUI));
@@ -79,6 +76,33 @@ public class GameTests
         Assert.True(7 <= report.Count);
         Assert.Equal(1, report[0].style);
         Assert.Contains(self.GetName(), report[1].showtext);
+
+        FamilyManager fm = Game.GameDataManager.FamilyM;
+        Assert.Equal(0, self.Age());
+        Assert.False(father.Sex);
+        Assert.True(mother.Sex);
+        Assert.True(GlobaleData.GetAdultAge() <= father.Age() && GlobaleData.GetAdultAge() <= mother.Age());
+        Assert.Same(mother, father.Spouse());
+        Assert.Same(father, mother.Spouse());
+        Assert.True(0 < father.GetWages() && 0 < mother.GetWages());
+        Assert.Equal(father.GetWages() + mother.GetWages(), fm.GetParentsMonthWages());
+        Assert.Equal(father.Deposit + mother.Deposit, fm.GetParentsDespit());
+        Assert.Same(father, fm.GetRootPeopleInfo());
+        Assert.True(self.IsPlayerFamily && father.IsPlayerFamily && mother.IsPlayerFamily);
+        List<CellDataInfo> brothers = new List<CellDataInfo>();
+        fm.GetBrotherList(self, ref brothers);
+        foreach (PeopleInfo brother in brothers)
+        {
+            Assert.True(brother.DateOfBirth < self.DateOfBirth);
+            Assert.True(brother.IsPlayerFamily);
+        }
+
+        // 新的人生从出生季度开始，年份是 GetBeginYear
+        TimeInfo now = Game.GameDataManager.GetTimeInfo();
+        TimeInfo birth = self.GetBirthInfo();
+        Assert.Equal(GlobaleData.GetBeginYear(), now.year);
+        Assert.Equal(now.year, birth.year);
+        Assert.Equal(now.jidu, birth.jidu);
     }
 
     // 存档里的一个人: 名字 性别 生日 寿命 存款 父亲 配偶 子女 属性 和 other 的亲密度 上学记录

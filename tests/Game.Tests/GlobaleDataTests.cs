@@ -31,18 +31,6 @@ public class GlobaleDataTests
         Assert.Equal(1, yearend.Age2(360 + 360));
     }
 
-    // 新的人生从出生季度的第一天开始，年份是 GetBeginYear
-    [Fact]
-    public void NewLifeBeginsOnFirstDayOfBirthQuarter()
-    {
-        TestGame.NewLife();
-        TimeInfo now = Game.GameDataManager.GetTimeInfo();
-        TimeInfo birth = Game.GameDataManager.GetSelfInfo().GetBirthInfo();
-        Assert.Equal(GlobaleData.GetBeginYear(), now.year);
-        Assert.Equal(now.year, birth.year);
-        Assert.Equal(now.jidu, birth.jidu);
-    }
-
     // 成就存档: DES 加密、交错字符、MD5 尾巴；改过的存档不读
     [Fact]
     public void AchievementFileReadsBackAndRefusesEdits()
