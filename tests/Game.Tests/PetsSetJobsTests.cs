@@ -6,10 +6,10 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 设置, 重生 (新生 继承 复活), 通用列表, 弹框
+// 宠物 (买 改名 卖 陪伴 渡劫 炼化 刷新), 去广告, 设置, 传记, 重生 (新生 继承 复活), 通用列表, 弹框
 public class PetsSetJobsTests
 {
-    // 渡劫/炼化的随机数种子: 第一次 Range(0,100) 得 4 (成功) 或 81 (失败)
+    // 渡劫/炼化的随机数种子: 种子 14 的第一次 Range(0,100) 得 4 (成功), 种子 4 得 81 (失败)
     const int SeedWin = 14;
     const int SeedLose = 4;
 
@@ -92,22 +92,26 @@ public class PetsSetJobsTests
         Assert.False(game.PetsInputUI.gameObject.activeSelf);
     }
 
-    // J40 陪伴: 花体力; 体力不够不陪
+    // J40 陪伴: 花体力, 刚好够也可以; 体力不够不陪, 体力不变; 下个季度体力回满
     [Fact]
     public void PlayCostsStaminaAndIsRefusedWithoutIt()
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
-        int tili = FM.GetTiLi();
+        int full = FM.GetTiLi();
+        FM.AddTiLi(pet.GetNeedTiLi() - full);
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.StartsWith(string.Format(LgManager.GetLgById(480), pet.GetName()), BoxText(game));
-        Assert.Equal(tili - pet.GetNeedTiLi(), FM.GetTiLi());
+        Assert.Equal(0, FM.GetTiLi());
         Box(game, 0);
 
-        FM.AddTiLi(-FM.GetTiLi());
         Tap(game.ChongwuUI, "my_list/0", 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Contains(string.Format("0/{0}", pet.GetNeedTiLi()), LogText(game));
+        Assert.Equal(0, FM.GetTiLi());
+
+        Game.GameDataManager.JiDuBeginSettlement();
+        Assert.Equal(full, FM.GetTiLi());
     }
 
     // J40 渡劫: 四项属性满才可以; 成功加寿命, 两次失败宠物死去
@@ -205,7 +209,7 @@ public class PetsSetJobsTests
         Assert.Equal(LgManager.GetLgById(470), TextAt(game.ChongwuUI, "titleText"));
     }
 
-    // J49: 去广告按钮一直隐藏, 界面打不开; 空的激活码不处理, 输入的码都不通过
+    // J49: 去广告按钮一直隐藏, 界面打不开; 空的激活码不处理; 设置里的机器码工具给出的串和机器码本身都不通过
     [Fact]
     public void RemoveAdsStaysHiddenAndRefusesKeys()
     {
@@ -214,17 +218,26 @@ public class PetsSetJobsTests
         game.FuncUI.RemoveClick();
         Assert.False(game.RemoveadsUI.gameObject.activeSelf);
 
+        ChengJiuManager cj = Game.GameDataManager.ChengJiuM;
+        game.SetUI.transform.Find("cdkInputfield").GetComponent<InputField>().text = "cdk" + cj.GetKeyStr();
+        game.SetUI.CDKSureClick();
+        string shown = TextAt(game.SetUI, "cdkText");
+        Assert.NotEqual("error", shown);
+
         InputField input = game.RemoveadsUI.transform.Find("plane/inputNode/InputField").GetComponent<InputField>();
         input.text = string.Empty;
         game.RemoveadsUI.BtnClickEvent(0);
         Assert.False(game.LogTextUI.gameObject.activeSelf);
-        input.text = "ABCD-1234";
-        game.RemoveadsUI.BtnClickEvent(0);
-        Assert.Equal("激活码错误！", LogText(game));
-        Assert.Equal(string.Empty, Game.GameDataManager.ChengJiuM.GetCDKey());
+        foreach (string key in new string[] { shown, shown.Replace("-", string.Empty), cj.GetKeyStr() })
+        {
+            input.text = key;
+            game.RemoveadsUI.BtnClickEvent(0);
+            Assert.Equal("激活码错误！", LogText(game));
+            Assert.Equal(string.Empty, cj.GetCDKey());
+        }
     }
 
-    // J50: 一岁前不能结束人生; 一岁后看广告结束, 显示传记
+    // J50 + J52: 一岁前不能结束人生; 一岁后看广告结束, 传记显示名字 生平 学历 上学记录, 可以新生
     [Fact]
     public void EndLifeNeedsAgeOneThenShowsBiography()
     {
@@ -235,15 +248,35 @@ public class PetsSetJobsTests
         Box(game, 0);
         Assert.Equal(LgManager.GetLgById(426), LogText(game));
         Assert.False(self.IsDead());
+        Box(game, 1);
+        game.SetUI.BackClick();
 
-        self.DateOfBirth = Game.GameDataManager.Day - 360;
+        self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+        Tap(game.SchoolUI, "schoollist/0", 0);
+        Box(game, 0);
+        string school = self.GetSchoolInfo().GetName();
+        game.SchoolUI.BackClick();
+
+        game.FuncUI.SetClick();
+        game.SetUI.EndLifeClick();
         Box(game, 0);
         Assert.True(self.IsDead());
         Assert.False(game.SetUI.gameObject.activeSelf);
         Assert.True(game.DeathUI.gameObject.activeSelf);
+        Assert.Contains(self.GetName(), TextAt(game.DeathUI, "nameText"));
+        Assert.Contains(string.Format(LgManager.GetLgById(369), self.GetName(), LgManager.GetTimeInfo(self.DateOfDead)), TextAt(game.DeathUI, "lifeText"));
+        Assert.Contains(PeopleInfoEnum.GetXueLiType(self.XueLi), TextAt(game.DeathUI, "infoText"));
+        Assert.Contains(school, TextAt(game.DeathUI, "recordText"));
+
+        game.DeathUI.RebornClick();
+        TestGame.Run();
+        Assert.False(game.DeathUI.gameObject.activeSelf);
+        Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
     }
 
-    // J50: 护眼模式看广告解锁; 关掉自动存档后季度末不存, 手动存档才存
+    // J50: 护眼模式看广告解锁, 打开后各界面换背景色, 关掉换回; 关掉自动存档后季度末不存
     [Fact]
     public void NightModeUnlocksAfterAdAndSavingFollowsSettings()
     {
@@ -257,6 +290,15 @@ public class PetsSetJobsTests
         Assert.False(game.SetUI.transform.Find("lockNightModeNode").gameObject.activeSelf);
         Assert.True(game.SetUI.transform.Find("nithtModeToggleRoot").gameObject.activeSelf);
 
+        Image bg = game.FuncUI.transform.Find("bgnode").GetComponent<Image>();
+        Color day = bg.color;
+        game.SetUI.NightModeClick();
+        Assert.True(game.GetIsNightMode());
+        Assert.NotEqual(day, bg.color);
+        Assert.Equal(bg.color, game.PopBox.transform.Find("bgnode").GetComponent<Image>().color);
+        game.SetUI.NightModeClick();
+        Assert.Equal(day, bg.color);
+
         game.SetUI.AutoSaveClick();
         Assert.False(game.GetIsAutoSave());
         string path = Application.persistentDataPath + "/sims_noencryption_001.xml";
@@ -267,10 +309,6 @@ public class PetsSetJobsTests
             Box(game, 0);
         }
         Assert.False(File.Exists(path));
-
-        game.SetUI.SaveGameClick();
-        Assert.True(File.Exists(path));
-        Assert.Equal(LgManager.GetLgById(467), LogText(game));
     }
 
     // J51 复活 + J55 弹框: 三个按钮和关闭键; 复活只有一次

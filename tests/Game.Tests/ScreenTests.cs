@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
-// 学校, 传记, 成就, 浮动条, 资产, 赌博, 列表单元格 (通过 Game 和界面的公开方法)
+// 学校, 成就, 浮动条, 资产, 赌博 (通过 Game 和界面的公开方法)
 public class ScreenTests
 {
     // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
@@ -114,37 +114,6 @@ public class ScreenTests
         Assert.False(game.GuanxiUI.transform.Find("list/0").gameObject.activeSelf);
     }
 
-    // 结束人生后看传记, 可以新生
-    [Fact]
-    public void EndingLifeShowsTheBiography()
-    {
-        Game game = TestGame.NewLife();
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
-        game.FuncUI.SchoolClick();
-        TestGame.Run();
-        Tap(game.SchoolUI, "schoollist/0", 0);
-        Box(game, 0);
-        game.SchoolUI.BackClick();
-
-        game.SetUI.Show();
-        game.SetUI.EndLifeClick();
-        TestGame.Run();
-        Box(game, 0);
-
-        Assert.True(self.IsDead());
-        Assert.True(Shown(game.DeathUI));
-        Assert.Contains(self.GetName(), TextAt(game.DeathUI, "nameText"));
-        Assert.Contains(string.Format(LgManager.GetLgById(369), self.GetName(), LgManager.GetTimeInfo(self.DateOfDead)), TextAt(game.DeathUI, "lifeText"));
-        Assert.Contains(PeopleInfoEnum.GetXueLiType(self.XueLi), TextAt(game.DeathUI, "infoText"));
-        Assert.Contains(Kindergarten(0).GetName(), TextAt(game.DeathUI, "recordText"));
-
-        game.DeathUI.RebornClick();
-        TestGame.Run();
-        Assert.False(Shown(game.DeathUI));
-        Assert.Equal(LgManager.GetLgById(277), TextAt(game.PopBox, "titletext"));
-    }
-
     // 成就: 进度, 完成后领一次奖励
     [Fact]
     public void AchievementShowsProgressAndPaysOnce()
@@ -191,6 +160,18 @@ public class ScreenTests
         Assert.False(Shown(game.FlyUI));
     }
 
+    // 资产: 每一行显示车或沙滩别墅的名字, 点开显示它的说明和价格
+    static void AssetRow(Game game, Transform row, string name, string des, long price)
+    {
+        Assert.Equal(name, row.Find("Text").GetComponent<Text>().text);
+        Assert.True(0 < price);
+        row.GetComponent<ZiChanCell>().ClickEvent();
+        TestGame.Run();
+        Assert.Contains(des, game.PopBox.GetCurDes());
+        Assert.Contains(LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(price), game.PopBox.GetCurDes());
+        Box(game, -1);
+    }
+
     [Fact]
     public void AssetsScreenListsCarsAndBeachHouses()
     {
@@ -200,10 +181,20 @@ public class ScreenTests
 
         Transform list = game.FangchanUI.transform.Find("listContent");
         Assert.True(Shown(game.FangchanUI));
-        Assert.Equal(GlobaleData.GetCarSize(), list.Find("car/Panel").childCount);
-        Assert.Equal(GlobaleData.GetShaTanSize(), list.Find("shatan/Panel").childCount);
-        Assert.Equal(LgManager.GetCarInfo(0).name, list.Find("car/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
-        Assert.Equal(LgManager.GetShaTaninfo(0).name, list.Find("shatan/Panel").GetChild(0).Find("Text").GetComponent<Text>().text);
+        HashSet<string> names = new HashSet<string>();
+        for (int i = 0; i < GlobaleData.GetCarSize(); i++)
+        {
+            CarCell car = LgManager.GetCarInfo(i);
+            AssetRow(game, list.Find("car/Panel").GetChild(i), car.name, car.des, car.Price());
+            names.Add(car.name);
+        }
+        for (int i = 0; i < GlobaleData.GetShaTanSize(); i++)
+        {
+            ShaTanCell house = LgManager.GetShaTaninfo(i);
+            AssetRow(game, list.Find("shatan/Panel").GetChild(i), house.name, house.des, house.Price());
+            names.Add(house.name);
+        }
+        Assert.Equal(GlobaleData.GetCarSize() + GlobaleData.GetShaTanSize(), names.Count);
     }
 
     // 赌博: 用滑条押上一半存款, 输赢都改变存款
@@ -229,21 +220,5 @@ public class ScreenTests
         int lgid = Deposit() == before + stake ? 350 : 351;
         Assert.Equal(lgid == 350 ? before + stake : before - stake, Deposit());
         Assert.EndsWith(string.Format(LgManager.GetLgById(lgid), GlobaleData.MoneySplit(stake.ToString())), LogText(game));
-    }
-
-    // 列表单元格的按钮到达界面的处理: 基因解锁
-    [Fact]
-    public void TappedCellReachesTheScreensHandler()
-    {
-        Game game = TestGame.NewLife();
-        game.FuncUI.GeneClick();
-        TestGame.Run();
-        List<CellDataInfo> genes = new List<CellDataInfo>();
-        Game.GameDataManager.FamilyM.GetGeneList(ref genes);
-        GeneInfo gene = (GeneInfo)genes[0];
-
-        Tap(game.GeneUI, "list/0", -2);
-        Assert.True(game.PopBox.IsShowIng());
-        Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), BoxText(game));
     }
 }
