@@ -204,13 +204,12 @@ public class Game : MonoBehaviour
         return true;
     }
 
-    // 刷新主界面和浮动信息条
+    // 刷新主界面 (浮动信息条每帧自己刷新)
     public void UpdateInfo()
     {
         funcUI.UpdateLockState();
         funcUI.UpdatePeopleInfo();
         funcUI.UpdateReport();
-        flyUI.UpdateInfo();
     }
 
     // 体力是否足够, 足够时扣除
