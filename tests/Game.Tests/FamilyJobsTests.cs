@@ -18,7 +18,7 @@ public class FamilyJobsTests
         get { return Game.GameDataManager.GetSelfInfo(); }
     }
 
-    // 点列表里显示这个人的单元格 (名字和生日), 像宿主的 "界面/list/N.ClickEvent type"
+    // 点列表里显示这个人的单元格 (名字和生日), 像宿主的 "界面/list/Content/N.ClickEvent type"
     static void Tap(Component screen, string list, PeopleInfo who, int type)
     {
         Transform node = screen.transform.Find(list);
@@ -86,7 +86,7 @@ public class FamilyJobsTests
         int tili = FM.GetTiLi();
         int cof = father.GetCof(Self);
 
-        Tap(game.GuanxiUI, "list", father, 0);
+        Tap(game.GuanxiUI, "list/Content", father, 0);
         Assert.Equal(string.Format(LgManager.GetLgById(189), PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_father), 17), BoxText(game));
         Box(game, 0);
         Assert.StartsWith(LgManager.GetLgById(199), BoxText(game));
@@ -103,11 +103,11 @@ public class FamilyJobsTests
         game.FuncUI.GuanXiClick();
         TestGame.Run();
 
-        Tap(game.GuanxiUI, "list", Self, 0);
+        Tap(game.GuanxiUI, "list/Content", Self, 0);
         Assert.Equal(LgManager.GetLgById(288), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
-        Tap(game.GuanxiUI, "list", mother, 0);
+        Tap(game.GuanxiUI, "list/Content", mother, 0);
         BigInteger deposit = FM.GetSelfDeposit();
         Box(game, 1);                                   // 给钱, 婴儿没有存款
         Assert.Equal(LgManager.GetLgById(301), BoxText(game));
@@ -115,10 +115,41 @@ public class FamilyJobsTests
         Box(game, 0);
 
         FM.AddTiLi(10 - FM.GetTiLi());
-        Tap(game.GuanxiUI, "list", mother, 0);
+        Tap(game.GuanxiUI, "list/Content", mother, 0);
         Box(game, 0);
         Assert.Contains("10/17", LogText(game));
         Assert.Equal(10, FM.GetTiLi());
+    }
+
+    // 向有工资有存款的兄弟姐妹借钱: 看好感碰运气, 借到的钱从他那里到自己这里
+    [Fact]
+    public void SiblingWithWagesLendsMoneySometimes()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo sibling = Self.Mother().DirBirthChild(Self.Father(), Self.DateOfBirth - 3 * 360);
+        sibling.GetWorkInfo().CopyInfo(Self.Father().GetWorkInfo());
+        sibling.AddMoney(1000000, BillType.BillType_othershouru);
+        game.FuncUI.GuanXiClick();
+        TestGame.Run();
+
+        int lent = 0;
+        for (int i = 0; i < 20; i++)
+        {
+            sibling.AddCof(Self, 100);
+            BigInteger deposit = Self.Deposit;
+            BigInteger siblingdeposit = sibling.Deposit;
+            Tap(game.GuanxiUI, "list/Content", sibling, 0);
+            Box(game, 1);                               // 借钱
+            BigInteger got = Self.Deposit - deposit;
+            Assert.Equal(got, siblingdeposit - sibling.Deposit);
+            if (new BigInteger(0) < got)
+            {
+                Assert.Contains(LgManager.GetLgById(308).Replace("{0}", ""), BoxText(game));
+                lent++;
+            }
+            Box(game, 0);
+        }
+        Assert.InRange(lent, 1, 19);
     }
 
     // J32 给未成年的子女请保姆, 再辞退
@@ -130,16 +161,16 @@ public class FamilyJobsTests
         game.FuncUI.GuanXiClick();
         TestGame.Run();
 
-        Tap(game.GuanxiUI, "list", child, 0);
+        Tap(game.GuanxiUI, "list/Content", child, 0);
         Assert.Equal(LgManager.GetLgById(455), TextAt(game.PopBox, "plane/btnlist/2/Text"));
         Box(game, 2);
         Assert.StartsWith(LgManager.GetLgById(456).Substring(0, 8), BoxText(game));
         Box(game, 1);                                   // 中级保姆
         Assert.Equal(2, child.BaoMuType);
         Assert.Equal(LgManager.GetLgById(464), LogText(game));
-        Assert.Equal(LgManager.GetLgById(458) + LgManager.GetLgById(455), TextAt(game.GuanxiUI, "list/3/baomu/type"));
+        Assert.Equal(LgManager.GetLgById(458) + LgManager.GetLgById(455), TextAt(game.GuanxiUI, "list/Content/3/baomu/type"));
 
-        Tap(game.GuanxiUI, "list", child, 0);
+        Tap(game.GuanxiUI, "list/Content", child, 0);
         Box(game, 2);
         Assert.Equal(string.Format(LgManager.GetLgById(462), LgManager.GetLgById(458), GlobaleData.MoneySplit(GlobaleData.GetBaoMuCost(2))), BoxText(game));
         Box(game, 1);                                   // 辞退
@@ -157,7 +188,7 @@ public class FamilyJobsTests
         TestGame.Run();
         string oldname = child.GetName();
 
-        Tap(game.GuanxiUI, "list", child, -1);
+        Tap(game.GuanxiUI, "list/Content", child, -1);
         Assert.True(game.InputUI.gameObject.activeSelf);
         game.InputUI.FollowSurName(1);
         game.InputUI.transform.Find("plane/inputNode/InputField").GetComponent<InputField>().text = "Tom<b>";
@@ -183,7 +214,7 @@ public class FamilyJobsTests
         string oldname = child.GetName();
         int reports = Game.GameDataManager.ReportSize();
 
-        Tap(game.GuanxiUI, "list", child, -1);
+        Tap(game.GuanxiUI, "list/Content", child, -1);
         game.InputUI.BtnClickEvent(0);
         TestGame.Run();
         Assert.False(game.InputUI.gameObject.activeSelf);
@@ -201,7 +232,7 @@ public class FamilyJobsTests
 
         int cof = friend.GetCof(Self);
         BigInteger deposit = FM.GetSelfDeposit();
-        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Tap(game.XiangQinUI, "peolist/Content", friend, 0);
         Box(game, 0);                                   // 约会
         Assert.Equal(string.Format(LgManager.GetLgById(170), friend.GetName(), friend.GetCof(Self) - cof), BoxText(game));
         Assert.True(cof < friend.GetCof(Self));
@@ -212,7 +243,7 @@ public class FamilyJobsTests
         for (int i = 0; i < 30 && !Self.IsLovers(friend.PeoPleID); i++)
         {
             FM.AddTiLi(17);
-            Tap(game.XiangQinUI, "peolist", friend, 0);
+            Tap(game.XiangQinUI, "peolist/Content", friend, 0);
             Box(game, 1);                               // 表白
             Box(game, 0);
         }
@@ -221,7 +252,7 @@ public class FamilyJobsTests
         for (int i = 0; i < 30 && Self.Spouse() == null; i++)
         {
             FM.AddTiLi(17);
-            Tap(game.XiangQinUI, "peolist", friend, 0);
+            Tap(game.XiangQinUI, "peolist/Content", friend, 0);
             Box(game, 1);                               // 求婚
             deposit = FM.GetSelfDeposit();
             BigInteger cost = game.XiangQinUI.GetQiuHunCost();
@@ -234,7 +265,7 @@ public class FamilyJobsTests
         }
         Assert.Same(friend, Self.Spouse());
         Assert.Equal(marry + 1, Game.GameDataManager.ChengJiuM.MarryCount);
-        Assert.Contains(PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetSpouseChengHu(Self.Sex)), TextAt(game.XiangQinUI, "peolist/0/text1"));
+        Assert.Contains(PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetSpouseChengHu(Self.Sex)), TextAt(game.XiangQinUI, "peolist/Content/0/text1"));
     }
 
     // 好感不够不能表白, 没钱不能约会, 未成年不能求婚, 去世的人不能约
@@ -244,7 +275,7 @@ public class FamilyJobsTests
         Game game = TestGame.NewLife();
         PeopleInfo friend = MakeFriend(game, 20);
 
-        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Tap(game.XiangQinUI, "peolist/Content", friend, 0);
         Assert.Contains(string.Format(LgManager.GetLgById(169), 50), BoxText(game));
         Assert.Equal(LgManager.GetLgById(451), TextAt(game.PopBox, "plane/btnlist/1/Text"));
 
@@ -257,14 +288,14 @@ public class FamilyJobsTests
 
         FM.BiaoBai(Self, friend);
         SetAge(friend, 17);
-        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Tap(game.XiangQinUI, "peolist/Content", friend, 0);
         Box(game, 1);
         Assert.Equal(string.Format(LgManager.GetLgById(253), GlobaleData.GetAdultAge()), LogText(game));
         Assert.Null(Self.Spouse());
 
         // 去世的人点了就从列表里去掉
         friend.SetDead(Game.GameDataManager.Day);
-        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Tap(game.XiangQinUI, "peolist/Content", friend, 0);
         Assert.Equal(string.Format(LgManager.GetLgById(369), friend.GetName(), LgManager.GetTimeInfo(friend.DateOfDead)), BoxText(game));
         Box(game, 0);
         Assert.Equal(0, Friends());
@@ -283,7 +314,7 @@ public class FamilyJobsTests
         for (int i = 0; i < 40 && Self.Spouse() != null; i++)
         {
             FM.AddTiLi(17);
-            Tap(game.XiangQinUI, "peolist", friend, 0);
+            Tap(game.XiangQinUI, "peolist/Content", friend, 0);
             Box(game, 2);                               // 离婚
             Assert.Equal(string.Format(LgManager.GetLgById(172), LgManager.GetSpouseChengHu2(Self.Sex) + " " + friend.GetName()), BoxText(game));
             Box(game, 0);
@@ -303,7 +334,7 @@ public class FamilyJobsTests
         PeopleInfo wife = Self.Sex ? Self : friend;
         wife.HuaiYunEvent(Self.Sex ? friend : Self, Game.GameDataManager.Day);
 
-        Tap(game.XiangQinUI, "peolist", friend, 0);
+        Tap(game.XiangQinUI, "peolist/Content", friend, 0);
         Box(game, 2);
         Box(game, 0);
         Assert.Equal(string.Format(LgManager.GetLgById(Self.Sex ? 287 : 286), friend.GetName()), BoxText(game));
@@ -324,7 +355,7 @@ public class FamilyJobsTests
         for (int i = 0; i < 100 && !girl.IsHuaiYun(); i++)
         {
             FM.AddTiLi(17);
-            Tap(game.XiangQinUI, "peolist", friend, 0);
+            Tap(game.XiangQinUI, "peolist/Content", friend, 0);
             Box(game, 3);                               // 亲密
             Box(game, 0);
             if (game.PopBox.IsShowIng())
@@ -367,7 +398,7 @@ public class FamilyJobsTests
             Box(game, 0);
         }
         Assert.Equal(1, Friends());
-        Assert.NotEqual(Self.Sex, TextAt(game.XiangQinUI, "peolist/0/text2").Contains(LgManager.GetSex(true)));
+        Assert.NotEqual(Self.Sex, TextAt(game.XiangQinUI, "peolist/Content/0/text2").Contains(LgManager.GetSex(true)));
     }
 
     // J37 家族树: 代数 人数, 点头像看父母
@@ -394,7 +425,7 @@ public class FamilyJobsTests
         selfhead.HeadClickEvent(0);
         TestGame.Run();
         Assert.Equal(LgManager.GetLgById(434), TextAt(game.CommonListUI001, "title"));
-        Assert.StartsWith(father.GetName() + "(", TextAt(game.CommonListUI001, "list/1/text1"));
+        Assert.StartsWith(father.GetName() + "(", TextAt(game.CommonListUI001, "list/Content/1/text1"));
     }
 
     // J41 领养: 条件都满足, 花钱和体力, 孩子进家
@@ -415,7 +446,7 @@ public class FamilyJobsTests
         int adopted = Game.GameDataManager.ChengJiuM.LingYangChildNum;
         game.FuncUI.LingYangClick();
         TestGame.Run();
-        ScroViewCell cell = game.LingYangUI.transform.Find("list/0").GetComponent<ScroViewCell>();
+        ScroViewCell cell = game.LingYangUI.transform.Find("list/Content/0").GetComponent<ScroViewCell>();
         string name = TextAt(cell, "text1");
 
         BigInteger deposit = FM.GetSelfDeposit();
@@ -443,7 +474,7 @@ public class FamilyJobsTests
         PeopleInfo self = Self;
         game.FuncUI.LingYangClick();
         TestGame.Run();
-        ScroViewCell cell = game.LingYangUI.transform.Find("list/0").GetComponent<ScroViewCell>();
+        ScroViewCell cell = game.LingYangUI.transform.Find("list/Content/0").GetComponent<ScroViewCell>();
 
         cell.ClickEvent(0);
         Box(game, 0);

@@ -18,7 +18,7 @@ public class PetsSetJobsTests
         get { return Game.GameDataManager.FamilyM; }
     }
 
-    // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
+    // 点列表的单元格, 像宿主的 "界面/list/Content/0.ClickEvent type"
     static List<CellDataInfo> MyPets()
     {
         List<CellDataInfo> list = new List<CellDataInfo>();
@@ -56,9 +56,9 @@ public class PetsSetJobsTests
         List<CellDataInfo> market = new List<CellDataInfo>();
         FM.GetShiChangPetsList(ref market);
         PetsInfo pet = (PetsInfo)market[0];
-        Assert.Equal(pet.GetName(), TextAt(game.ChongwuUI, "shichang_list/0/name"));
+        Assert.Equal(pet.GetName(), TextAt(game.ChongwuUI, "shichang_list/Content/0/name"));
 
-        Tap(game.ChongwuUI, "shichang_list/0", 0);
+        Tap(game.ChongwuUI, "shichang_list/Content/0", 0);
         Assert.Equal(string.Format(LgManager.GetLgById(473), pet.GetName(), GlobaleData.MoneySplit(pet.GetBuyPrice())), BoxText(game));
         Box(game, 0);
         Assert.True(game.PopBox.IsShowIng());
@@ -70,7 +70,7 @@ public class PetsSetJobsTests
         List<CellDataInfo> fresh = new List<CellDataInfo>();
         FM.GetShiChangPetsList(ref fresh);
         Assert.DoesNotContain(pet, fresh);
-        Assert.Equal(((PetsInfo)fresh[0]).GetName(), TextAt(game.ChongwuUI, "shichang_list/0/name"));
+        Assert.Equal(((PetsInfo)fresh[0]).GetName(), TextAt(game.ChongwuUI, "shichang_list/Content/0/name"));
     }
 
     // J40 改名: 过滤特殊字符, 看完广告才改
@@ -79,7 +79,7 @@ public class PetsSetJobsTests
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
-        Tap(game.ChongwuUI, "my_list/0", 1);
+        Tap(game.ChongwuUI, "my_list/Content/0", 1);
         InputField input = game.PetsInputUI.transform.Find("plane/inputNode/InputField").GetComponent<InputField>();
         Assert.Equal(pet.GetName(), input.text);
 
@@ -87,7 +87,7 @@ public class PetsSetJobsTests
         game.PetsInputUI.BtnClickEvent(0);
         TestGame.Run();
         Assert.Equal("-Bob-", pet.GetName());
-        Assert.Equal("-Bob-", TextAt(game.ChongwuUI, "my_list/0/name"));
+        Assert.Equal("-Bob-", TextAt(game.ChongwuUI, "my_list/Content/0/name"));
         Assert.Equal(LgManager.GetLgById(320), LogText(game));
         Assert.False(game.PetsInputUI.gameObject.activeSelf);
     }
@@ -100,12 +100,12 @@ public class PetsSetJobsTests
         PetsInfo pet = OwnPet(game);
         int full = FM.GetTiLi();
         FM.AddTiLi(pet.GetNeedTiLi() - full);
-        Tap(game.ChongwuUI, "my_list/0", 0);
+        Tap(game.ChongwuUI, "my_list/Content/0", 0);
         Assert.StartsWith(string.Format(LgManager.GetLgById(480), pet.GetName()), BoxText(game));
         Assert.Equal(0, FM.GetTiLi());
         Box(game, 0);
 
-        Tap(game.ChongwuUI, "my_list/0", 0);
+        Tap(game.ChongwuUI, "my_list/Content/0", 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Contains(string.Format("0/{0}", pet.GetNeedTiLi()), LogText(game));
         Assert.Equal(0, FM.GetTiLi());
@@ -120,13 +120,13 @@ public class PetsSetJobsTests
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
-        Tap(game.ChongwuUI, "my_list/0", 3);
+        Tap(game.ChongwuUI, "my_list/Content/0", 3);
         Assert.Equal(LgManager.GetLgById(505), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         FullAttributes(pet);
         int life = pet.DateOfYuJiDead;
-        Tap(game.ChongwuUI, "my_list/0", 3);
+        Tap(game.ChongwuUI, "my_list/Content/0", 3);
         Assert.Equal(string.Format(LgManager.GetLgById(506), pet.GetName(), 10), BoxText(game));
         Random.InitState(SeedWin);
         Box(game, 0);
@@ -138,7 +138,7 @@ public class PetsSetJobsTests
         FM.SellPets(pet);
         pet = OwnPet(game);
         FullAttributes(pet);
-        Tap(game.ChongwuUI, "my_list/0", 3);
+        Tap(game.ChongwuUI, "my_list/Content/0", 3);
         Random.InitState(SeedLose);
         Box(game, 0);
         Assert.Equal(string.Format(LgManager.GetLgById(502), pet.GetName()), BoxText(game));
@@ -156,11 +156,11 @@ public class PetsSetJobsTests
     {
         Game game = TestGame.NewLife();
         PetsInfo pet = OwnPet(game);
-        Tap(game.ChongwuUI, "my_list/0", 4);
+        Tap(game.ChongwuUI, "my_list/Content/0", 4);
         Assert.Equal(LgManager.GetLgById(515), LogText(game));
 
         pet.DuJie = true;
-        Tap(game.ChongwuUI, "my_list/0", 4);
+        Tap(game.ChongwuUI, "my_list/Content/0", 4);
         Box(game, 0);
         Assert.True(game.PopBox.IsShowIng());
         Assert.Contains(pet, MyPets());
@@ -202,7 +202,7 @@ public class PetsSetJobsTests
         pet.SetDead(Game.GameDataManager.Day);
         game.FuncUI.ChongWuClick();
         TestGame.Run();
-        Tap(game.ChongwuUI, "my_list/0", 0);
+        Tap(game.ChongwuUI, "my_list/Content/0", 0);
         Assert.StartsWith(string.Format(LgManager.GetLgById(487), pet.GetName(), pet.GetNeedTiLi()), BoxText(game));
         Box(game, 0);
         Assert.Empty(MyPets());
@@ -254,7 +254,7 @@ public class PetsSetJobsTests
         self.DateOfBirth = Game.GameDataManager.Day - 3 * 360;
         game.FuncUI.SchoolClick();
         TestGame.Run();
-        Tap(game.SchoolUI, "schoollist/0", 0);
+        Tap(game.SchoolUI, "schoollist/Content/0", 0);
         Box(game, 0);
         string school = self.GetSchoolInfo().GetName();
         game.SchoolUI.BackClick();
@@ -386,10 +386,10 @@ public class PetsSetJobsTests
         game.FuncUI.RebornClick();
         Box(game, 1);
         Assert.Equal(LgManager.GetLgById(279), TextAt(game.CommonListUI001, "title"));
-        Tap(game.CommonListUI001, "list/0", 0);
+        Tap(game.CommonListUI001, "list/Content/0", 0);
         Assert.Equal(LgManager.GetLgById(281), LogText(game));
         Assert.False(game.PopBox.transform.Find("plane/num").gameObject.activeSelf);
-        Tap(game.CommonListUI001, "list/1", 0);
+        Tap(game.CommonListUI001, "list/Content/1", 0);
         Slider slider = game.PopBox.transform.Find("plane/num/slider").GetComponent<Slider>();
         Assert.Equal(100, slider.maxValue);
         Assert.Equal("100%", TextAt(game.PopBox, "plane/num/num"));

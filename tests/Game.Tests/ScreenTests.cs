@@ -8,7 +8,7 @@ using static TestGame;
 // 学校, 成就, 浮动条, 资产, 赌博 (通过 Game 和界面的公开方法)
 public class ScreenTests
 {
-    // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
+    // 点列表的单元格, 像宿主的 "界面/list/Content/0.ClickEvent type"
     static BigInteger Deposit()
     {
         return Game.GameDataManager.FamilyM.GetSelfDeposit();
@@ -35,12 +35,12 @@ public class ScreenTests
 
         SchoolInfo school = Kindergarten(1);
         Assert.True(Shown(game.SchoolUI));
-        Assert.Equal(school.GetName(), TextAt(game.SchoolUI, "schoollist/1/name"));
-        Assert.Contains(GlobaleData.MoneySplit(school.GetCost()), TextAt(game.SchoolUI, "schoollist/1/cost"));
+        Assert.Equal(school.GetName(), TextAt(game.SchoolUI, "schoollist/Content/1/name"));
+        Assert.Contains(GlobaleData.MoneySplit(school.GetCost()), TextAt(game.SchoolUI, "schoollist/Content/1/cost"));
 
         // 未成年: 父母交学费, 记在父母的账上
         BigInteger before = familyM.GetParentsDespit();
-        Tap(game.SchoolUI, "schoollist/1", 0);
+        Tap(game.SchoolUI, "schoollist/Content/1", 0);
         Box(game, 0);
         Assert.Equal(before - school.GetCost(), familyM.GetParentsDespit());
         Assert.Equal(0, Deposit());
@@ -52,7 +52,7 @@ public class ScreenTests
         // 努力学习
         int tili = Game.GameDataManager.FamilyM.GetTiLi();
         float lvl = self.GetLearnLevel();
-        Tap(game.SchoolUI, "activitylist/0", 0);
+        Tap(game.SchoolUI, "activitylist/Content/0", 0);
         Assert.Equal(tili - 15, Game.GameDataManager.FamilyM.GetTiLi());
         Assert.True(lvl < self.GetLearnLevel());
         Assert.True(game.PopBox.IsShowIng());
@@ -69,7 +69,7 @@ public class ScreenTests
         game.FuncUI.SchoolClick();
         TestGame.Run();
 
-        Tap(game.SchoolUI, "schoollist/1", 0);
+        Tap(game.SchoolUI, "schoollist/Content/1", 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Equal(LgManager.GetLgById(301), LogText(game));
         Assert.False(self.IsStudent());
@@ -79,7 +79,7 @@ public class ScreenTests
         familyM.AddParentsMoney(100000000, BillType.BillType_othershouru);
         game.SchoolUI.Show(self);
         TestGame.Run();
-        Tap(game.SchoolUI, "schoollist/5", 0);
+        Tap(game.SchoolUI, "schoollist/Content/5", 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Equal(LgManager.GetLgById(386), LogText(game));
         Assert.False(self.IsStudent());
@@ -100,18 +100,18 @@ public class ScreenTests
         game.FuncUI.GuanXiClick();
         TestGame.Run();
         game.GuanxiUI.SortClick(0);         // 没上学的子女
-        Assert.Contains(child.GetName(), TextAt(game.GuanxiUI, "list/0/text1"));
-        Tap(game.GuanxiUI, "list/0", 0);
+        Assert.Contains(child.GetName(), TextAt(game.GuanxiUI, "list/Content/0/text1"));
+        Tap(game.GuanxiUI, "list/Content/0", 0);
         Box(game, 3);                       // 上学
         Assert.True(Shown(game.SchoolUI));
 
         BigInteger before = Deposit();
-        Tap(game.SchoolUI, "schoollist/2", 0);
+        Tap(game.SchoolUI, "schoollist/Content/2", 0);
         Box(game, 0);
         Assert.False(Shown(game.SchoolUI));
         Assert.True(child.IsStudent());
         Assert.Equal(before - Kindergarten(2).GetCost(), Deposit());
-        Assert.False(game.GuanxiUI.transform.Find("list/0").gameObject.activeSelf);
+        Assert.False(game.GuanxiUI.transform.Find("list/Content/0").gameObject.activeSelf);
     }
 
     // 成就: 进度, 完成后领一次奖励
@@ -124,11 +124,11 @@ public class ScreenTests
         TestGame.Run();
 
         int work1 = ChengJiuType.chengjiuType_work1 - ChengJiuType.chengjiu_tiancai_qs;
-        string cell = "list/" + work1;
+        string cell = "list/Content/" + work1;
         Assert.True(Shown(game.ChengJiuUI));
         Assert.Equal("1/1", TextAt(game.ChengJiuUI, cell + "/jindu"));
-        Assert.Equal("1/10", TextAt(game.ChengJiuUI, "list/" + (work1 + 1) + "/jindu"));
-        Assert.False(game.ChengJiuUI.transform.Find("list/" + (work1 + 1) + "/get").gameObject.activeSelf);
+        Assert.Equal("1/10", TextAt(game.ChengJiuUI, "list/Content/" + (work1 + 1) + "/jindu"));
+        Assert.False(game.ChengJiuUI.transform.Find("list/Content/" + (work1 + 1) + "/get").gameObject.activeSelf);
 
         BigInteger before = Deposit();
         Tap(game.ChengJiuUI, cell, 0);
@@ -147,7 +147,7 @@ public class ScreenTests
         familyM.AddSelfMoney(100, BillType.BillType_othershouru);
         game.FuncUI.YunDongClick();
         TestGame.Run();
-        Tap(game.YunDongUI, "yundonglist/3", 0);        // 武术: 花体力和钱
+        Tap(game.YunDongUI, "yundonglist/Content/3", 0);        // 武术: 花体力和钱
 
         Assert.True(Shown(game.FlyUI));
         Assert.True(familyM.GetTiLi() < 100);

@@ -81,7 +81,7 @@ public static class TestGame
         Run();
     }
 
-    // 点列表单元格的按钮, 像宿主的 "界面/list/0.ClickEvent type"
+    // 点列表单元格的按钮, 像宿主的 "界面/list/Content/0.ClickEvent type"
     public static void Tap(Component screen, string cellpath, int type)
     {
         screen.transform.Find(cellpath).GetComponent<ScroViewCell>().ClickEvent(type);

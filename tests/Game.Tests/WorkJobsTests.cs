@@ -19,7 +19,7 @@ public class WorkJobsTests
         return list[list.Count - 1].showtext;
     }
 
-    // 点列表的单元格, 像宿主的 "界面/list/0.ClickEvent type"
+    // 点列表的单元格, 像宿主的 "界面/list/Content/0.ClickEvent type"
     static void Open(System.Action click)
     {
         click();
@@ -54,7 +54,7 @@ public class WorkJobsTests
     {
         Game game = TestGame.NewLife();
         Open(game.FuncUI.WorkClick);
-        Tap(game.WorkUI, "worklist/0", 0);
+        Tap(game.WorkUI, "worklist/Content/0", 0);
         Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
@@ -66,7 +66,7 @@ public class WorkJobsTests
         int tries = 0;
         while (tries < 8 && self.GetWorkInfo().Worktype == WorkType.WorkType_none)
         {
-            Tap(game.WorkUI, "worklist/" + cell, 0);
+            Tap(game.WorkUI, "worklist/Content/" + cell, 0);
             Assert.Equal(string.Format(LgManager.GetLgById(76), job.GetName(), GlobaleData.MoneySplit(job.GetWages()), 10), game.PopBox.GetCurDes());
             Box(game, 0);
             tries++;
@@ -79,7 +79,7 @@ public class WorkJobsTests
         Assert.Equal(LgManager.GetKeyValue(LgManager.GetLgById(83), job.GetName()), TextAt(game.WorkUI, "workInfoText1"));
 
         game.WorkUI.FuncBtnClick(0);
-        Tap(game.WorkUI, "worklist/" + cell, 0);
+        Tap(game.WorkUI, "worklist/Content/" + cell, 0);
         Assert.Equal(LgManager.GetLgById(294), LogText(game));
     }
 
@@ -96,7 +96,7 @@ public class WorkJobsTests
 
         Assert.False(game.PopBox.IsShowIng());
         Assert.DoesNotContain(old, Jobs());
-        Assert.Equal(Jobs()[0].GetName(), TextAt(game.WorkUI, "worklist/0/text1"));
+        Assert.Equal(Jobs()[0].GetName(), TextAt(game.WorkUI, "worklist/Content/0/text1"));
     }
 
     // J30: 请老板吃饭花钱花体力加满意度; 满意度不够不能晋升, 够了升职加薪; 辞职写进报告
@@ -113,27 +113,27 @@ public class WorkJobsTests
 
         BigInteger money = FM.GetSelfDeposit();
         int tili = FM.GetTiLi();
-        Tap(game.WorkUI, "activitylist/0", 0);
+        Tap(game.WorkUI, "activitylist/Content/0", 0);
         Assert.StartsWith(LgManager.GetLgById(152), game.PopBox.GetCurDes());
         Assert.Equal(money - 50, FM.GetSelfDeposit());
         Assert.Equal(tili - 19, FM.GetTiLi());
         Assert.InRange(work.ManYiDu(), 15, 24);
         Box(game, 0);
 
-        Tap(game.WorkUI, "activitylist/5", 0);
+        Tap(game.WorkUI, "activitylist/Content/5", 0);
         Assert.Equal(LgManager.GetLgById(291), LogText(game));
         Assert.Equal(0, work.GetLevel());
 
         work.AddManYiDu(100);
         long wages = work.GetWages();
-        Tap(game.WorkUI, "activitylist/5", 0);
+        Tap(game.WorkUI, "activitylist/Content/5", 0);
         Assert.Equal(1, work.GetLevel());
         Assert.Equal(0, work.ManYiDu());
         Assert.Equal(string.Format(LgManager.GetLgById(151), work.GetName(), GlobaleData.MoneySplit(wages), GlobaleData.MoneySplit(work.GetWages())), game.PopBox.GetCurDes());
         Box(game, 0);
 
         string name = work.GetName();
-        Tap(game.WorkUI, "activitylist/4", 0);
+        Tap(game.WorkUI, "activitylist/Content/4", 0);
         Assert.Equal(LgManager.GetLgById(93), TextAt(game.PopBox, "titletext"));
         Box(game, 0);
         Assert.Equal(WorkType.WorkType_none, work.Worktype);
@@ -153,12 +153,12 @@ public class WorkJobsTests
 
         // 季度进行中: 点了只提示 (不跑帧, 时间不走)
         Game.TurnBased.IsBegin = true;
-        game.GeneUI.transform.Find("list/0").GetComponent<ScroViewCell>().ClickEvent(-2);
+        game.GeneUI.transform.Find("list/Content/0").GetComponent<ScroViewCell>().ClickEvent(-2);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Equal(LgManager.GetLgById(454), LogText(game));
         Game.TurnBased.IsBegin = false;
 
-        Tap(game.GeneUI, "list/0", -2);
+        Tap(game.GeneUI, "list/Content/0", -2);
         Assert.Equal(string.Format(LgManager.GetLgById(373), gene.GetName(), GlobaleData.MoneySplit(gene.GetUnLockCost())), game.PopBox.GetCurDes());
         Box(game, 0);
         Assert.Equal(LgManager.GetLgById(301), LogText(game));
@@ -171,25 +171,25 @@ public class WorkJobsTests
         string unlocked = string.Format(LgManager.GetLgById(374), gene.GetName());
         Assert.Equal(unlocked, LogText(game));
         Assert.Equal(unlocked, LastReport());
-        Assert.Equal(gene.GetName(), TextAt(game.GeneUI, "list/0/name"));
+        Assert.Equal(gene.GetName(), TextAt(game.GeneUI, "list/Content/0/name"));
 
         BigInteger money = FM.GetSelfDeposit();
         long cost = gene.GetUpGradeCost();
         int cd = gene.GetUpGradeCD();
-        Tap(game.GeneUI, "list/0", -1);
+        Tap(game.GeneUI, "list/Content/0", -1);
         Assert.Equal(string.Format(LgManager.GetLgById(203), gene.GetName(), GlobaleData.MoneySplit(cost), cd + LgManager.GetLgById(122)), game.PopBox.GetCurDes());
         Box(game, 0);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Equal(money - cost / 2, FM.GetSelfDeposit());
         Assert.Equal(cd / 2 - 1, gene.GetUpgradeTime());
-        Assert.Equal(LgManager.GetLgById(206), TextAt(game.GeneUI, "list/0/uplvl/title"));
+        Assert.Equal(LgManager.GetLgById(206), TextAt(game.GeneUI, "list/Content/0/uplvl/title"));
 
-        Tap(game.GeneUI, "list/0", -1);
+        Tap(game.GeneUI, "list/Content/0", -1);
         Assert.Equal(LgManager.GetLgById(207), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         FM.SelfInfo.SetDead(Game.GameDataManager.Day);
-        Tap(game.GeneUI, "list/0", -2);
+        Tap(game.GeneUI, "list/Content/0", -2);
         Assert.False(game.PopBox.IsShowIng());
         Assert.Equal(LgManager.GetLgById(284), LogText(game));
     }
@@ -227,14 +227,14 @@ public class WorkJobsTests
         Game game = TestGame.NewLife();
         Open(game.FuncUI.YunDongClick);
         int tili = FM.GetTiLi();
-        Tap(game.YunDongUI, "yundonglist/6", 0);
+        Tap(game.YunDongUI, "yundonglist/Content/6", 0);
         Assert.Equal(LgManager.GetLgById(301), LogText(game));
         Assert.Equal(tili, FM.GetTiLi());
 
         FM.AddSelfMoney(100000, BillType.BillType_othershouru);
         YunDongInfo mahjong = FM.GetYungDongInfo(YunDongType.YunDongType_majiang);
         BigInteger paid = FM.GetSelfDeposit() - mahjong.GetNeedMoney();
-        Tap(game.YunDongUI, "yundonglist/7", 0);
+        Tap(game.YunDongUI, "yundonglist/Content/7", 0);
         Assert.Equal(tili - mahjong.GetNeedTiLi(), FM.GetTiLi());
         BigInteger won = FM.GetSelfDeposit() - paid;
         string des = game.PopBox.GetCurDes();
@@ -248,7 +248,7 @@ public class WorkJobsTests
             Assert.Contains(string.Format(LgManager.GetLgById(351), GlobaleData.MoneySplit((-won).ToString())), des);
         }
         Box(game, 0);
-        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(347), "1"), TextAt(game.YunDongUI, "yundonglist/7/lvl"));
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(347), "1"), TextAt(game.YunDongUI, "yundonglist/Content/7/lvl"));
     }
 
     // J45: 未成年和条件不够都不能开产业; 解锁花钱写进报告; 看广告半价升级, 升级中不能再升
@@ -261,12 +261,12 @@ public class WorkJobsTests
         ProduceInfo shop = (ProduceInfo)list[0];
         FM.AddSelfMoney(1000000, BillType.BillType_othershouru);
         Open(game.FuncUI.GongSiClick);
-        Tap(game.ProduceUI, "list/0", -2);
+        Tap(game.ProduceUI, "list/Content/0", -2);
         Assert.Equal(string.Format(LgManager.GetLgById(427), GlobaleData.GetWorkAge()), LogText(game));
         Assert.False(game.PopBox.IsShowIng());
 
         FM.SelfInfo.DateOfBirth = Game.GameDataManager.Day - 20 * 360;
-        Tap(game.ProduceUI, "list/0", -2);
+        Tap(game.ProduceUI, "list/Content/0", -2);
         Box(game, 0);
         Assert.Equal(LgManager.GetLgById(386), LogText(game));
         Assert.False(shop.IsUnLock);
@@ -275,23 +275,23 @@ public class WorkJobsTests
         Able();
         BigInteger money = FM.GetSelfDeposit();
         int size = Game.GameDataManager.ChengJiuM.ProduceSize;
-        Tap(game.ProduceUI, "list/0", -2);
+        Tap(game.ProduceUI, "list/Content/0", -2);
         Box(game, 0);
         Assert.True(shop.IsUnLock);
         Assert.Equal(money - shop.GetUnLockCost(), FM.GetSelfDeposit());
         Assert.Equal(size + 1, Game.GameDataManager.ChengJiuM.ProduceSize);
         Assert.Equal(string.Format(LgManager.GetLgById(374), shop.GetName()), LastReport());
-        Assert.Equal(shop.GetName(), TextAt(game.ProduceUI, "list/0/name"));
+        Assert.Equal(shop.GetName(), TextAt(game.ProduceUI, "list/Content/0/name"));
 
         money = FM.GetSelfDeposit();
         long cost = shop.GetUpGradeCost();
         int cd = shop.GetUpGradeCD();
-        Tap(game.ProduceUI, "list/0", -1);
+        Tap(game.ProduceUI, "list/Content/0", -1);
         Assert.Equal(string.Format(LgManager.GetLgById(385), shop.GetName(), GlobaleData.MoneySplit(cost), cd + LgManager.GetLgById(122)), game.PopBox.GetCurDes());
         Box(game, 0);
         Assert.Equal(money - cost / 2, FM.GetSelfDeposit());
         Assert.Equal(cd / 2 - 1, shop.GetUpgradeTime());
-        Tap(game.ProduceUI, "list/0", -1);
+        Tap(game.ProduceUI, "list/Content/0", -1);
         Assert.Equal(LgManager.GetLgById(382), LogText(game));
     }
 

@@ -36,7 +36,7 @@ public class ScroViewList : MonoBehaviour
             {
                 ScroViewCell newcell = Instantiate(cellPrefab);
                 newcell.gameObject.name = i.ToString();
-                newcell.transform.SetParent(transform);
+                newcell.transform.SetParent(scrollRect.content);
                 cellList.Add(newcell);
             }
 

@@ -673,7 +673,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			else { 
 				long sendsilve = selDateInfo.GetWages ();
 				long tempadd = 0;
-				bool flag = true;
+				bool flag = false;
 				if (sendsilve == 0) {
 					flag = true;
 				} else {
@@ -688,6 +688,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if(!flag){
 					int mystate = 1 + selDateInfo.GetCof (selfinfo) - 10; 
 					mystate = 	Mathf.Min(70,mystate);
+					flag = true;
 					// 借钱成功
 					if(UnityEngine.Random.Range (0, 100) < mystate){
 						flag = false;
@@ -701,6 +702,8 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 					info1.des += descripty5+ haodutext;
 				}else{
 					info1.des = string.Format (LgManager.GetLgById(308), name); 
+					selDateInfo.AddMoney (-tempadd, BillType.BillType_dailylife);
+					selfinfo.AddMoney (tempadd, BillType.BillType_dailylife);
 					string descripty5 = FamilyManager.RandomPeoAttr (selfinfo, 1, 30);
 					string haodutext = FamilyManager.RandomHaoGanDu(selDateInfo, selfinfo,-1,40f);
 					info1.des += descripty5+ haodutext;
