@@ -1920,7 +1920,8 @@ public class PeopleInfo : CellDataInfo
     {
         this.Deposit += money;
 
-        AddBillInfo(type, long.Parse(money.ToString()));
+        long v;
+        AddBillInfo(type, long.TryParse(money.ToString(), out v) ? v : long.MaxValue);//超出 long 的金额记成最大值
     }
 
 

@@ -154,13 +154,33 @@ public class EventTests
         PeopleInfo father = self.Father();
         father.DateOfYuJiDead = 1;
         father.SetPeoAttr(PeoAttr.PeoAttr_jk, 0);
+        father.SetInitDeposit(new BigInteger2.BigInteger("10000000000000000000", 10));  // 超出 long 的存款
 
         List<Pop> pops = RunQuarter();
         Assert.True(father.IsDead());
+        Assert.Equal("0", father.Deposit.ToString());
         // 妈妈还在, 钱给了妈妈
         string chenghu = PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetParentsChengHu(self, father));
         string des = string.Format(LgManager.GetEventDes(48), chenghu, father.GetName(), GlobaleData.MoneySplit("0"));
         Assert.Contains(pops, p => p.des == des);
+    }
+
+    // J22 玩家生孩子: 孩子的另一位亲人既不是配偶也不是恋人, 报告写他的名字
+    [Fact]
+    public void PlayerGivingBirthNamesTheChildsOtherParent()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.DateOfBirth = Game.GameDataManager.Day - 25 * 360;
+        self.Sex = true;
+        PeopleInfo other = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        other.Sex = false;
+        self.HuaiYunEvent(other, Game.GameDataManager.Day);
+        self.HuaiYunEndTime = Game.GameDataManager.Day + 10;
+
+        List<Pop> pops = RunQuarter();
+        Assert.Contains(pops, p => p.des.Contains(string.Format(LgManager.GetLgById(289), other.GetName())));
+        Assert.False(self.IsHuaiYun());
     }
 
     [Fact]

@@ -265,12 +265,12 @@ public class GameDataManager : MonoBehaviour,IGameManager
                         }
                         zzsonpeo.Sex = UnityEngine.Random.Range(0, 2) == 1;
                         zzsonpeo.SurnameId = zsonpeo.SurnameId;
-                        if (zzsonpeo.Sex)
+                        if (zsonpeo.Sex)
                         {
                             zzsonpeo.SurnameId = PeopleName.RandomSurName();
                         }
                         zzsonpeo.NameId = PeopleName.RandomName(zzsonpeo.Sex);
-                        zzsonpeo.DateOfBirth = GlobaleData.GetDaysByOffset(nowDay, -(zsonpeo.Age() - 20 - 2 * g) * jiange + PeopleInfoEnum.RandomBirthday());
+                        zzsonpeo.DateOfBirth = GlobaleData.GetDaysByOffset(nowDay, -(zsonpeo.Age() - 20 - 2 * m) * jiange + PeopleInfoEnum.RandomBirthday());
                         zzsonpeo.DateOfYuJiDead = nowDay + 60;
                         zsonpeo.AddChildren(zzsonpeo);
                         zzsonpeo.FatherID = zsonpeo.PeoPleID;
@@ -876,7 +876,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
         string tail = string.Format("<tail  time=\"{0}\"/>", code);
         string timewjwithcode = string.Format("{0}\n{1}\n</kakaku>", filedatawithoutcode, tail);
 
-        string datasend = string.Format(timewjwithcode, code);
+        string datasend = timewjwithcode;
 
         string filedata = StrHadle.EncryptDES(datasend, filekey);
 

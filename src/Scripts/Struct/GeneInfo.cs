@@ -175,11 +175,11 @@ public class GeneInfo : CellDataInfo
         {
             leaveTime = int.Parse(peoElm.GetAttribute("leavetime"));
         }
+        level = int.Parse(peoElm.GetAttribute("lvl")); 
         if (uptime > 60*12)
         {
             AddLvl();
             leaveTime = 0;
         }
-        level = int.Parse(peoElm.GetAttribute("lvl")); 
     }
 }

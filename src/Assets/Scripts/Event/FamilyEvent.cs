@@ -186,7 +186,7 @@ public class BitrhChildEvent : GameEvent
             ChengHuType type = PeopleInfoEnum.GetTeSuGuanXi(self, lover);
             if (type == ChengHuType.ChengHuType_null)
             {
-                str___2 = string.Format(LgManager.GetLgById(289), target.GetName());
+                str___2 = string.Format(LgManager.GetLgById(289), lover.GetName());
             }
             else
             {

@@ -7,7 +7,8 @@ public enum GeneType
     GeneType_zs = 1,//智商
     GeneType_yz = 2,//颜值
     GeneType_lx = 3,//良心
-    GeneType_ms = 5,//名声（4 为健康基因）
+    GeneType_jk = 4,//健康
+    GeneType_ms = 5,//名声
     GeneType_xq = 6,//心情
     GeneType_cs = 7,//长寿
     GeneType_birthgirl = 8,//生女孩

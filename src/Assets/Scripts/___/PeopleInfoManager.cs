@@ -121,7 +121,7 @@ public class PeopleInfoEnum {
         bool parentsSex = parents.Sex;
         if (selffollowID == 0) {
             firstLvl = true;
-        } else if (selfinfo.FollowID == 0) {
+        } else if (selffollowID == 1) {
             firstLvl = !parentsSex;
         } else {
             firstLvl = parentsSex == male;
@@ -139,7 +139,7 @@ public class PeopleInfoEnum {
             YunDongType yuntype = (YunDongType)(index - 11);
             int maxlevel = (int)YunDongInfo.GetMaxLevel(yuntype);
             string lvlstr = YunDongInfo.GetYunDongLvlStr(yuntype, maxlevel - 1);
-            return string.Format("“{0}” Reach “{1}” levels", GetYongDongType(yuntype), lvlstr);
+            return string.Format(Game.Instance.IsEnglish() ? "“{0}” Reach “{1}” levels" : "“{0}”达到“{1}”", GetYongDongType(yuntype), lvlstr);
         }
 
         bool EN = Game.Instance.IsEnglish();
@@ -200,7 +200,7 @@ public class PeopleInfoEnum {
         new GeneInfoStruct(GeneType.GeneType_zs,"IQ Gene","Initial IQ +{0}"),
         new GeneInfoStruct(GeneType.GeneType_yz,"Looks Gene","Initial Looks +{0}"),
         new GeneInfoStruct(GeneType.GeneType_lx,"Moral Gene","Initial Moral +{0}"),
-        new GeneInfoStruct(GeneType.GeneType_lx,"Health Gene","Initial Health +{0}"),
+        new GeneInfoStruct(GeneType.GeneType_jk,"Health Gene","Initial Health +{0}"),
         new GeneInfoStruct(GeneType.GeneType_ms,"Fame Gene","Initial Fame +{0}"),
         new GeneInfoStruct(GeneType.GeneType_xq,"Mood Gene","Initial Mood +{0}"),
         new GeneInfoStruct(GeneType.GeneType_cs,"Longevity Gene","Life limit +{0} years"),
@@ -219,7 +219,7 @@ public class PeopleInfoEnum {
         new GeneInfoStruct(GeneType.GeneType_zs,"智商基因","初始智商值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_yz,"颜值基因","初始颜值值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_lx,"良心基因","初始良心值 +{0}"),
-        new GeneInfoStruct(GeneType.GeneType_lx,"健康基因","初始健康值 +{0}"),
+        new GeneInfoStruct(GeneType.GeneType_jk,"健康基因","初始健康值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_ms,"名声基因","初始名声值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_xq,"心情基因","初始心情值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_cs,"长寿基因","生命上限 +{0}年"),
@@ -422,9 +422,9 @@ public class PeopleInfoEnum {
     }
     private static FangChanInfoStruct[] fangChanstu = new FangChanInfoStruct[]{
         new FangChanInfoStruct(FangChanType.FangChanType_taoyi,300000,5,"旭辉上城 一室一厅","建筑面积30㎡的一室一厅"),
-                new FangChanInfoStruct(FangChanType.FangChanType_taoer,1100000,7,"天岳一号 二室一厅","建筑面积65㎡的一室一厅"),
-                new FangChanInfoStruct(FangChanType.FangChanType_taosan,1500000,8,"现代城 三室一厅","建筑面积95㎡的一室一厅"),
-                new FangChanInfoStruct(FangChanType.FangChanType_taosi,2000000,9,"滨江华府 四室一厅","建筑面积140㎡的一室一厅"),
+                new FangChanInfoStruct(FangChanType.FangChanType_taoer,1100000,7,"天岳一号 二室一厅","建筑面积65㎡的二室一厅"),
+                new FangChanInfoStruct(FangChanType.FangChanType_taosan,1500000,8,"现代城 三室一厅","建筑面积95㎡的三室一厅"),
+                new FangChanInfoStruct(FangChanType.FangChanType_taosi,2000000,9,"滨江华府 四室一厅","建筑面积140㎡的四室一厅"),
                 new FangChanInfoStruct(FangChanType.FangChanType_xinghe,5000000,11,"星河one别墅",string.Empty),
                 new FangChanInfoStruct(FangChanType.FangChanType_taohuayuan,8000000,12,"桃花源别墅",string.Empty),
                 new FangChanInfoStruct(FangChanType.FangChanType_guojishengtai,10000000,13,"国际生态新城别墅",string.Empty),
@@ -436,8 +436,8 @@ public class PeopleInfoEnum {
                 new FangChanInfoStruct(FangChanType.FangChanType_changtanyuanlu,60000000,19,"长滩原麓别墅",string.Empty),
                 new FangChanInfoStruct(FangChanType.FangChanType_tianyuanmuge,70000000,20,"田园牧歌别墅",string.Empty),
                 new FangChanInfoStruct(FangChanType.FangChanType_jinxiuxian,80000000,21,"锦绣玺岸别墅",string.Empty),
-                new FangChanInfoStruct(FangChanType.FangChanType_aerle,90000000,22,"中俊天玺别墅",string.Empty),
-                new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi,100000000,23,"阳光阿尔勒别墅",string.Empty),
+                new FangChanInfoStruct(FangChanType.FangChanType_aerle,90000000,22,"阳光阿尔勒别墅",string.Empty),
+                new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi,100000000,23,"中俊天玺别墅",string.Empty),
                 new FangChanInfoStruct(FangChanType.FangChanType_nanshanyuanzi,150000000,25,"南山院子别墅",string.Empty)
     };
     public static FangChanInfoStruct GetFangChanInfoStu(FangChanType type) {
@@ -841,7 +841,7 @@ public class PeopleInfoEnum {
         index = Mathf.Min(len_cn - 1, index);//最长等级
         return peoAttrname_cn[index];
     }
-    static string[] petsAttrname_en = new string[] { "EQ", "Looks", "Health", "Mood", unkonwstr };
+    static string[] petsAttrname_en = new string[] { "IQ", "Looks", "Health", "Mood", unkonwstr };
     static string[] petsAttrname_cn = new string[] { "智商", "颜值", "健康", "心情", unkonwstr };
     public static string PetsAttrName(PetsAttr type) {
         int index = (int)type;
@@ -1508,8 +1508,8 @@ public class PeopleInfoEnum {
                 new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_majiang,"{0}","Received the title “{1}” for {0}"),
 
                 new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"Not being a labourer 0","Create {0} of your own companies"),
-                new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"Not being a labourer 1","Create {0} of your own companies"),
-                new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"Not being a labourer 2","Create {0} of your own companies"),
+                new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce5,"Not being a labourer 1","Create {0} of your own companies"),
+                new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce10,"Not being a labourer 2","Create {0} of your own companies"),
 
                 new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_xingzuo_shuiping,"{0}","Belongs to {0}"),
                 new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_xingzuo_shuangyu,"{0}","Belongs to {0}"),
@@ -1616,8 +1616,8 @@ public class PeopleInfoEnum {
         new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_majiang,"{0}","获得{0}的“{1}”称号"),
 
         new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"不做打工人0","创建{0}个自己的公司"),
-        new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"不做打工人1","创建{0}个自己的公司"),
-        new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1,"不做打工人2","创建{0}个自己的公司"),
+        new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce5,"不做打工人1","创建{0}个自己的公司"),
+        new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce10,"不做打工人2","创建{0}个自己的公司"),
 
         new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_xingzuo_shuiping,"{0}","所属{0}"),
         new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_xingzuo_shuangyu,"{0}","所属{0}"),

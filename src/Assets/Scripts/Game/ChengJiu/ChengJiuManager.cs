@@ -121,6 +121,7 @@ public class ChengJiuManager : IGameManager
         string key = GlobaleData.GetFileKey();
         MD5 md5 = MD5.Create();
         string hasstr = StrHadle.GetMD5Hash(md5, content);
+        md5.Dispose();
         string tailelement = string.Format("<tail  time=\"{0}\"/>", hasstr);
         string containtstr = string.Format("{0}\n{1}\n</kakaku>", content, tailelement);
         string target = string.Format(containtstr, hasstr);
@@ -166,6 +167,7 @@ public class ChengJiuManager : IGameManager
             string tempStr = jiemistr.Substring(0, jiemistr.Length - offset);
             MD5 md5 = MD5.Create();
             string hasstr = StrHadle.GetMD5Hash(md5, tempStr);
+            md5.Dispose();
             XmlDocument rootdoc = new XmlDocument();
             rootdoc.XmlResolver = null;
             rootdoc.LoadXml(jiemistr);
