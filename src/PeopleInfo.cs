@@ -1486,7 +1486,7 @@ public class PeopleInfo : CellDataInfo
             TimeInfo info2 = GlobaleData.GetTimeInfo(endday);
             TimeInfo info3 = GlobaleData.GetTimeInfo(day);
 
-            if (info2.jidu == info3.jidu)
+            if (info2.year == info3.year && info2.jidu == info3.jidu)
             {
                 //生宝宝了
                 List<PeopleInfo> datelist = new List<PeopleInfo>();
@@ -1572,7 +1572,7 @@ public class PeopleInfo : CellDataInfo
                         //没有配偶 有情侣
                         //结婚？  分手
                         PeopleInfo targetp = Game.GameDataManager.PeopleM.GetPeopleInfo(loversList[0]);
-                        if (targetp != null)
+                        if (IsCanUse(targetp))
                         {
                             if (UnityEngine.Random.Range(0, 100) < 25)
                             {
@@ -1600,6 +1600,11 @@ public class PeopleInfo : CellDataInfo
                                     }
                                 }
                             }
+                        }
+                        else
+                        {
+                            //情侣去世了 分手
+                            this.RemoveLover(loversList[0]);
                         }
                     }
                 }             

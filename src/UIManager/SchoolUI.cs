@@ -164,10 +164,11 @@ public class SchoolUI : MonoBehaviour, IUIManager
         }
     }
 
-    // 未成年的玩家由父母交学费
+    // 未成年的玩家由父母交学费, 父母都不在了就自己交
     bool IsParentsPay()
     {
-        return selPeople.IsPlayer() && selPeople.Age() < GlobaleData.GetAdultAge();
+        List<PeopleInfo> parents = new List<PeopleInfo>();
+        return selPeople.IsPlayer() && selPeople.Age() < GlobaleData.GetAdultAge() && 0 < FamilyManager.GetParentsList(ref parents, selPeople, true);
     }
 
     // 交学费的人存款够不够

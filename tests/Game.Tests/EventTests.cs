@@ -183,6 +183,48 @@ public class EventTests
         Assert.False(self.IsHuaiYun());
     }
 
+    // 家人怀孕要到预产期的那个季度才生, 明年同一季度的预产期不会今年就生
+    [Fact]
+    public void RelativeGivesBirthInTheQuarterTheBabyIsDue()
+    {
+        TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        PeopleInfo mother = self.Mother();
+        int day = Game.GameDataManager.Day;
+        mother.HuaiYunEvent(self.Father(), day);
+        mother.HuaiYunEndTime = day + 360 + 10;
+        int children = mother.GetChildrenNum();
+
+        RunQuarter();
+        Assert.True(mother.IsHuaiYun());
+        Assert.Equal(children, mother.GetChildrenNum());
+        mother.HuaiYunEndTime = Game.GameDataManager.Day + 10;
+        RunQuarter();
+        Assert.Equal(children + 1, mother.GetChildrenNum());
+    }
+
+    // 家人的恋人死了就不再向他求婚
+    [Fact]
+    public void RelativeDoesNotMarryADeadLover()
+    {
+        TestGame.NewLife();
+        PeopleInfo mother = Game.GameDataManager.GetSelfInfo().Mother();
+        int day = Game.GameDataManager.Day;
+        Game.GameDataManager.GetSelfInfo().Father().SetDead(day);
+        PeopleInfo lover = Game.GameDataManager.PeopleM.GeneralPeopleInfo(false);
+        Game.GameDataManager.FamilyM.BiaoBai(mother, lover);
+        mother.AddCof(lover, 100);
+        lover.AddCof(mother, 100);
+        lover.SetDead(day);
+
+        UnityEngine.Random.InitState(1);
+        for (int i = 0; i < 20; i++)
+        {
+            mother.JiDuEndSettlement(day);
+        }
+        Assert.NotEqual(mother.PeoPleID, lover.SpouseID);
+    }
+
     [Fact]
     public void EventPendingWhenSavedShowsAfterLoading()
     {

@@ -152,6 +152,27 @@ public class FamilyJobsTests
         Assert.InRange(lent, 1, 19);
     }
 
+    // 妈妈和别人生的孩子在关系列表里是兄弟姐妹, 不是子女
+    [Fact]
+    public void HalfSiblingIsListedAsASibling()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo man = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        man.Sex = false;
+        PeopleInfo sibling = Self.Mother().DirBirthChild(man, Self.DateOfBirth - 3 * 360);
+        game.FuncUI.GuanXiClick();
+        TestGame.Run();
+
+        Transform content = game.GuanxiUI.transform.Find("list/Content");
+        List<string> texts = new List<string>();
+        for (int i = 0; i < content.childCount; i++)
+        {
+            texts.Add(TextAt(content.GetChild(i), "text1"));
+        }
+        string chenghu = PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetBrotherChengHu(Self, sibling));
+        Assert.Contains(string.Format("{0} ({1})", sibling.GetName(), chenghu), texts);
+    }
+
     // J32 给未成年的子女请保姆, 再辞退
     [Fact]
     public void NannyIsHiredThenDismissedForAChild()

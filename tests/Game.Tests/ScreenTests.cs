@@ -85,6 +85,24 @@ public class ScreenTests
         Assert.False(self.IsStudent());
     }
 
+    // 父母都不在了, 未成年的玩家自己交学费
+    [Fact]
+    public void OrphanPaysTheFeeHimself()
+    {
+        Game game = TestGame.NewLife();
+        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        self.Father().SetDead(Game.GameDataManager.Day);
+        self.Mother().SetDead(Game.GameDataManager.Day);
+        self.AddMoney(1000000, BillType.BillType_othershouru);
+        game.FuncUI.SchoolClick();
+        TestGame.Run();
+
+        Tap(game.SchoolUI, "schoollist/Content/1", 0);
+        Box(game, 0);
+        Assert.Equal(Kindergarten(1).GetName(), self.GetSchoolInfo().GetName());
+        Assert.Equal(1000000 - Kindergarten(1).GetCost(), Deposit());
+    }
+
     // 关系界面给子女选学校, 选好后回到关系界面
     [Fact]
     public void ChildSchoolIsChosenFromTheRelationsScreen()

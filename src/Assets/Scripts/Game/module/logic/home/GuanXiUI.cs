@@ -212,8 +212,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		}
 		else if(0 < count){
 			long tempid = parentsList [0].PeoPleID;
+			long tempid1 = parentsList [count - 1].PeoPleID;
 			// 兄弟姐妹
-			if (info.FatherID == tempid || info.MotherID == tempid) {
+			if (info.FatherID == tempid || info.MotherID == tempid || info.FatherID == tempid1 || info.MotherID == tempid1) {
 				ChengHuType type1 = PeopleInfoEnum.GetBrotherChengHu(selfinfo, info);
 				return type1;
 			}
