@@ -733,53 +733,59 @@ public class FuncUI : MonoBehaviour, IUIManager
 
     public void PlayAds_FuHuo(PalyAdsInfo palyAdsInfo)
     {
-        AdsState state = palyAdsInfo.asdState;
-        switch (palyAdsInfo.asdState)
         {
-            case AdsState.AdsState_playOk:
-                Game.Instance.PopBox.Hide();
-                RebornEvent(RebornType.RebornType_fuhuo);
-                break;
-            default:
-                Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
-                break;
+            AdsState state = palyAdsInfo.asdState;
+            switch (palyAdsInfo.asdState)
+            {
+                case AdsState.AdsState_playOk:
+                    Game.Instance.PopBox.Hide();
+                    RebornEvent(RebornType.RebornType_fuhuo);
+                    break;
+                default:
+                    Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
+                    break;
+            }
         }
     }
 
     public void PlayAds_NewLife(PalyAdsInfo palyAdsInfo)
     {
-        AdsState state = palyAdsInfo.asdState;
-        switch (palyAdsInfo.asdState)
         {
-            case AdsState.AdsState_playOk:
-                Game.Instance.PopBox.Hide();
-                RebornEvent(RebornType.RebornType_newlife);
-                break;
-            default:
-                Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
-                break;
+            AdsState state = palyAdsInfo.asdState;
+            switch (palyAdsInfo.asdState)
+            {
+                case AdsState.AdsState_playOk:
+                    Game.Instance.PopBox.Hide();
+                    RebornEvent(RebornType.RebornType_newlife);
+                    break;
+                default:
+                    Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
+                    break;
+            }
         }
     }
 
     public void PlayAds_JiCheng(PalyAdsInfo palyAdsInfo)
     {
-        AdsState state = palyAdsInfo.asdState;
-        switch (palyAdsInfo.asdState)
         {
-            case AdsState.AdsState_playOk:
-                if(Game.GameDataManager.ChengJiuM.PlayAdsCount == 0)
-                {
+            AdsState state = palyAdsInfo.asdState;
+            switch (palyAdsInfo.asdState)
+            {
+                case AdsState.AdsState_playOk:
+                    if(Game.GameDataManager.ChengJiuM.PlayAdsCount == 0)
+                    {
+                        Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
+                        return;
+                    }
+                    setjichengrate = Game.Instance.PopBox.GetCurNum();
+                    Game.Instance.PopBox.Hide();
+                    Game.Instance.CommonListUI001.Hide();
+                    RebornEvent(RebornType.RebornType_jicheng);
+                    break;
+                default:
                     Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
-                    return;
-                }
-                setjichengrate = Game.Instance.PopBox.GetCurNum();
-                Game.Instance.PopBox.Hide();
-                Game.Instance.CommonListUI001.Hide();
-                RebornEvent(RebornType.RebornType_jicheng);
-                break;
-            default:
-                Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
-                break;
+                    break;
+            }
         }
     }
 
