@@ -126,7 +126,7 @@ public class ParentsChaoJiaEvent : GameEvent
 
 public class BitrhChildEvent : GameEvent
 {
-    private string str___0, str___1,str___2;
+    private string birthStr, newMemberStr, otherParentStr;
     public int targetId;
 
     private List<PeopleInfo> childlist = new List<PeopleInfo>();
@@ -182,26 +182,26 @@ public class BitrhChildEvent : GameEvent
         string birthtime = string.Format("{0} {1:D2}:{2:D2}:{3:D2}\n",str, hour, min, sec);
         if (targetId == self.PeoPleID)
         {
-            str___0 = string.Format(LgManager.GetLgById(231), birthtime, childlist.Count);
+            birthStr = string.Format(LgManager.GetLgById(231), birthtime, childlist.Count);
             ChengHuType type = PeopleInfoEnum.GetTeSuGuanXi(self, lover);
             if (type == ChengHuType.ChengHuType_null)
             {
-                str___2 = string.Format(LgManager.GetLgById(289), lover.GetName());
+                otherParentStr = string.Format(LgManager.GetLgById(289), lover.GetName());
             }
             else
             {
-                str___2 = string.Format(LgManager.GetLgById(289), PeopleInfoEnum.GetChengHu(type));
+                otherParentStr = string.Format(LgManager.GetLgById(289), PeopleInfoEnum.GetChengHu(type));
             }
 
         }
         else
         {
-            str___0 = string.Format(LgManager.GetLgById(232), birthtime, target.GetName(), childlist.Count);
+            birthStr = string.Format(LgManager.GetLgById(232), birthtime, target.GetName(), childlist.Count);
             ChengHuType type = PeopleInfoEnum.GetTeSuGuanXi(self, target);
-            str___2 = string.Format(LgManager.GetLgById(289), PeopleInfoEnum.GetChengHu(type));
+            otherParentStr = string.Format(LgManager.GetLgById(289), PeopleInfoEnum.GetChengHu(type));
 
         }
-        str___1= LgManager.GetLgById(234);
+        newMemberStr= LgManager.GetLgById(234);
         boxInfo.des = UpdateDes();
         boxInfo.onClickEvent = BoxClick;
         boxInfo.isReport = false;
@@ -212,24 +212,24 @@ public class BitrhChildEvent : GameEvent
     string UpdateDes()
     {
         string str = string.Empty;
-        int a = 0;
-        int b = 0;
+        int aliveCount = 0;
+        int deadCount = 0;
         for (int i = 0; i < childlist.Count; i++)
         {
             PeopleInfo child = childlist[i];
             str = string.Format("{0}<{1}:{2}>   ", str, child.GetName(), LgManager.GetSex(child.Sex));
             if (child.IsDead())
             {
-                b++;
+                deadCount++;
             }
             else
             {
-                a++;
+                aliveCount++;
             }
             
         }
-        string childcount = string.Format(LgManager.GetLgById(285),a,b);
-        string des = string.Format("{0}\n{1}\n({2})\n({3})\n{4}", str___0, str, childcount, str___2, str___1); 
+        string childcount = string.Format(LgManager.GetLgById(285),aliveCount,deadCount);
+        string des = string.Format("{0}\n{1}\n({2})\n({3})\n{4}", birthStr, str, childcount, otherParentStr, newMemberStr); 
         return des;
     }
     protected int BoxClick(int type)
