@@ -6,7 +6,6 @@ using System;
 
 public class ParentsChaoJiaEvent : GameEvent
 {
-    long money;
     public ParentsChaoJiaEvent(int beginTime)
         : base(beginTime)
     {
@@ -22,10 +21,8 @@ public class ParentsChaoJiaEvent : GameEvent
 
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
 
-        FamilyManager FamilyM = Game.GameDataManager.FamilyM;
         List<PeopleInfo> parents = new List<PeopleInfo>();
         FamilyManager.GetParentsList(ref parents, self, true);
         if (parents.Count <= 1)
@@ -144,9 +141,7 @@ public class BitrhChildEvent : GameEvent
     }
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        FamilyManager FamilyM = Game.GameDataManager.FamilyM;
         PeoPleManager peoM = Game.GameDataManager.PeopleM;
 
         base.Update(day);
@@ -258,7 +253,6 @@ public class BitrhChildEvent : GameEvent
     }
     void OnUpdateCellInfo(ScroViewCell cell, CellDataInfo dataInfo)
     {
-        PeopleInfo peo = (PeopleInfo)dataInfo;
         XiangQinUI.OnPeopleUpdateCell(cell, dataInfo, 1, 12);
     }
     void DateCellClick(CellDataInfo dateInfo, int type)//点击后，进入到用户界面
@@ -269,7 +263,6 @@ public class BitrhChildEvent : GameEvent
             return;
         }
 
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
         if (type == -1)
         {
             Game.Instance.InputUI.Show(peo, peo.Father(), peo.Mother());
@@ -306,7 +299,6 @@ public class ChildBiYeEvent : GameEvent
     }
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         base.Update(day);
         PopBoxInfo boxInfo = new PopBoxInfo(string.Empty);
         boxInfo.btnTitle[0] = LgManager.GetLgById(10);
@@ -343,7 +335,6 @@ public class ChildKaiXueEVent : GameEvent
     }
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         PeopleInfo peo = Game.GameDataManager.PeopleM.GetPeopleInfo(targetid);
         base.Update(day);
         PopBoxInfo boxInfo = new PopBoxInfo(string.Empty);
@@ -380,14 +371,12 @@ public class SelfAdultEvent : GameEvent
     }
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         base.Update(day);
 
         FamilyManager FamilyM = Game.GameDataManager.FamilyM;
 
         BigInteger fin = FamilyM.GetSelfDeposit();
-        PeopleInfo self = FamilyM.SelfInfo;
-        adultmonry = fin * (BigInteger)1 * (BigInteger)100 / (BigInteger)100;
+        adultmonry = fin * 1 * 100 / 100;
         if (adultmonry < 50000)
         {
             adultmonry = UnityEngine.Random.Range(50000, 100000) / 100 * 100;
@@ -465,9 +454,7 @@ public class ParentsTuiXiuEvent : GameEvent
     public override bool Update(int day)
     {
         base.Update(day);
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        FamilyManager FamilyM = Game.GameDataManager.FamilyM;
         PeoPleManager PeopleM = Game.GameDataManager.PeopleM;
         PeopleInfo targetpeo = PeopleM.GetPeopleInfo(targetPeoId);
         string name = string.Empty;
@@ -518,9 +505,6 @@ public class ChildGetLoverEvent : GameEvent
     public override bool Update(int day)
     {
         base.Update(day);
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        FamilyManager FamilyM = Game.GameDataManager.FamilyM;
         PeoPleManager PeopleM = Game.GameDataManager.PeopleM;
         childpeo = PeopleM.GetPeopleInfo(targetPeoId);
         if (!PeopleInfo.IsCanUse(childpeo))
@@ -632,9 +616,6 @@ public class ChildGetSpouceEvent : GameEvent
     public override bool Update(int day)
     {
         base.Update(day);
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
-        FamilyManager FamilyM = Game.GameDataManager.FamilyM;
         PeoPleManager PeopleM = Game.GameDataManager.PeopleM;
         childpeo = PeopleM.GetPeopleInfo(targetPeoId);
         if (childpeo == null)
