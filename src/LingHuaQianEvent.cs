@@ -15,13 +15,11 @@ public class LingHuaQianEvent : GameEvent
         EventType = GameEventType.event_linghuaqian;
     }
 
-    BigInteger2.BigInteger money = (BigInteger2.BigInteger)0;
+    BigInteger2.BigInteger money = 0;
 
     public override bool Update(int day)
     {
 
-        FamilyManager familyM = Game.GameDataManager.FamilyM;
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
         PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
 
         System.Collections.Generic.List<PeopleInfo> ableparentsInfoList = new System.Collections.Generic.List<PeopleInfo>();
@@ -35,26 +33,26 @@ public class LingHuaQianEvent : GameEvent
             return false;
         }
         
-        PeopleInfo tempInfo = null;
+        PeopleInfo parentInfo = null;
         if (parentscount == 1)
         {
-            tempInfo = ableparentsInfoList[0];
+            parentInfo = ableparentsInfoList[0];
         }
         else
         {
-            tempInfo = ableparentsInfoList[Random.Range(0, parentscount)];
+            parentInfo = ableparentsInfoList[Random.Range(0, parentscount)];
         }  
-        int cof = tempInfo.GetCof(selfInfo);
+        int cof = parentInfo.GetCof(selfInfo);
 
-        long parentswage = tempInfo.GetWages();
-        money = (BigInteger2.BigInteger)(long)(parentswage * Random.Range(0.05f, 0.1f + cof * 0.01f));
+        long parentswage = parentInfo.GetWages();
+        money = (long)(parentswage * Random.Range(0.05f, 0.1f + cof * 0.01f));
 
         if (parentswage == 0)
         {
-            money = (BigInteger2.BigInteger)(Random.Range(10, 50 + cof) + selfInfo.Age() * 10);
+            money = Random.Range(10, 50 + cof) + selfInfo.Age() * 10;
         }       
 
-        BigInteger2.BigInteger basemoney = tempInfo.Deposit / (BigInteger2.BigInteger)1000;
+        BigInteger2.BigInteger basemoney = parentInfo.Deposit / 1000;
         if (money < basemoney)
         {
             money = basemoney;
@@ -71,14 +69,13 @@ public class LingHuaQianEvent : GameEvent
             return false;
         }        
 
-        ChengHuType chenghuType = PeopleInfoEnum.GetParentsChengHu(selfInfo, tempInfo);
+        ChengHuType chenghuType = PeopleInfoEnum.GetParentsChengHu(selfInfo, parentInfo);
         string chenghuStr = PeopleInfoEnum.GetChengHu(chenghuType);
 
         base.Update(day);
         PopBoxInfo info = new PopBoxInfo(string.Empty);
         info.btnTitle[0] = string.Format(LgManager.GetLgById(111), chenghuStr);
         info.title = LgManager.GetLgById(110);
-        PeopleInfo selfPeopleInfo = familyM.SelfInfo;
         System.Collections.Generic.List<PeoAttrInfo> attrlist = new System.Collections.Generic.List<PeoAttrInfo>();
         PeoAttrInfo xqInfo = new PeoAttrInfo(PeoAttr.PeoAttr_xq, 1);
         attrlist.Add(xqInfo);
@@ -88,8 +85,8 @@ public class LingHuaQianEvent : GameEvent
         info.des += addChange;
         info.onClickEvent += this.BoxClick;
         Game.Instance.PopBox.Show(info);
-        selfPeopleInfo.AddPeoAttr(xqInfo);
-        tempInfo.AddMoney(-money, BillType.BillType_othershouru);
+        selfInfo.AddPeoAttr(xqInfo);
+        parentInfo.AddMoney(-money, BillType.BillType_othershouru);
         selfInfo.AddMoney(money, BillType.BillType_othershouru);
 
         return true;
