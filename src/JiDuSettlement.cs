@@ -31,8 +31,7 @@ public class JiDuSettlement: GameEvent
         }
         else
         {
-            BillInfo newinfo;
-            newinfo = new BillInfo();
+            BillInfo newinfo = new BillInfo();
             newinfo.billtype = type;
             newinfo.money = info.money + money;
             billlist[type] = newinfo;
@@ -65,9 +64,9 @@ public class JiDuSettlement: GameEvent
         long total = 0;
         long totalin = 0;
         long shengyu = 0;
-        int str_monthouzichu = 0;
-        int str_monthupshouru = 0;
-        int str_monthdownshengyu = 0;
+        int zhichuLgId = 0;
+        int shouruLgId = 0;
+        int shengyuLgId = 0;
         string str_nomoney = string.Empty;
 
         if (nowAge < adultAge)
@@ -76,16 +75,15 @@ public class JiDuSettlement: GameEvent
             FamilyManager.GetParentsList(ref parentsList, selfInfo, false);
             for (int i = 0; i < parentsList.Count; ++i)
             {
-                PeopleInfo tempInfo = parentsList[i];
                 Dictionary<BillType, BillInfo> parentbilllist = parentsList[i].GetBillinfoList();
                 foreach (BillInfo billinfo in parentbilllist.Values)
                 {
                     AddBillInfo(ref alltempBillInfoList, billinfo);
                 }
             }
-            str_monthouzichu = 21;
-            str_monthupshouru = 22;
-            str_monthdownshengyu = 26;
+            zhichuLgId = 21;
+            shouruLgId = 22;
+            shengyuLgId = 26;
 
             List<PeopleInfo> ableparentsList = new List<PeopleInfo>();
             FamilyManager.GetParentsList(ref ableparentsList, selfInfo, true);
@@ -111,9 +109,9 @@ public class JiDuSettlement: GameEvent
             {
                 AddBillInfo(ref alltempBillInfoList, billinfo);
             }
-            str_monthouzichu = 24;
-            str_monthupshouru = 23;
-            str_monthdownshengyu = 25;
+            zhichuLgId = 24;
+            shouruLgId = 23;
+            shengyuLgId = 25;
         }
         total += GetBillInfo(ref alltempBillInfoList, BillType.BillType_dailylife);
         total += GetBillInfo(ref alltempBillInfoList, BillType.BillType_xuefei);
@@ -123,9 +121,9 @@ public class JiDuSettlement: GameEvent
         totalin += GetBillInfo(ref alltempBillInfoList, BillType.BillType_othershouru);
         shengyu = (totalin - total);
 
-        string total_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(str_monthouzichu), GlobaleData.MoneySplit(total.ToString()));
-        string totalin_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(str_monthupshouru), GlobaleData.MoneySplit(totalin.ToString()));
-        string shengyu_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(str_monthdownshengyu), GlobaleData.MoneySplit(shengyu.ToString()));
+        string total_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(zhichuLgId), GlobaleData.MoneySplit(total.ToString()));
+        string totalin_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(shouruLgId), GlobaleData.MoneySplit(totalin.ToString()));
+        string shengyu_billinfo = LgManager.GetKeyValue(LgManager.GetLgById(shengyuLgId), GlobaleData.MoneySplit(shengyu.ToString()));
         string desFromat = string.Format(LgManager.GetLgById(36), LgManager.GetJiDu(timeInfo.jidu));
         string des = string.Format(">>> {0} <<<\n{1}\n{2}\n{3}\n{4}", desFromat, total_billinfo, totalin_billinfo, shengyu_billinfo, str_nomoney);
 
