@@ -30,10 +30,10 @@ public class SelfBirthday : GameEvent
         money = (money / 100) * 100;
         if (money <= 0)
         {
-            int num = selfInfo.Age();
-            int num2 = (num + 1) * 1000;
-            int num3 = (num + 1) * 2000;
-            money = UnityEngine.Random.Range(num2, num3);
+            int nowAge = selfInfo.Age();
+            int minMoney = (nowAge + 1) * 1000;
+            int maxMoney = (nowAge + 1) * 2000;
+            money = UnityEngine.Random.Range(minMoney, maxMoney);
             money = (money / 100) * 100;
         }
 
@@ -57,13 +57,13 @@ public class SelfBirthday : GameEvent
         if (isplayads)
         {
             popBoxInfo.isShowClose = true;
-            int intValue = UnityEngine.Random.Range(0, 7);
-            PeoAttrInfo peoAttrInfo = new PeoAttrInfo((PeoAttr)intValue, UnityEngine.Random.Range(1, 3));
+            int attrIndex = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_count);
+            PeoAttrInfo peoAttrInfo = new PeoAttrInfo((PeoAttr)attrIndex, UnityEngine.Random.Range(1, 3));
             list.Add(peoAttrInfo);
-            string str2 = PeopleInfoEnum.PeoAttrChange(list, 0);
+            string attrChangeStr = PeopleInfoEnum.PeoAttrChange(list, 0);
 
             popBoxInfo.btnTitle[0] = LgManager.GetLgById(421);
-            popBoxInfo.des = string.Format(LgManager.GetEventDes(11), str, GlobaleData.MoneySplit(money.ToString())) + str2;
+            popBoxInfo.des = string.Format(LgManager.GetEventDes(11), str, GlobaleData.MoneySplit(money.ToString())) + attrChangeStr;
 
         }
         else
