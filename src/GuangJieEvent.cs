@@ -18,8 +18,6 @@ public class GuangJieEvent : GameEvent
 
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
-        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
         
         base.Update(day);
         PopBoxInfo info = new PopBoxInfo(string.Empty);
@@ -103,8 +101,7 @@ public class GuangJieEvent : GameEvent
             }
             else
             {
-                PeopleInfo firendInfo = familyM.SelfInfo;
-                str = string.Format(LgManager.GetEventDes(20), LgManager.GetSex2(!firendInfo.Sex));                
+                str = string.Format(LgManager.GetEventDes(20), LgManager.GetSex2(!selfInfo.Sex));                
             }
 
             info2.btnTitle[0] = LgManager.GetLgById(10);

@@ -20,7 +20,6 @@ public class KaiXueEVent : GameEvent
 
     public override bool Update(int day)
     {
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
 
         base.Update(day);
 
@@ -33,7 +32,6 @@ public class KaiXueEVent : GameEvent
         Game.Instance.PopBox.Show(info);
 
 
-        FamilyManager familyM = Game.GameDataManager.FamilyM;
         
         return true;
     }

@@ -29,7 +29,6 @@ public class ManYueJiuEvent : GameEvent
         int playindex = UnityEngine.Random.Range(0, playanyuejiulist.Length);        
         money = playanyuejiulist[playindex];
         TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
-        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
 
         base.Update(day);
 
@@ -39,8 +38,7 @@ public class ManYueJiuEvent : GameEvent
 
         string dateStr = string.Format(LgManager.GetLgById(20), timeInfo.month, timeInfo.day);
 
-        FamilyManager temfamilyM = Game.GameDataManager.FamilyM;
-        PeopleInfo selfPeopleInfo = temfamilyM.SelfInfo;
+        PeopleInfo selfPeopleInfo = familyM.SelfInfo;
         List<PeoAttrInfo> attrlist = new List<PeoAttrInfo>();
         PeoAttrInfo xqInfo = new PeoAttrInfo(PeoAttr.PeoAttr_xq, 1);
         PeoAttrInfo zsInfo = new PeoAttrInfo(PeoAttr.PeoAttr_zs, 1);
@@ -63,9 +61,8 @@ public class ManYueJiuEvent : GameEvent
         IsDone = true;
 
         FamilyManager familyM = Game.GameDataManager.FamilyM;
-        PeopleInfo selfInfo = familyM.SelfInfo;
-        familyM.AddParentsMoney((BigInteger2.BigInteger)homemoney, BillType.BillType_othershouru);
-        familyM.AddSelfMoney((BigInteger2.BigInteger)money, BillType.BillType_othershouru);
+        familyM.AddParentsMoney(homemoney, BillType.BillType_othershouru);
+        familyM.AddSelfMoney(money, BillType.BillType_othershouru);
 
         Game.Instance.UpdateInfo();
         return 0;

@@ -22,7 +22,6 @@ public class ReadBookEvent : GameEvent
     {
         base.Update(day);
         //判断读书时间和结束日期
-        int duration = GetDuration();
         int whatday = GetWhatDay(day);
         if (whatday == 0)
         {

@@ -31,8 +31,7 @@ public class ZhengchongEvent : GameEvent
             return false;
         }        
 
-        PeopleInfo tempInfo = Game.GameDataManager.GetSelfInfo();
-        int mybirthVal = tempInfo.Age();
+        int mybirthVal = selfPeopleInfo.Age();
         PeopleInfo selectotherInfo = (PeopleInfo)brotherList[0];
 
         for (int i = 0; i < brotherList.Count; ++i)
@@ -50,7 +49,7 @@ public class ZhengchongEvent : GameEvent
         }
 
         List<PeopleInfo> ableparentsInfoList = new System.Collections.Generic.List<PeopleInfo>();
-        FamilyManager.GetParentsList(ref ableparentsInfoList, tempInfo, true);
+        FamilyManager.GetParentsList(ref ableparentsInfoList, selfPeopleInfo, true);
 
         if (selectotherInfo == null || ableparentsInfoList.Count == 0 || 10 < selectotherInfo.Age())
         {
@@ -58,11 +57,10 @@ public class ZhengchongEvent : GameEvent
             return false;
         }
 
-        ChengHuType chenghuType = PeopleInfoEnum.GetBrotherChengHu(tempInfo, selectotherInfo);
+        ChengHuType chenghuType = PeopleInfoEnum.GetBrotherChengHu(selfPeopleInfo, selectotherInfo);
         chenghu = chenghuType;
         string chenghuStr = PeopleInfoEnum.GetChengHu(chenghuType);
         tempChengHuStr = chenghuStr;
-        TimeInfo timeInfo = GlobaleData.GetTimeInfo(BeginDay);
 
         string wanjiaChenghu = string.Format("{0} {1}", chenghuStr, selectotherInfo.GetName());
 

@@ -54,7 +54,6 @@ public class FatherBirthday : GameEvent
     protected int BoxClick2(int type)
     {
         this.IsDone = true;
-        FamilyManager familyM = Game.GameDataManager.FamilyM;
         return 0;
     }
 }

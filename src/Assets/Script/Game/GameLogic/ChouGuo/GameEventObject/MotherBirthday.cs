@@ -51,7 +51,6 @@ public class MotherBirthday : GameEvent
     protected int BoxClick2(int type)
     {
         this.IsDone = true;
-        FamilyManager familyM = Game.GameDataManager.FamilyM;
         Game.Instance.UpdateInfo();
         return 0;
     }
