@@ -133,7 +133,7 @@ public class WorkInfo: CellDataInfo
 
         if (!peo.IsPlayer())
         {
-            int attridx = UnityEngine.Random.Range(0, 7);
+            int attridx = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_count);
             if (UnityEngine.Random.Range(0, 100) < 20)
             {
                 peo.AddPeoAttr((PeoAttr)attridx, UnityEngine.Random.Range(2, 7));
@@ -153,8 +153,8 @@ public class WorkInfo: CellDataInfo
         List<WorkTermInfo> lst = new List<WorkTermInfo>();
         GetWorkTermInfoList(ref lst, Seed, Worktype, lvl);
 
-        List<WorkTermInfo> lastlst = new List<WorkTermInfo>();
-        GetWorkTermInfoList(ref lastlst, Seed, Worktype, lvl + 1);
+        List<WorkTermInfo> nextlst = new List<WorkTermInfo>();
+        GetWorkTermInfoList(ref nextlst, Seed, Worktype, lvl + 1);
         //上一级前置需求要求的知识
         int beforzhishi = 10;
         for (int i = 0; i < lst.Count; i++)
@@ -168,9 +168,9 @@ public class WorkInfo: CellDataInfo
         }
         //下一级的前置需求要求的知识
         int aterzhishi = 100;
-        for (int i = 0; i < lastlst.Count; i++)
+        for (int i = 0; i < nextlst.Count; i++)
         {
-            WorkTermInfo info = lastlst[i];
+            WorkTermInfo info = nextlst[i];
             if (info.worktermtype == WorkTermType.WorkTermType_zhishi)
             {
                 aterzhishi = info.num;

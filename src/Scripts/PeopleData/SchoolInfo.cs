@@ -305,7 +305,7 @@ public class SchoolInfo : CellDataInfo
             info.RandAddGene();
 
             //个体素质计算
-            for (int t = 0; t < 7; t++)
+            for (int t = 0; t < (int)PeoAttr.PeoAttr_count; t++)
             {
                 PeoAttr type = (PeoAttr)t;
 
@@ -356,8 +356,8 @@ public class SchoolInfo : CellDataInfo
     /// <param name="type">0是上学课堂结算（固定量）  1上课外的1（浮动按时间）</param>
     private void StudySettlement(PeopleInfo info, int type, float extrate)
     {
-        int d = PeopleInfoEnum.GetSchoolYearNum(this.SchoolType);
-        int totalCount = d * 4;//该阶段循环次数
+        int schoolyear = PeopleInfoEnum.GetSchoolYearNum(this.SchoolType);
+        int totalCount = schoolyear * 4;//该阶段循环次数
         float ktrate = 0.0f;//课堂能提供的值
         float quality = 0.5f;
         GetSchoolLearnRate(SchoolType, Level, ref ktrate, ref quality);
