@@ -62,8 +62,8 @@ public class KaiXueEVent : GameEvent
             string addChange = PeopleInfoEnum.PeoAttrChange(attrlist, 0);
 
             str += addChange;
-            PeopleInfo tempPeoInfo = Game.GameDataManager.GetSelfInfo();
-            tempPeoInfo.AddPeoAttr(attrlist);
+            PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
+            selfInfo.AddPeoAttr(attrlist);
             info2.des = str;
             Game.Instance.PopBox.Show(info2);
         }

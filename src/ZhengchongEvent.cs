@@ -31,17 +31,17 @@ public class ZhengchongEvent : GameEvent
             return false;
         }        
 
-        int mybirthVal = selfPeopleInfo.Age();
+        int myAge = selfPeopleInfo.Age();
         PeopleInfo selectotherInfo = (PeopleInfo)brotherList[0];
 
         for (int i = 0; i < brotherList.Count; ++i)
         {
             PeopleInfo otherInfo = (PeopleInfo)brotherList[i];
-            int otherVal = otherInfo.Age();
-            int val = System.Math.Abs(otherVal - mybirthVal);
+            int otherAge = otherInfo.Age();
+            int ageGap = System.Math.Abs(otherAge - myAge);
 
             int evemt_num = UnityEngine.Random.Range(0, 100);
-            if (UnityEngine.Random.Range(0, 100 - val * 10) < evemt_num )
+            if (UnityEngine.Random.Range(0, 100 - ageGap * 10) < evemt_num )
             {
                 selectotherInfo = otherInfo;
                 break;
