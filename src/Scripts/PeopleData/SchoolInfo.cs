@@ -119,9 +119,9 @@ public class SchoolInfo : CellDataInfo
         if (SchoolType != SchoolType.School_null)
         {
             //1/先计算上课的部分
-            float schoollevel = info.GetLearnLevel();
+            float learnlevel = info.GetLearnLevel();
             StudySettlement(info, 0, 1.0f);
-            float schoollevelafter = info.GetLearnLevel();
+            float learnlevelafter = info.GetLearnLevel();
             //添加素质
             int quality = 75 + this.Level * 5;
             string attrstr = FamilyManager.RandomPeoAttr(info, 1, quality);
@@ -129,7 +129,7 @@ public class SchoolInfo : CellDataInfo
             if (info.IsPlayer())
             {
                 ReadBookEvent e = new ReadBookEvent();
-                e.addlearnvalue = (int)(schoollevelafter - schoollevel);
+                e.addlearnvalue = (int)(learnlevelafter - learnlevel);
                 e.addattrstr = attrstr;
                 e.isbiye = false;
                 e.schooltype = this.SchoolType;
