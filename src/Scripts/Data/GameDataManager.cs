@@ -9,7 +9,6 @@ using System.Collections.Generic;
 public class GameDataManager : MonoBehaviour,IGameManager
 {
     private int gameinitseed = 0;//游戏开始输入的种子
-    private bool isuse = false;
     private GameEventManager gameEventM = new GameEventManager();
     private ChengJiuManager chengjiuM = new ChengJiuManager();
     private PeoPleManager peopleM = new PeoPleManager();
