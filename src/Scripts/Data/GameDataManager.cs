@@ -124,7 +124,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
     //获取工作活动
     public void GetWorkActivityInfo(ref List<CellDataInfo> workactivitylist, WorkType worktype)
     {
-        if ((int)WorkType.work_youeryuanlaoshi <= (int)worktype && (int)worktype <= (int)WorkType.work_daxueliyuanzhang)
+        if (WorkType.work_youeryuanlaoshi <= worktype && worktype <= WorkType.work_daxueliyuanzhang)
         {
             WorkActivityInfo activity1 = new WorkActivityInfo();
             activity1.ActivityType = WorkActivityType.activity_lizhi;
@@ -547,7 +547,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
                     brotherstr = string.Format("{0}\n", brotherstr);
                 }
                 string bitthday = LgManager.GetTimeInfo(child.DateOfBirth);
-                string str = string.Format(brochengh, PeopleInfoEnum.GetChengHu((ChengHuType)chenghu), child.GetName(), bitthday, child.Age());
+                string str = string.Format(brochengh, PeopleInfoEnum.GetChengHu(chenghu), child.GetName(), bitthday, child.Age());
                 brotherstr = string.Format("{0}\n{1}", brotherstr, str);
             }
         }
@@ -962,7 +962,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
 
         string tail = "<tail/>";
         string ReportResult = string.Empty;
-        int maxResultSize = (int)(repotrStrList.Count);
+        int maxResultSize = repotrStrList.Count;
 
         //少于7条时不保存
         if(maxResultSize < 7)
