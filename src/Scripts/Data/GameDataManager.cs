@@ -145,7 +145,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
         List<CellDataInfo> tempList = new List<CellDataInfo>();
         PeopleInfo self = GetSelfInfo();
-        int totalSize = self.GetOppositeSexList(ref tempList);
+        self.GetOppositeSexList(ref tempList);
 
         //如果已经结婚, 那么第一个显示配偶
         PeopleInfo spouse = self.Spouse();
@@ -448,8 +448,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
             repotrStrList.RemoveRange(0, 50);
         }
  
-        ShowTextInfo temp;
-        temp = new ShowTextInfo();
+        ShowTextInfo temp = new ShowTextInfo();
         temp.showtext = str;
         temp.style = style;
         repotrStrList.Add(temp);
@@ -833,8 +832,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
         string filedatawithoutcode = string.Format("{0}\n\n{1}\n\n{2}\n\n{3}\n\n{4}",
               fileheader, peoplestr, petsstr, familystr, gameeventstr);
 
-        System.Diagnostics.Stopwatch stop = new System.Diagnostics.Stopwatch();
-        stop.Start();
         string filekey = GlobaleData.GetFileKey();
 
         //产生MD5 : 调用系统类库里的MD5加密方法
@@ -875,9 +872,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
         string tail = string.Format("<tail  time=\"{0}\"/>", code);
         string timewjwithcode = string.Format("{0}\n{1}\n</kakaku>", filedatawithoutcode, tail);
 
-        string datasend = timewjwithcode;
-
-        string filedata = StrHadle.EncryptDES(datasend, filekey);
+        string filedata = StrHadle.EncryptDES(timewjwithcode, filekey);
 
         int len = filedata.Length;
         stop.Stop();
@@ -904,7 +899,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
     }
     private string SaveFileHeader()
     {
-        System.DateTime dateTime = System.DateTime.Now;
         string fileheader = string.Format("<kakaku  官方QQ群=\"{0}\" 郑重声明=\"为了避免存档失效，请勿随意修改存档\" version=\"{1}\" day=\"{2}\" gameinitseed=\"{3}\" >",
             GlobaleData.GetQQString(), GlobaleData.GetGameVersion(), Day, GetGameInitSeed());
         return fileheader;
@@ -938,7 +932,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(path);
-            XmlElement nodeRoot = (XmlElement)xmldoc.SelectSingleNode("kakaku");
 
            
         }
@@ -994,13 +987,11 @@ public class GameDataManager : MonoBehaviour,IGameManager
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(path);
-            XmlElement nodeRoot = (XmlElement)xmldoc.SelectSingleNode("kakaku");
             XmlNodeList recordlist = xmldoc.SelectSingleNode("kakaku").SelectSingleNode("recordlist").ChildNodes;
           
             foreach (XmlElement node in recordlist)
             {
-                ShowTextInfo temp;
-                temp = new ShowTextInfo();
+                ShowTextInfo temp = new ShowTextInfo();
                 temp.style = int.Parse(node.GetAttribute("t"));
                 temp.showtext = node.GetAttribute("s");
                 repotrStrList.Add(temp);
