@@ -388,33 +388,33 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
      
         XueLiType curschoollevl = peoInfo.XueLi;
-        SchoolType lastschollevel = SchoolType.School_null;
+        SchoolType nextSchoolType = SchoolType.School_null;
         if(curschoollevl == XueLiType.XueLi_null)
         {
-            lastschollevel = SchoolType.School_youeryuan;
+            nextSchoolType = SchoolType.School_youeryuan;
         }
         else if(curschoollevl == XueLiType.XueLi_youeryuan)
         {
-            lastschollevel = SchoolType.School_xiaoxue;
+            nextSchoolType = SchoolType.School_xiaoxue;
         }
         else if(curschoollevl == XueLiType.XueLi_xiaoxue)
         {
-            lastschollevel = SchoolType.School_chuzhong;
+            nextSchoolType = SchoolType.School_chuzhong;
         }
         else if(curschoollevl == XueLiType.XueLi_chuzhong)
         {
-            lastschollevel = SchoolType.School_gaozhong;
+            nextSchoolType = SchoolType.School_gaozhong;
         }
         else if(curschoollevl == XueLiType.XueLi_gaozhong)
         {
-            lastschollevel = SchoolType.School_daxue;
+            nextSchoolType = SchoolType.School_daxue;
         }
-        if (lastschollevel != SchoolType.School_null)
+        if (nextSchoolType != SchoolType.School_null)
         {
             for (int i = 0; i < PeopleInfoEnum.GetSchoolMaxLvl(); i++)
             {
                 SchoolInfo schoolinfo = new SchoolInfo();
-                schoolinfo.SchoolType = lastschollevel;
+                schoolinfo.SchoolType = nextSchoolType;
                 schoolinfo.Level = i;
                 schoolist.Add(schoolinfo);
             }
@@ -426,17 +426,17 @@ public class GameDataManager : MonoBehaviour,IGameManager
     public void AddTimeReport()
     {
         TimeInfo timeinfo = GetTimeInfo();
-        var jidordesk = LgManager.GetLgById(433);
-        var jidordeskstr = string.Format(jidordesk, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
-        var title = string.Format("♢  {0}",jidordeskstr);
+        var jiduFormat = LgManager.GetLgById(433);
+        var jiduStr = string.Format(jiduFormat, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
+        var title = string.Format("♢  {0}",jiduStr);
         AddReport(title, 1);
     }
     public void AddNextMonthReport()
     {
         TimeInfo timeinfo = GlobaleData.GetTimeInfo(Day + 1);
-        var jidordesk = LgManager.GetLgById(433);
-        var jidordeskstr = string.Format(jidordesk, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
-        var title = string.Format("♢  {0}",jidordeskstr);
+        var jiduFormat = LgManager.GetLgById(433);
+        var jiduStr = string.Format(jiduFormat, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
+        var title = string.Format("♢  {0}",jiduStr);
         AddReport(title, 1);
     }
 
@@ -652,9 +652,9 @@ public class GameDataManager : MonoBehaviour,IGameManager
                 return false;
             }
 
-            XmlNode sendNode = xmldoc.SelectSingleNode("kakaku");
-            Day = int.Parse(((XmlElement)sendNode).Attributes["day"].Value);
-            gameinitseed = int.Parse(((XmlElement)sendNode).Attributes["gameinitseed"].Value);
+            XmlNode rootNode = xmldoc.SelectSingleNode("kakaku");
+            Day = int.Parse(((XmlElement)rootNode).Attributes["day"].Value);
+            gameinitseed = int.Parse(((XmlElement)rootNode).Attributes["gameinitseed"].Value);
             XmlNodeList nodeslist = xmldoc.SelectSingleNode("kakaku").ChildNodes;
             foreach (XmlElement node in nodeslist)
             {
@@ -696,8 +696,8 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
         ChengJiuM.Open();
         //兼容老的未加密类型
-        string path2 = GetFilePath_noEncryption(0);
-        if (System.IO.File.Exists(path2))
+        string noEncryptionPath = GetFilePath_noEncryption(0);
+        if (System.IO.File.Exists(noEncryptionPath))
         {
             return OpenFile_noEncryption();
         }
@@ -749,9 +749,9 @@ public class GameDataManager : MonoBehaviour,IGameManager
                 return false;
             }
 
-            XmlNode sendNode = xmldoc.SelectSingleNode("kakaku");
-            Day = int.Parse(((XmlElement)sendNode).Attributes["day"].Value);
-            gameinitseed =  int.Parse(((XmlElement)sendNode).Attributes["gameinitseed"].Value);
+            XmlNode rootNode = xmldoc.SelectSingleNode("kakaku");
+            Day = int.Parse(((XmlElement)rootNode).Attributes["day"].Value);
+            gameinitseed =  int.Parse(((XmlElement)rootNode).Attributes["gameinitseed"].Value);
             XmlNodeList nodeslist = xmldoc.SelectSingleNode("kakaku").ChildNodes;
             foreach (XmlElement node in nodeslist)
             {
@@ -965,8 +965,8 @@ public class GameDataManager : MonoBehaviour,IGameManager
 
         for (int i = 0; i < maxResultSize; i++)
         {
-            string bitrhstrline2 = InputUI.DelSpecialStr(repotrStrList[i].showtext);
-            ReportResult = string.Format("{0}\n<r t=\"{1}\" s=\"{2}\"></r>", ReportResult, repotrStrList[i].style, bitrhstrline2);
+            string showtext = InputUI.DelSpecialStr(repotrStrList[i].showtext);
+            ReportResult = string.Format("{0}\n<r t=\"{1}\" s=\"{2}\"></r>", ReportResult, repotrStrList[i].style, showtext);
         }
         string recordlist = string.Format("<recordlist>{0}\n</recordlist>"
         , ReportResult);
