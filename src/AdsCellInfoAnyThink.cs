@@ -24,7 +24,6 @@ public class AdsCellInfoAnyThink
     private static string mPlacementId_rewardvideo_all = "YOUR_REWARDED_VIDEO_PLACEMENT_ID";
     private static string showingScenario = "YOUR_SHOWING_SCENARIO_ID";
 
-    private ATRewardedVideo rewardedVideo;
     public delegate void AdsCallBackDelegate(AdsState state);
 
 
