@@ -9,7 +9,6 @@ using System.Collections.Generic;
 public class GameDataManager : MonoBehaviour,IGameManager
 {
     private int gameinitseed = 0;//游戏开始输入的种子
-    private bool isuse = false;
     private GameEventManager gameEventM = new GameEventManager();
     private ChengJiuManager chengjiuM = new ChengJiuManager();
     private PeoPleManager peopleM = new PeoPleManager();
@@ -125,7 +124,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
     //获取工作活动
     public void GetWorkActivityInfo(ref List<CellDataInfo> workactivitylist, WorkType worktype)
     {
-        if ((int)WorkType.work_youeryuanlaoshi <= (int)worktype && (int)worktype <= (int)WorkType.work_daxueliyuanzhang)
+        if (WorkType.work_youeryuanlaoshi <= worktype && worktype <= WorkType.work_daxueliyuanzhang)
         {
             WorkActivityInfo activity1 = new WorkActivityInfo();
             activity1.ActivityType = WorkActivityType.activity_lizhi;
@@ -146,7 +145,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
         List<CellDataInfo> tempList = new List<CellDataInfo>();
         PeopleInfo self = GetSelfInfo();
-        int totalSize = self.GetOppositeSexList(ref tempList);
+        self.GetOppositeSexList(ref tempList);
 
         //如果已经结婚, 那么第一个显示配偶
         PeopleInfo spouse = self.Spouse();
@@ -389,33 +388,33 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
      
         XueLiType curschoollevl = peoInfo.XueLi;
-        SchoolType lastschollevel = SchoolType.School_null;
+        SchoolType nextSchoolType = SchoolType.School_null;
         if(curschoollevl == XueLiType.XueLi_null)
         {
-            lastschollevel = SchoolType.School_youeryuan;
+            nextSchoolType = SchoolType.School_youeryuan;
         }
         else if(curschoollevl == XueLiType.XueLi_youeryuan)
         {
-            lastschollevel = SchoolType.School_xiaoxue;
+            nextSchoolType = SchoolType.School_xiaoxue;
         }
         else if(curschoollevl == XueLiType.XueLi_xiaoxue)
         {
-            lastschollevel = SchoolType.School_chuzhong;
+            nextSchoolType = SchoolType.School_chuzhong;
         }
         else if(curschoollevl == XueLiType.XueLi_chuzhong)
         {
-            lastschollevel = SchoolType.School_gaozhong;
+            nextSchoolType = SchoolType.School_gaozhong;
         }
         else if(curschoollevl == XueLiType.XueLi_gaozhong)
         {
-            lastschollevel = SchoolType.School_daxue;
+            nextSchoolType = SchoolType.School_daxue;
         }
-        if (lastschollevel != SchoolType.School_null)
+        if (nextSchoolType != SchoolType.School_null)
         {
             for (int i = 0; i < PeopleInfoEnum.GetSchoolMaxLvl(); i++)
             {
                 SchoolInfo schoolinfo = new SchoolInfo();
-                schoolinfo.SchoolType = lastschollevel;
+                schoolinfo.SchoolType = nextSchoolType;
                 schoolinfo.Level = i;
                 schoolist.Add(schoolinfo);
             }
@@ -427,17 +426,17 @@ public class GameDataManager : MonoBehaviour,IGameManager
     public void AddTimeReport()
     {
         TimeInfo timeinfo = GetTimeInfo();
-        var jidordesk = LgManager.GetLgById(433);
-        var jidordeskstr = string.Format(jidordesk, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
-        var title = string.Format("♢  {0}",jidordeskstr);
+        var jiduFormat = LgManager.GetLgById(433);
+        var jiduStr = string.Format(jiduFormat, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
+        var title = string.Format("♢  {0}",jiduStr);
         AddReport(title, 1);
     }
     public void AddNextMonthReport()
     {
         TimeInfo timeinfo = GlobaleData.GetTimeInfo(Day + 1);
-        var jidordesk = LgManager.GetLgById(433);
-        var jidordeskstr = string.Format(jidordesk, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
-        var title = string.Format("♢  {0}",jidordeskstr);
+        var jiduFormat = LgManager.GetLgById(433);
+        var jiduStr = string.Format(jiduFormat, timeinfo.year, LgManager.GetJiDu(timeinfo.jidu));
+        var title = string.Format("♢  {0}",jiduStr);
         AddReport(title, 1);
     }
 
@@ -449,8 +448,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
             repotrStrList.RemoveRange(0, 50);
         }
  
-        ShowTextInfo temp;
-        temp = new ShowTextInfo();
+        ShowTextInfo temp = new ShowTextInfo();
         temp.showtext = str;
         temp.style = style;
         repotrStrList.Add(temp);
@@ -548,7 +546,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
                     brotherstr = string.Format("{0}\n", brotherstr);
                 }
                 string bitthday = LgManager.GetTimeInfo(child.DateOfBirth);
-                string str = string.Format(brochengh, PeopleInfoEnum.GetChengHu((ChengHuType)chenghu), child.GetName(), bitthday, child.Age());
+                string str = string.Format(brochengh, PeopleInfoEnum.GetChengHu(chenghu), child.GetName(), bitthday, child.Age());
                 brotherstr = string.Format("{0}\n{1}", brotherstr, str);
             }
         }
@@ -654,9 +652,9 @@ public class GameDataManager : MonoBehaviour,IGameManager
                 return false;
             }
 
-            XmlNode sendNode = xmldoc.SelectSingleNode("kakaku");
-            Day = int.Parse(((XmlElement)sendNode).Attributes["day"].Value);
-            gameinitseed = int.Parse(((XmlElement)sendNode).Attributes["gameinitseed"].Value);
+            XmlNode rootNode = xmldoc.SelectSingleNode("kakaku");
+            Day = int.Parse(((XmlElement)rootNode).Attributes["day"].Value);
+            gameinitseed = int.Parse(((XmlElement)rootNode).Attributes["gameinitseed"].Value);
             XmlNodeList nodeslist = xmldoc.SelectSingleNode("kakaku").ChildNodes;
             foreach (XmlElement node in nodeslist)
             {
@@ -698,8 +696,8 @@ public class GameDataManager : MonoBehaviour,IGameManager
     {
         ChengJiuM.Open();
         //兼容老的未加密类型
-        string path2 = GetFilePath_noEncryption(0);
-        if (System.IO.File.Exists(path2))
+        string noEncryptionPath = GetFilePath_noEncryption(0);
+        if (System.IO.File.Exists(noEncryptionPath))
         {
             return OpenFile_noEncryption();
         }
@@ -751,9 +749,9 @@ public class GameDataManager : MonoBehaviour,IGameManager
                 return false;
             }
 
-            XmlNode sendNode = xmldoc.SelectSingleNode("kakaku");
-            Day = int.Parse(((XmlElement)sendNode).Attributes["day"].Value);
-            gameinitseed =  int.Parse(((XmlElement)sendNode).Attributes["gameinitseed"].Value);
+            XmlNode rootNode = xmldoc.SelectSingleNode("kakaku");
+            Day = int.Parse(((XmlElement)rootNode).Attributes["day"].Value);
+            gameinitseed =  int.Parse(((XmlElement)rootNode).Attributes["gameinitseed"].Value);
             XmlNodeList nodeslist = xmldoc.SelectSingleNode("kakaku").ChildNodes;
             foreach (XmlElement node in nodeslist)
             {
@@ -834,8 +832,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
         string filedatawithoutcode = string.Format("{0}\n\n{1}\n\n{2}\n\n{3}\n\n{4}",
               fileheader, peoplestr, petsstr, familystr, gameeventstr);
 
-        System.Diagnostics.Stopwatch stop = new System.Diagnostics.Stopwatch();
-        stop.Start();
         string filekey = GlobaleData.GetFileKey();
 
         //产生MD5 : 调用系统类库里的MD5加密方法
@@ -876,9 +872,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
         string tail = string.Format("<tail  time=\"{0}\"/>", code);
         string timewjwithcode = string.Format("{0}\n{1}\n</kakaku>", filedatawithoutcode, tail);
 
-        string datasend = timewjwithcode;
-
-        string filedata = StrHadle.EncryptDES(datasend, filekey);
+        string filedata = StrHadle.EncryptDES(timewjwithcode, filekey);
 
         int len = filedata.Length;
         stop.Stop();
@@ -905,7 +899,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
     }
     private string SaveFileHeader()
     {
-        System.DateTime dateTime = System.DateTime.Now;
         string fileheader = string.Format("<kakaku  官方QQ群=\"{0}\" 郑重声明=\"为了避免存档失效，请勿随意修改存档\" version=\"{1}\" day=\"{2}\" gameinitseed=\"{3}\" >",
             GlobaleData.GetQQString(), GlobaleData.GetGameVersion(), Day, GetGameInitSeed());
         return fileheader;
@@ -939,7 +932,6 @@ public class GameDataManager : MonoBehaviour,IGameManager
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(path);
-            XmlElement nodeRoot = (XmlElement)xmldoc.SelectSingleNode("kakaku");
 
            
         }
@@ -963,7 +955,7 @@ public class GameDataManager : MonoBehaviour,IGameManager
 
         string tail = "<tail/>";
         string ReportResult = string.Empty;
-        int maxResultSize = (int)(repotrStrList.Count);
+        int maxResultSize = repotrStrList.Count;
 
         //少于7条时不保存
         if(maxResultSize < 7)
@@ -973,8 +965,8 @@ public class GameDataManager : MonoBehaviour,IGameManager
 
         for (int i = 0; i < maxResultSize; i++)
         {
-            string bitrhstrline2 = InputUI.DelSpecialStr(repotrStrList[i].showtext);
-            ReportResult = string.Format("{0}\n<r t=\"{1}\" s=\"{2}\"></r>", ReportResult, repotrStrList[i].style, bitrhstrline2);
+            string showtext = InputUI.DelSpecialStr(repotrStrList[i].showtext);
+            ReportResult = string.Format("{0}\n<r t=\"{1}\" s=\"{2}\"></r>", ReportResult, repotrStrList[i].style, showtext);
         }
         string recordlist = string.Format("<recordlist>{0}\n</recordlist>"
         , ReportResult);
@@ -995,13 +987,11 @@ public class GameDataManager : MonoBehaviour,IGameManager
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(path);
-            XmlElement nodeRoot = (XmlElement)xmldoc.SelectSingleNode("kakaku");
             XmlNodeList recordlist = xmldoc.SelectSingleNode("kakaku").SelectSingleNode("recordlist").ChildNodes;
           
             foreach (XmlElement node in recordlist)
             {
-                ShowTextInfo temp;
-                temp = new ShowTextInfo();
+                ShowTextInfo temp = new ShowTextInfo();
                 temp.style = int.Parse(node.GetAttribute("t"));
                 temp.showtext = node.GetAttribute("s");
                 repotrStrList.Add(temp);
