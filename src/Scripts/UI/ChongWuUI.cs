@@ -285,9 +285,9 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         
         destext.text = dInfo.GetDes();
         
-        ChongWuAttrNode dewnode = cell.transform.Find("chongwuattrnode").GetComponent<ChongWuAttrNode>();
-        dewnode.Init();
-        dewnode.UpdatePeoAttr(dInfo);
+        ChongWuAttrNode attrnode = cell.transform.Find("chongwuattrnode").GetComponent<ChongWuAttrNode>();
+        attrnode.Init();
+        attrnode.UpdatePeoAttr(dInfo);
     }
 
     private void DateCellClick_shichang(CellDataInfo dateInfo,int type)
@@ -305,10 +305,10 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
 
 
-        Int64 cball = selDateInfo.GetBuyPrice();
+        Int64 price = selDateInfo.GetBuyPrice();
         
         PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-        popinfo.des = string.Format(LgManager.GetLgById(473),selDateInfo.GetName(), GlobaleData.MoneySplit( cball));
+        popinfo.des = string.Format(LgManager.GetLgById(473),selDateInfo.GetName(), GlobaleData.MoneySplit( price));
         popinfo.title = string.Empty;
         popinfo.btnTitle[0] = LgManager.GetLgById(10);
         popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -327,17 +327,17 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         {
             return 0;
         }
-        Int64 cball = selDateInfo.GetBuyPrice();
+        Int64 price = selDateInfo.GetBuyPrice();
 
         FamilyManager fm = Game.GameDataManager.FamilyM;
         
-        if ( !fm.SelfDespotIsEnough(cball, true))
+        if ( !fm.SelfDespotIsEnough(price, true))
         {
             return 1;
         }
         
-        fm.AddSelfMoney(-cball, BillType.BillType_dailylife);
-        selDateInfo.BuyPrice = cball;
+        fm.AddSelfMoney(-price, BillType.BillType_dailylife);
+        selDateInfo.BuyPrice = price;
         fm.BuyPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(string.Format(LgManager.GetLgById(474), selDateInfo.GetName()));
@@ -387,10 +387,10 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         else if (type == 2)
         {
-            Int64 cball = selDateInfo.GetSellPrice();
+            Int64 price = selDateInfo.GetSellPrice();
             
             PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-            popinfo.des = string.Format(LgManager.GetLgById(476),selDateInfo.GetName(),GlobaleData.MoneySplit(cball));
+            popinfo.des = string.Format(LgManager.GetLgById(476),selDateInfo.GetName(),GlobaleData.MoneySplit(price));
             popinfo.title = string.Empty;
             popinfo.btnTitle[0] = LgManager.GetLgById(478);
             popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -408,10 +408,10 @@ public class ChongWuUI : MonoBehaviour, IUIManager
                 Game.Instance.LogTextUI.Show(LgManager.GetLgById(505), LogType.LogType_error);
                 return;
             }
-            int cball = GetDuJieRate();
+            int rate = GetDuJieRate();
             
             PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-            popinfo.des = string.Format(LgManager.GetLgById(506),selDateInfo.GetName(),cball);
+            popinfo.des = string.Format(LgManager.GetLgById(506),selDateInfo.GetName(),rate);
             popinfo.title = string.Empty;
             popinfo.btnTitle[0] = LgManager.GetLgById(507);
             popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -727,9 +727,9 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         {
             return 0;
         }
-        Int64 cball = selDateInfo.GetSellPrice();
+        Int64 price = selDateInfo.GetSellPrice();
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        fm.AddSelfMoney(cball, BillType.BillType_othershouru);
+        fm.AddSelfMoney(price, BillType.BillType_othershouru);
         fm.SellPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(LgManager.GetLgById(479));
