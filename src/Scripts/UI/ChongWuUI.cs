@@ -161,8 +161,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     void UpdateInfo(bool b)
     {
         UpdatePetNum();
-        FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = fm.SelfInfo;
         if (curFunctype == 0)
         {
             titleText.text = LgManager.GetLgById(469);
@@ -202,7 +200,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     private void OnUpdateCellInfo( ScroViewCell cell, CellDataInfo dataInfo,int type)
     {
         PetsInfo dInfo=(PetsInfo)dataInfo;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         Transform icon = cell.transform.Find("icon");
         Image header = icon.Find("Image").GetComponent<Image>();
         Text sex = icon.Find("sex").GetComponent<Text>();
@@ -260,8 +257,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         
         nametext.text = dInfo.GetName();
-        Sprite iconsp = Resources.Load(dInfo.GetIconFile(), typeof(Sprite)) as Sprite;
-        header.sprite = iconsp;
+        header.sprite = Resources.Load(dInfo.GetIconFile(), typeof(Sprite)) as Sprite;
 
 
         string agestr = LgManager.GetKeyValue(LgManager.GetLgById(4), dInfo.Age().ToString());
@@ -298,7 +294,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             return;
         }
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         if (!fm.IsCanClick(true))
         {
             return;
@@ -358,7 +353,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             return;
         }
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         if (!fm.IsCanClick(true))
         {
             return;
@@ -402,8 +396,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         else if (type == 3)
         {
-            bool cand = selDateInfo.IsCanDuJie();
-            if (!cand)
+            if (!selDateInfo.IsCanDuJie())
             {
                 Game.Instance.LogTextUI.Show(LgManager.GetLgById(505), LogType.LogType_error);
                 return;
@@ -573,8 +566,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     public Int64 GetLianHuaCost()
     {
         int nowage = Game.GameDataManager.GetSelfInfo().Age();
-        Int64 needmoney = selDateInfo.GetLianHuaCost(nowage);
-        return needmoney;
+        return selDateInfo.GetLianHuaCost(nowage);
     }
 
     
@@ -767,7 +759,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
 
         if (info.asdState == AdsState.AdsState_playOk)
         {
-            PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
 
             Game.Instance.PopBox.Hide();
             Game.GameDataManager.FamilyM.RefreshShiChangPetsgList();
