@@ -277,12 +277,12 @@ public class ProduceUI : MonoBehaviour, IUIManager
     }
     public void BeginUpLvl(bool isPlayAds)
     {
-        float d = 1.0f;
+        float timerate = 1.0f;
         if (isPlayAds)
         {
-            d = 0.5f;
+            timerate = 0.5f;
         }
-        selDateInfo.BeginUpgrade(d);
+        selDateInfo.BeginUpgrade(timerate);
     }
     public void BackClick()
     {

@@ -258,12 +258,12 @@ public class GeneUI : MonoBehaviour, IUIManager
 
     public void BeginYanJiu(bool isPlayAds)
     {
-        float __powerScale = 1;
+        float timerate = 1;
         if (isPlayAds)
         {
-            __powerScale = .5f;
+            timerate = .5f;
         }
-        selDateInfo.BeginUpgrade(__powerScale);
+        selDateInfo.BeginUpgrade(timerate);
     }
 
     public void BackClick()
