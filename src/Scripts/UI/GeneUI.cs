@@ -130,7 +130,6 @@ public class GeneUI : MonoBehaviour, IUIManager
         }
 
         FamilyManager famManager = Game.GameDataManager.FamilyM;
-        PeopleInfo self = Game.GameDataManager.GetSelfInfo();
 
         if (!famManager.IsCanClick(true))
         {
@@ -168,15 +167,15 @@ public class GeneUI : MonoBehaviour, IUIManager
         }
         else if(type == -2)
         {
-            PopBoxInfo dInfo = new PopBoxInfo(string.Empty);
-            dInfo.btnTitle[0] = LgManager.GetLgById(10);
-            dInfo.btnTitle[1] = LgManager.GetLgById(11);
-            dInfo.title = string.Empty;
-            dInfo.isReport = false;
-            dInfo.isShowClose = false;
-            dInfo.des = string.Format(LgManager.GetLgById(373), selDateInfo.GetName(), GlobaleData.MoneySplit(selDateInfo.GetUnLockCost()));
-            dInfo.onClickEvent = UnLockBoxClick;
-            Game.Instance.PopBox.Show(dInfo);
+            PopBoxInfo popInfo = new PopBoxInfo(string.Empty);
+            popInfo.btnTitle[0] = LgManager.GetLgById(10);
+            popInfo.btnTitle[1] = LgManager.GetLgById(11);
+            popInfo.title = string.Empty;
+            popInfo.isReport = false;
+            popInfo.isShowClose = false;
+            popInfo.des = string.Format(LgManager.GetLgById(373), selDateInfo.GetName(), GlobaleData.MoneySplit(selDateInfo.GetUnLockCost()));
+            popInfo.onClickEvent = UnLockBoxClick;
+            Game.Instance.PopBox.Show(popInfo);
         }
     }
 
