@@ -69,13 +69,12 @@ public class ProduceUI : MonoBehaviour, IUIManager
             lockdate.gameObject.SetActive(false);
             dateName.text = tmpInfo.GetName();
 
-            Sprite tmpSprite = Resources.Load(tmpInfo.GetIconFile(), typeof(Sprite)) as Sprite;
-            icon.sprite = tmpSprite;
+            icon.sprite = Resources.Load(tmpInfo.GetIconFile(), typeof(Sprite)) as Sprite;
 
             string lvl = LgManager.GetLvlStr(tmpInfo.GetLevel());
             string des = string.Format("{0}/{1}", GlobaleData.MoneySplit(tmpInfo.GetProfitMoney().ToString()) , LgManager.GetLgById(379));
-            string s = LgManager.GetKeyValue(LgManager.GetLgById(378), des);
-            dateLvlText.text = string.Format("{0}\n{1}",lvl, s);
+            string profitstr = LgManager.GetKeyValue(LgManager.GetLgById(378), des);
+            dateLvlText.text = string.Format("{0}\n{1}",lvl, profitstr);
 
 
             Button uplvlBtn = cell.transform.Find("uplvl").GetComponent<Button>();
@@ -110,9 +109,9 @@ public class ProduceUI : MonoBehaviour, IUIManager
             else
             {
                 uplvlCost.color = GlobaleData.GetNormalColor();
-                long a = tmpInfo.GetUpgradeTime();
+                long leaveTime = tmpInfo.GetUpgradeTime();
                 uplvlTitle.text = LgManager.GetLgById(381);
-                uplvlCost.text = string.Format(LgManager.GetLgById(120), a);
+                uplvlCost.text = string.Format(LgManager.GetLgById(120), leaveTime);
             }
 
         }
@@ -125,15 +124,15 @@ public class ProduceUI : MonoBehaviour, IUIManager
         {
             return;
         }
-        FamilyManager famB = Game.GameDataManager.FamilyM;
-        if (!famB.IsCanClick(true))
+        FamilyManager famManager = Game.GameDataManager.FamilyM;
+        if (!famManager.IsCanClick(true))
         {
             return;
         }
 
-        PeopleInfo tmpInfo = Game.GameDataManager.GetSelfInfo();
+        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
         int workage = GlobaleData.GetWorkAge();
-        if (tmpInfo.Age() < workage)
+        if (selfInfo.Age() < workage)
         {
             string des = string.Format(LgManager.GetLgById(427), workage);
             Game.Instance.LogTextUI.Show(des, LogType.LogType_error);
@@ -198,14 +197,14 @@ public class ProduceUI : MonoBehaviour, IUIManager
 
         BigInteger price = selDateInfo.GetUnLockCost();
 
-        FamilyManager famB = Game.GameDataManager.FamilyM;
-        PeopleInfo tmpInfo = Game.GameDataManager.GetSelfInfo();
-        if (!famB.SelfDespotIsEnough(price, true))
+        FamilyManager famManager = Game.GameDataManager.FamilyM;
+        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
+        if (!famManager.SelfDespotIsEnough(price, true))
         {
             return 1;
         }
 
-        if (!selDateInfo.IsAllFuHe(tmpInfo))
+        if (!selDateInfo.IsAllFuHe(selfInfo))
         {
             Game.Instance.LogTextUI.Show(LgManager.GetLgById(386), LogType.LogType_error);
             return 1;
@@ -213,10 +212,10 @@ public class ProduceUI : MonoBehaviour, IUIManager
 
         Game.GameDataManager.ChengJiuM.ProduceSize += 1;
         selDateInfo.UnLock();
-        famB.AddProduceInfo(selDateInfo);
+        famManager.AddProduceInfo(selDateInfo);
 
 
-        famB.AddSelfMoney(-price , BillType .BillType_dailylife);
+        famManager.AddSelfMoney(-price , BillType .BillType_dailylife);
         this.UpdateInfo(false);
 
         string str = string.Format(LgManager.GetLgById(374), selDateInfo.GetName());
