@@ -480,8 +480,8 @@ public class WorkUI: MonoBehaviour, IUIManager
 
         if (curInfo.Age() < workage)
         {
-            string ss = string.Format(LgManager.GetLgById(427), workage);
-            Game.Instance.LogTextUI.Show(ss,LogType.LogType_error);
+            string des = string.Format(LgManager.GetLgById(427), workage);
+            Game.Instance.LogTextUI.Show(des,LogType.LogType_error);
             return;
         }
         if (curInfo.GetWorkInfo().Worktype != WorkType.WorkType_none)
