@@ -18,7 +18,7 @@ public class ReportList  : MonoBehaviour
     List<Text> cellList = new List<Text>();
     public void UpdateReport()
     {
-      int total =  this.InintData();
+      this.InintData();
         scroview.normalizedPosition = new Vector2(0, 0);
         this.OnScrollRectValueChange(Vector2.zero);
 
@@ -139,7 +139,6 @@ public class ReportList  : MonoBehaviour
         index1 = Mathf.Min(index1, tmpCount - 1);
         index1 = Mathf.Max(index1, 0);
         float tmpx = 10;
-        int index2 = index1;
         for (int i = index1; i < tmpCount; i++)
         {
       
@@ -159,7 +158,6 @@ public class ReportList  : MonoBehaviour
             cell.gameObject.SetActive(true);
 
             rectTransform.anchoredPosition = new Vector2(tmpx, tmpy);
-            index2 = i;
         }
     }
 
