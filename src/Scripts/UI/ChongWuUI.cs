@@ -492,7 +492,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             FamilyManager fm = Game.GameDataManager.FamilyM;
             PeopleInfo selfinfo = fm.SelfInfo;
             
-            int pos = UnityEngine.Random.Range(0, 7);
+            int pos = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_count);
             int changeadd = UnityEngine.Random.Range(5, 10);
             List<PeoAttrInfo> atrlist = new List<PeoAttrInfo>();
             PeoAttrInfo attr = new PeoAttrInfo((PeoAttr)pos, changeadd);

@@ -410,7 +410,7 @@ public class WorkUI: MonoBehaviour, IUIManager
             addplvl = workInfo.GetAddWorkLearnLvl(curInfo);
             addmyd = UnityEngine.Random.Range(0, 3);
             lgid = 290;
-            int attrid = UnityEngine.Random.Range(0, 7);
+            int attrid = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_count);
             int attrvalue = 1;
             int rnd = UnityEngine.Random.Range(0, 100);
             if (rnd == 66 || rnd == 88 || rnd == 99)
@@ -420,9 +420,9 @@ public class WorkUI: MonoBehaviour, IUIManager
             int rnd2 = UnityEngine.Random.Range(0, 100);
             if (rnd2 < 25)
             {
-                attrid = 4;
+                attrid = (int)PeoAttr.PeoAttr_jk;
             }
-            if (attrid == 4)
+            if (attrid == (int)PeoAttr.PeoAttr_jk)
             {
                 attrvalue = -attrvalue;
             }
