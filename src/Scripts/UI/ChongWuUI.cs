@@ -161,8 +161,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     void UpdateInfo(bool b)
     {
         UpdatePetNum();
-        FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = fm.SelfInfo;
         if (curFunctype == 0)
         {
             titleText.text = LgManager.GetLgById(469);
@@ -202,7 +200,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     private void OnUpdateCellInfo( ScroViewCell cell, CellDataInfo dataInfo,int type)
     {
         PetsInfo dInfo=(PetsInfo)dataInfo;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         Transform icon = cell.transform.Find("icon");
         Image header = icon.Find("Image").GetComponent<Image>();
         Text sex = icon.Find("sex").GetComponent<Text>();
@@ -260,8 +257,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         
         nametext.text = dInfo.GetName();
-        Sprite iconsp = Resources.Load(dInfo.GetIconFile(), typeof(Sprite)) as Sprite;
-        header.sprite = iconsp;
+        header.sprite = Resources.Load(dInfo.GetIconFile(), typeof(Sprite)) as Sprite;
 
 
         string agestr = LgManager.GetKeyValue(LgManager.GetLgById(4), dInfo.Age().ToString());
@@ -285,9 +281,9 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         
         destext.text = dInfo.GetDes();
         
-        ChongWuAttrNode dewnode = cell.transform.Find("chongwuattrnode").GetComponent<ChongWuAttrNode>();
-        dewnode.Init();
-        dewnode.UpdatePeoAttr(dInfo);
+        ChongWuAttrNode attrnode = cell.transform.Find("chongwuattrnode").GetComponent<ChongWuAttrNode>();
+        attrnode.Init();
+        attrnode.UpdatePeoAttr(dInfo);
     }
 
     private void DateCellClick_shichang(CellDataInfo dateInfo,int type)
@@ -298,17 +294,16 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             return;
         }
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         if (!fm.IsCanClick(true))
         {
             return;
         }
 
 
-        Int64 cball = selDateInfo.GetBuyPrice();
+        Int64 price = selDateInfo.GetBuyPrice();
         
         PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-        popinfo.des = string.Format(LgManager.GetLgById(473),selDateInfo.GetName(), GlobaleData.MoneySplit( cball));
+        popinfo.des = string.Format(LgManager.GetLgById(473),selDateInfo.GetName(), GlobaleData.MoneySplit( price));
         popinfo.title = string.Empty;
         popinfo.btnTitle[0] = LgManager.GetLgById(10);
         popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -327,17 +322,17 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         {
             return 0;
         }
-        Int64 cball = selDateInfo.GetBuyPrice();
+        Int64 price = selDateInfo.GetBuyPrice();
 
         FamilyManager fm = Game.GameDataManager.FamilyM;
         
-        if ( !fm.SelfDespotIsEnough(cball, true))
+        if ( !fm.SelfDespotIsEnough(price, true))
         {
             return 1;
         }
         
-        fm.AddSelfMoney(-cball, BillType.BillType_dailylife);
-        selDateInfo.BuyPrice = cball;
+        fm.AddSelfMoney(-price, BillType.BillType_dailylife);
+        selDateInfo.BuyPrice = price;
         fm.BuyPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(string.Format(LgManager.GetLgById(474), selDateInfo.GetName()));
@@ -358,7 +353,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             return;
         }
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
         if (!fm.IsCanClick(true))
         {
             return;
@@ -387,10 +381,10 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         else if (type == 2)
         {
-            Int64 cball = selDateInfo.GetSellPrice();
+            Int64 price = selDateInfo.GetSellPrice();
             
             PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-            popinfo.des = string.Format(LgManager.GetLgById(476),selDateInfo.GetName(),GlobaleData.MoneySplit(cball));
+            popinfo.des = string.Format(LgManager.GetLgById(476),selDateInfo.GetName(),GlobaleData.MoneySplit(price));
             popinfo.title = string.Empty;
             popinfo.btnTitle[0] = LgManager.GetLgById(478);
             popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -402,16 +396,15 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
         else if (type == 3)
         {
-            bool cand = selDateInfo.IsCanDuJie();
-            if (!cand)
+            if (!selDateInfo.IsCanDuJie())
             {
                 Game.Instance.LogTextUI.Show(LgManager.GetLgById(505), LogType.LogType_error);
                 return;
             }
-            int cball = GetDuJieRate();
+            int rate = GetDuJieRate();
             
             PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
-            popinfo.des = string.Format(LgManager.GetLgById(506),selDateInfo.GetName(),cball);
+            popinfo.des = string.Format(LgManager.GetLgById(506),selDateInfo.GetName(),rate);
             popinfo.title = string.Empty;
             popinfo.btnTitle[0] = LgManager.GetLgById(507);
             popinfo.btnTitle[1] = LgManager.GetLgById(11);
@@ -499,7 +492,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             FamilyManager fm = Game.GameDataManager.FamilyM;
             PeopleInfo selfinfo = fm.SelfInfo;
             
-            int pos = UnityEngine.Random.Range(0, 7);
+            int pos = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_count);
             int changeadd = UnityEngine.Random.Range(5, 10);
             List<PeoAttrInfo> atrlist = new List<PeoAttrInfo>();
             PeoAttrInfo attr = new PeoAttrInfo((PeoAttr)pos, changeadd);
@@ -573,8 +566,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     public Int64 GetLianHuaCost()
     {
         int nowage = Game.GameDataManager.GetSelfInfo().Age();
-        Int64 needmoney = selDateInfo.GetLianHuaCost(nowage);
-        return needmoney;
+        return selDateInfo.GetLianHuaCost(nowage);
     }
 
     
@@ -727,9 +719,9 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         {
             return 0;
         }
-        Int64 cball = selDateInfo.GetSellPrice();
+        Int64 price = selDateInfo.GetSellPrice();
         FamilyManager fm = Game.GameDataManager.FamilyM;
-        fm.AddSelfMoney(cball, BillType.BillType_othershouru);
+        fm.AddSelfMoney(price, BillType.BillType_othershouru);
         fm.SellPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(LgManager.GetLgById(479));
@@ -767,7 +759,6 @@ public class ChongWuUI : MonoBehaviour, IUIManager
 
         if (info.asdState == AdsState.AdsState_playOk)
         {
-            PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
 
             Game.Instance.PopBox.Hide();
             Game.GameDataManager.FamilyM.RefreshShiChangPetsgList();
