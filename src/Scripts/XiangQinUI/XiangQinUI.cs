@@ -940,7 +940,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		} 
 
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
-		bool read = selfpeo.SpouseID == selPeopleInfo.PeoPleID;
+		bool realSpouse = selfpeo.SpouseID == selPeopleInfo.PeoPleID;
 		bool realLover = selfpeo.IsLovers(selPeopleInfo.PeoPleID);
 
 		string name = selPeopleInfo.GetName();
@@ -948,7 +948,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		
 		string nameString = string.Empty;
 
-		if(read)
+		if(realSpouse)
 		{
 			nameString = string.Format("{0} {1}",LgManager.GetSpouseChengHu2(selfpeo.Sex),name);
 
@@ -965,7 +965,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		if(type == PeoFuncType.yuehui)
 		{
 			long cost = GetYueHuiCost();
-			BigInteger befotezhangtiema = fammana.GetSelfDeposit();
+			BigInteger prezhanghu = fammana.GetSelfDeposit();
 			if(!fammana.SelfDespotIsEnough(cost,true))
 			{
 				return 1;
@@ -981,9 +981,9 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			BigInteger curzhanghu = fammana.GetSelfDeposit();
 
-			BigInteger cost22 = befotezhangtiema-curzhanghu;
+			BigInteger subzhanghu = prezhanghu-curzhanghu;
 
-			if(cost22 < cost)
+			if(subzhanghu < cost)
 			{
 				PopBoxInfo errinfo = new PopBoxInfo(string.Empty);
 
@@ -1028,11 +1028,11 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			bili = Mathf.Min(85,bili);
 
-			bool sus = false;
+			bool success = false;
 
 			if(UnityEngine.Random.Range(0,100)<bili)
 			{
-				sus = true;
+				success = true;
 
 				fammana.BiaoBai(selfpeo,selPeopleInfo);
 			}
@@ -1045,7 +1045,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			PeopleInfo pped = Game.GameDataManager.GetSelfInfo();
 
 			
-			if(sus)
+			if(success)
 			{
 
 				string str2 = string.Format(LgManager.GetLgById(163),selPeopleInfo.GetName());
@@ -1094,7 +1094,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			bili = Mathf.Min(85,bili);
 
-			if(read)
+			if(realSpouse)
 			{
 				bili+=10;
 			}
@@ -1134,28 +1134,28 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			else
 			{
 				string tstr = string.Empty;
-				if(read)
+				if(realSpouse)
 				{
-					int cof22 = UnityEngine.Random.Range(1,3);
+					int cofvalue = UnityEngine.Random.Range(1,3);
 					if(UnityEngine.Random.Range(0,100)<80)
 					{
-						cof22 = 0;
+						cofvalue = 0;
 					}
-					tstr = string.Format(LgManager.GetLgById(411),nameString,cof22);
+					tstr = string.Format(LgManager.GetLgById(411),nameString,cofvalue);
 
-					selPeopleInfo.AddCof(selfpeo,-cof22);
+					selPeopleInfo.AddCof(selfpeo,-cofvalue);
 				
 				}
 				else
 				{
-					int cof22 = UnityEngine.Random.Range(1,4);
+					int cofvalue = UnityEngine.Random.Range(1,4);
 					if(UnityEngine.Random.Range(0,100)<70)
 					{
-						cof22 = 0;
+						cofvalue = 0;
 					}
-					tstr = string.Format(LgManager.GetLgById(412),nameString,cof22);
+					tstr = string.Format(LgManager.GetLgById(412),nameString,cofvalue);
 
-					selPeopleInfo.AddCof(selfpeo,-cof22);
+					selPeopleInfo.AddCof(selfpeo,-cofvalue);
 
 				}
 				PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
