@@ -1042,7 +1042,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
-			PeopleInfo pped = Game.GameDataManager.GetSelfInfo();
 
 			
 			if(success)
@@ -1101,7 +1100,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			if(UnityEngine.Random.Range(0,100)<bili)
 			{
-				PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 
 
 				int cofvalue = UnityEngine.Random.Range(0,3);
@@ -1121,7 +1119,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 				selPeopleInfo.AddCof(selfpeo,cofvalue);
 
-				bool huaiyun = FamilyManager.Qinmi(selfpeo2,selPeopleInfo,Game.GameDataManager.Day,true);
+				bool huaiyun = FamilyManager.Qinmi(selfpeo,selPeopleInfo,Game.GameDataManager.Day,true);
 
 				if(huaiyun)
 				{
@@ -1158,7 +1156,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 					selPeopleInfo.AddCof(selfpeo,-cofvalue);
 
 				}
-				PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 				info0.des = tstr;
@@ -1219,7 +1216,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 		else if(type == PeoFuncType.lihun)
 		{
-			PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 
@@ -1530,7 +1526,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 	void OuYu_OnUpdateCellInfo(ScroViewCell cell,CellDataInfo dataInfo)
 	{
-		PeopleInfo peoinfo = dataInfo as PeopleInfo;
 		OnPeopleUpdateCell(cell,dataInfo,0,0);
 	}
 
