@@ -103,7 +103,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		string strwork = peoInfo.GetWorkTypeName();
 		long wages = peoInfo.GetWages();
 		string strworktype = LgManager.GetKeyValue(LgManager.GetLgById(99),strwork);
-		string strage = LgManager.GetKeyValue(LgManager.GetLgById(84),GlobaleData.MoneySplit(wages));
+		string strwage = LgManager.GetKeyValue(LgManager.GetLgById(84),GlobaleData.MoneySplit(wages));
 		
 		int cofvalue = peoInfo.GetCof(selfInfo);
 
@@ -116,7 +116,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			age,
 			strxueli,
 			strworktype,
-			strage,
+			strwage,
 			strlv}
 		);
 		text3.text = string.Format("{0}\n{1}",new object[]{
@@ -253,14 +253,14 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			int textid = 0;
 
-			bool laggerthanzero = false;
+			bool huaiyun = false;
 
 
 			if(selfpeo.Sex)
 			{
 				if(selfpeo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 287;
 				}
 			}
@@ -268,13 +268,13 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			{
 				if(selPeopleInfo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 286;
 
 				}
 			}
 
-			if(laggerthanzero)
+			if(huaiyun)
 			{
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
@@ -290,7 +290,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			}
 			else if(UnityEngine.Random.Range(0,100)<70)
 			{
-				laggerthanzero = true;
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 				info0.title = string.Empty;
@@ -433,14 +432,14 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			int textid = 0;
 
-			bool laggerthanzero = false;
+			bool huaiyun = false;
 
 
 			if(selfpeo.Sex)
 			{
 				if(selfpeo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 287;
 				}
 			}
@@ -448,12 +447,12 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			{
 				if(selPeopleInfo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 286;
 				}
 			}
 
-			if(laggerthanzero)
+			if(huaiyun)
 			{
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
@@ -478,7 +477,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 				string prestr = string.Format("{0} {1}",LgManager.GetLoverChengHu(selfpeo.Sex),selPeopleInfo.GetName());
 
-				int cof =GetCofBiaoBaiLimit();
+				int cofBiaoBaiLimit =GetCofBiaoBaiLimit();
 				int start =1;
 				int end = 10;
 
@@ -487,8 +486,8 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 					info0.des = string.Format(LgManager.GetLgById(180),prestr);
 					FamilyManager.FenShou(selfpeo,selPeopleInfo);
 
-					start = (int)(cof*0.3f);
-					end = (int)(cof*0.9f);
+					start = (int)(cofBiaoBaiLimit*0.3f);
+					end = (int)(cofBiaoBaiLimit*0.9f);
 					
 
 
@@ -498,8 +497,8 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 				{
 					info0.des = string.Format(LgManager.GetLgById(181),prestr);
 
-					start = (int)(cof*0.1f);
-					end = (int)(cof*0.45f);
+					start = (int)(cofBiaoBaiLimit*0.1f);
+					end = (int)(cofBiaoBaiLimit*0.45f);
 				}
 
 				int refduvalue = -UnityEngine.Random.Range(start,end);
@@ -635,15 +634,15 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 		int selfage = selfpeo.Age();
-		int peoageage = selPeopleInfo.Age();
+		int peoage = selPeopleInfo.Age();
 
 		long selfwage = selfpeo.GetWages(); 
 
 		long peowage = selPeopleInfo.GetWages();
 
-		long agewabase = (long)(selfwage/90*0.6f + 0.4f*(peowage/80));
+		long wagebase = (long)(selfwage/90*0.6f + 0.4f*(peowage/80));
 
-		long value = (selfage+1)*8 + (peoageage+1)*10 + agewabase;
+		long value = (selfage+1)*8 + (peoage+1)*10 + wagebase;
 
 		value = value/10*10;
 		value = (long)Mathf.Max(100,value);
@@ -815,32 +814,32 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 			long totalcost = UnityEngine.Random.Range(2000,10000);
 
-			List<PeoAttrInfo> wflist = new List<PeoAttrInfo>();
+			List<PeoAttrInfo> attrlist = new List<PeoAttrInfo>();
 
 			string textstr = string.Format(LgManager.GetLgById(229),GlobaleData.MoneySplit(totalcost));
 
 			if(!sex)
 			{
 				PeoAttrInfo info1 = new PeoAttrInfo(PeoAttr.PeoAttr_lx,-UnityEngine.Random.Range(1,3));
-				wflist.Add(info1);
+				attrlist.Add(info1);
 				PeoAttrInfo info2 = new PeoAttrInfo(PeoAttr.PeoAttr_xq,-UnityEngine.Random.Range(1,3));
-				wflist.Add(info2);
+				attrlist.Add(info2);
 
 				selPeopleInfo.ResetHuaiYun();
 			}
 			else
 			{
 				PeoAttrInfo info1 = new PeoAttrInfo(PeoAttr.PeoAttr_lx,-UnityEngine.Random.Range(2,5));
-				wflist.Add(info1);
+				attrlist.Add(info1);
 				PeoAttrInfo info2 = new PeoAttrInfo(PeoAttr.PeoAttr_xq,-UnityEngine.Random.Range(2,5));
-				wflist.Add(info2);
+				attrlist.Add(info2);
 				PeoAttrInfo info3 = new PeoAttrInfo(PeoAttr.PeoAttr_jk,-UnityEngine.Random.Range(3,6));
-				wflist.Add(info3);
+				attrlist.Add(info3);
 
 				selfpeo.ResetHuaiYun();
 			}
 
-			string textstr2 = PeopleInfoEnum.PeoAttrChange(wflist,0);
+			string textstr2 = PeopleInfoEnum.PeoAttrChange(attrlist,0);
 
 			int refduvalue = -UnityEngine.Random.Range(3,8);
 
@@ -849,7 +848,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			textstr = textstr + textstr2 +reducestr;
 
-			selfpeo.AddPeoAttr(wflist);
+			selfpeo.AddPeoAttr(attrlist);
 			selfpeo.AddMoney(-totalcost,BillType.BillType_dailylife);
 			info0.des = textstr;
 			info0.title = LgManager.GetLgById(230);
