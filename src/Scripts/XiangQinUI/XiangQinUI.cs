@@ -1350,8 +1350,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			return;
 		}
 
-		OuYuCost cost;
-		cost = new OuYuCost();
+		OuYuCost cost = new OuYuCost();
 
 		InitOuYuCost(selfpeo,ref cost);
 
@@ -1386,8 +1385,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		FamilyManager fammana = Game.GameDataManager.FamilyM;
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 
-		OuYuCost cost;
-		cost = new OuYuCost();
+		OuYuCost cost = new OuYuCost();
 
 		InitOuYuCost(selfpeo,ref cost);
 		
@@ -1506,8 +1504,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 		else
 		{
-			CommonListInfo info;
-			info = new CommonListInfo();
+			CommonListInfo info = new CommonListInfo();
 			info.onCellUpdate = OuYu_OnUpdateCellInfo;
 			info.oncellClick = null;
 			info.onCloseEvent = null;
@@ -1654,8 +1651,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 		if(type ==2&&UnityEngine.Random.Range(0,100)<10)
 		{
-			BigInteger befotereDes = ouyuPeoPle.Deposit;
-			ouyuPeoPle.SetInitDeposit(befotereDes*10);
+			ouyuPeoPle.SetInitDeposit(ouyuPeoPle.Deposit*10);
 		}
 
 		ouyuPeoPle.IsPlayerFamily = false;
