@@ -92,8 +92,8 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		List<CellDataInfo> paterlist = new List<CellDataInfo> ();
 		tempfatherid = 0;
 		tempmotherid = 0;
-		bool flag = readytoschooltoggle.isOn;
-		bool flagx = nobaomutoggle.isOn;
+		bool readytoschool = readytoschooltoggle.isOn;
+		bool nobaomu = nobaomutoggle.isOn;
 		// 父母
 		List<PeopleInfo> parentsList = new List<PeopleInfo> ();
 		FamilyManager.GetParentsList (ref parentsList, selfinfo, false);
@@ -117,7 +117,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		paterlist.Add (selfinfo);
 		// 子女
 		List<CellDataInfo> childlist1 = new List<CellDataInfo> ();
-		if (flag || flagx){
+		if (readytoschool || nobaomu){
 			paterlist.Clear ();
 			selfinfo.GetChildrenList (ref paterlist,false);
 			for (int i = 0; i < paterlist.Count; i++) {
@@ -125,7 +125,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if (pinfo1 != null && !pinfo1.IsDead()) {
 					bool isAdd = true;
 					// 没有上学
-					if(flag){
+					if(readytoschool){
 						if (!pinfo1.IsFinishLearn && pinfo1.GetSchoolInfo ().SchoolType == SchoolType.School_null
 						    && pinfo1.XueLi < XueLiType.XueLi_xiaoxue) {
 							
@@ -135,7 +135,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 						}
 					}
 					// 没有保姆
-					if(flagx){
+					if(nobaomu){
 						if (pinfo1.BaoMuType == 0)
 						{
 						}
@@ -317,8 +317,8 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			return;
 		}
 		if (peoType == 0) {
-			string temp = selDateInfo.Sex? PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_mother):PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_father);
-			info1.des = string.Format (LgManager.GetLgById (189), temp, plilicost);
+			string chenghu = selDateInfo.Sex? PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_mother):PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_father);
+			info1.des = string.Format (LgManager.GetLgById (189), chenghu, plilicost);
 			info1.title = LgManager.GetLgById (191);
 			info1.btnTitle [0] = LgManager.GetLgById (193);
 			info1.btnTitle [1] = LgManager.GetLgById (194);
@@ -445,10 +445,10 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		FamilyManager mf = Game.GameDataManager.FamilyM;
 		PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo ();
 		PopBoxInfo info1 = new PopBoxInfo (string.Empty);
-		string timeinfo = GetChengHu (selDateInfo);
+		string chenghu = GetChengHu (selDateInfo);
 		int peoType = GetPeoType (selDateInfo);
 		if (peoType == 0) {
-			string name = timeinfo;
+			string name = chenghu;
 			// 关怀
 			if (type == 0) {
 				info1.des = string.Format (LgManager.GetLgById(199));
@@ -484,24 +484,24 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if (!Game.Instance.TiLiIsEngouth (GetPeiBanLili (), true)) {
 					return 1;
 				} 
-				int mystate = selDateInfo.Sex?40:50;
+				int bili = selDateInfo.Sex?40:50;
 				int mycof = selDateInfo.GetCof (selfinfo);
-				mystate += mycof - 50;
-				mystate = Mathf.Min(90,mystate);
-				long selfwages = selDateInfo.GetWages ();
-				long sendsilve = (long)UnityEngine.Random.Range (selfwages / 150, selfwages / 100);
+				bili += mycof - 50;
+				bili = Mathf.Min(90,bili);
+				long wages = selDateInfo.GetWages ();
+				long sendsilve = (long)UnityEngine.Random.Range (wages / 150, wages / 100);
 				if (sendsilve == 0) {
-					mystate = 10;
+					bili = 10;
 					sendsilve = UnityEngine.Random.Range (1,10);
 				}
-				if (UnityEngine.Random.Range (0, 100) < mystate) {
+				if (UnityEngine.Random.Range (0, 100) < bili) {
 					info1.des = string.Format (LgManager.GetLgById (248), name, GlobaleData.MoneySplit(sendsilve));
-					BigInteger tempDeposit = selDateInfo.Deposit;
+					BigInteger preDeposit = selDateInfo.Deposit;
 					selDateInfo.AddMoney (-sendsilve,BillType.BillType_dailylife);
-					BigInteger tempDeposit1 = selDateInfo.Deposit;
-					BigInteger tempDeposit2 = tempDeposit - tempDeposit1;
+					BigInteger curDeposit = selDateInfo.Deposit;
+					BigInteger subDeposit = preDeposit - curDeposit;
 					// 扣包养费
-					if(3 <= selfinfo.Age() && tempDeposit2 < sendsilve ){
+					if(3 <= selfinfo.Age() && subDeposit < sendsilve ){
 						// 游戏结束
 						PopBoxInfo info2 = new PopBoxInfo (string.Empty);
 						info2.des = string.Format (LgManager.GetLgById (444),GlobaleData.GetQQString());
@@ -569,12 +569,12 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if (silver < sendsilve) {
 					info1.des = string.Format (LgManager.GetLgById (307));
 				} else {
-					BigInteger tempDeposit = mf.GetSelfDeposit();
+					BigInteger preDeposit = mf.GetSelfDeposit();
 					mf.AddSelfMoney (-sendsilve, BillType.BillType_dailylife);
-					BigInteger tempDeposit1 = mf.GetSelfDeposit ();
-					BigInteger tempDeposit2 = tempDeposit - tempDeposit1;
+					BigInteger curDeposit = mf.GetSelfDeposit ();
+					BigInteger subDeposit = preDeposit - curDeposit;
 					// 扣包养费
-					if( tempDeposit2 < sendsilve ){
+					if( subDeposit < sendsilve ){
 						// 游戏结束
 						PopBoxInfo info2 = new PopBoxInfo (string.Empty);
 						info2.des = string.Format (LgManager.GetLgById (444),GlobaleData.GetQQString());
@@ -621,19 +621,19 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			else {
 				bool isbaomu = IsHaveBaoMu(selDateInfo);
 
-				bool flagx = false;
+				bool toschool = false;
 
 				if(isbaomu){
 					if(type == 2){
 						OpenBaoMuBox ();
 						return 1;
 					}else{
-						flagx = true;
+						toschool = true;
 					}
 				}else{
-					flagx = true;
+					toschool = true;
 				}
-				if(flagx){
+				if(toschool){
 					SchoolInfo info3 = selDateInfo.GetSchoolInfo ();
 					if (info3.SchoolType == SchoolType.School_null) {
 						int nowage = selDateInfo.Age();
@@ -653,7 +653,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				}
 			}
 		}else if (peoType == 3) {
-			string name = timeinfo + " " + selDateInfo.GetName () ;
+			string name = chenghu + " " + selDateInfo.GetName () ;
 			// 乐趣
 			if (type == 0) {
 				if (UnityEngine.Random.Range (0, 100) < 80) {
@@ -672,26 +672,26 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			}
 			// 借钱
 			else { 
-				long sendsilve = selDateInfo.GetWages ();
-				long tempadd = 0;
+				long wages = selDateInfo.GetWages ();
+				long sendsilve = 0;
 				bool flag = false;
-				if (sendsilve == 0) {
+				if (wages == 0) {
 					flag = true;
 				} else {
-					tempadd = (long)(sendsilve * UnityEngine.Random.Range(0.01f,0.08f));
+					sendsilve = (long)(wages * UnityEngine.Random.Range(0.01f,0.08f));
 				}
 				// 金钱不足
 				BigInteger silver = selDateInfo.Deposit;
-				if (silver < tempadd) {
+				if (silver < sendsilve) {
 					flag = true;
 				} 
 
 				if(!flag){
-					int mystate = 1 + selDateInfo.GetCof (selfinfo) - 10; 
-					mystate = 	Mathf.Min(70,mystate);
+					int bili = 1 + selDateInfo.GetCof (selfinfo) - 10; 
+					bili = 	Mathf.Min(70,bili);
 					flag = true;
 					// 借钱成功
-					if(UnityEngine.Random.Range (0, 100) < mystate){
+					if(UnityEngine.Random.Range (0, 100) < bili){
 						flag = false;
 					}
 				}
@@ -703,8 +703,8 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 					info1.des += descripty5+ haodutext;
 				}else{
 					info1.des = string.Format (LgManager.GetLgById(308), name); 
-					selDateInfo.AddMoney (-tempadd, BillType.BillType_dailylife);
-					selfinfo.AddMoney (tempadd, BillType.BillType_dailylife);
+					selDateInfo.AddMoney (-sendsilve, BillType.BillType_dailylife);
+					selfinfo.AddMoney (sendsilve, BillType.BillType_dailylife);
 					string descripty5 = FamilyManager.RandomPeoAttr (selfinfo, 1, 30);
 					string haodutext = FamilyManager.RandomHaoGanDu(selDateInfo, selfinfo,-1,40f);
 					info1.des += descripty5+ haodutext;
