@@ -188,7 +188,6 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 	}
 
 	private ChengHuType GetChengHuType(PeopleInfo info){
-		FamilyManager mf = Game.GameDataManager.FamilyM;
 		PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo ();
 		List<PeopleInfo> parentsList = new List<PeopleInfo> ();
 		FamilyManager.GetParentsList (ref parentsList, selfinfo, false);
@@ -197,26 +196,22 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		// 父母
 		if (infoid == tempfatherid || infoid == tempmotherid)
 		{
-			ChengHuType type1 = PeopleInfoEnum.GetParentsChengHu(selfinfo,info);
-			return type1;
+			return PeopleInfoEnum.GetParentsChengHu(selfinfo,info);
 		}
 		else if (infoid == spouceid)
 		{
-			ChengHuType type1 = PeopleInfoEnum.GetSpouseChengHu(selfinfo.Sex);
-			return type1;
+			return PeopleInfoEnum.GetSpouseChengHu(selfinfo.Sex);
 		}
 		else if (infoid == selfinfo.PeoPleID)
 		{
-			ChengHuType type1 = ChengHuType.ChengHuType_self;
-			return type1;
+			return ChengHuType.ChengHuType_self;
 		}
 		else if(0 < count){
 			long tempid = parentsList [0].PeoPleID;
 			long tempid1 = parentsList [count - 1].PeoPleID;
 			// 兄弟姐妹
 			if (info.FatherID == tempid || info.MotherID == tempid || info.FatherID == tempid1 || info.MotherID == tempid1) {
-				ChengHuType type1 = PeopleInfoEnum.GetBrotherChengHu(selfinfo, info);
-				return type1;
+				return PeopleInfoEnum.GetBrotherChengHu(selfinfo, info);
 			}
 		}
 		// 子女
@@ -300,7 +295,6 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			Game.Instance.LogTextUI.Show (LgManager.GetLgById (284),LogType.LogType_error);
 			return;
 		}
-		PeopleInfo tempuinfo = Game.GameDataManager.GetSelfInfo ();
 		// 修改信息
 		if (type == -1) {
 			oldName = selDateInfo.GetName();
@@ -322,7 +316,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			info1.title = LgManager.GetLgById (191);
 			info1.btnTitle [0] = LgManager.GetLgById (193);
 			info1.btnTitle [1] = LgManager.GetLgById (194);
-			if (tempuinfo.Age () < 10) {
+			if (selfinfo.Age () < 10) {
 				info1.btnTitle [2] = LgManager.GetLgById (247);
 			}
 			info1.onClickEvent = DateBoxClick;
@@ -528,13 +522,6 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			// 教育
 			if (type == 0) {
 				info1.des = string.Format (LgManager.GetLgById (201));
-				float qs = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_qs);
-				float zs = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_zs);
-				float yz = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_yz);
-				float lx = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_lx);
-				float jk = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_jk);
-				float ms = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_ms);
-				float xq = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_xq);
 				List<PeoAttr> atlist = new List<PeoAttr>();
 				for (PeoAttr i = PeoAttr.PeoAttr_qs; i < PeoAttr.PeoAttr_E; i++) {
 					float att = selDateInfo.GetPeoAttr(i);
@@ -589,13 +576,6 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 
 					selDateInfo.AddMoney (sendsilve, BillType.BillType_dailylife);
 					info1.des = string.Format (LgManager.GetLgById (200), selDateInfo.GetName (), GlobaleData.MoneySplit(sendsilve));
-					float qs = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_qs);
-					float zs = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_zs);
-					float yz = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_yz);
-					float lx = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_lx);
-					float jk = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_jk);
-					float ms = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_ms);
-					float xq = selDateInfo.GetPeoAttr (PeoAttr.PeoAttr_xq);
 					List<PeoAttr> atlist = new List<PeoAttr>();
 					for (PeoAttr i = PeoAttr.PeoAttr_qs; i < PeoAttr.PeoAttr_E; i++) {
 						float att = selDateInfo.GetPeoAttr(i);
