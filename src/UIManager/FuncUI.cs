@@ -237,8 +237,7 @@ public class FuncUI : MonoBehaviour, IUIManager
         agetext.text = LgManager.GetKeyValue(LgManager.GetLgById(4), self.Age().ToString());
 
 
-        Sprite sic = Resources.Load(PeopleInfoEnum.GetXZFile(self.GetXingZuo()), typeof(Sprite)) as Sprite;
-        xingzuo.sprite = sic;
+        xingzuo.sprite = Resources.Load(PeopleInfoEnum.GetXZFile(self.GetXingZuo()), typeof(Sprite)) as Sprite;
         if (600 <= self.Age())
         {
             Color goldcolor = new Color(255, 215, 0, 255)/255;
@@ -265,7 +264,6 @@ public class FuncUI : MonoBehaviour, IUIManager
             homeDeposittext.text = LgManager.GetKeyValue(LgManager.GetLgById(29), GlobaleData.MoneySplit(familyM.GetSelfDeposit().ToString()));
         }
 
-        int selfage = self.Age();
 
         removenode.gameObject.SetActive(false);
         if (self.IsDead())       // 死去了
@@ -430,7 +428,7 @@ public class FuncUI : MonoBehaviour, IUIManager
                     }
                 }
 
-                if (5 <= (int)self.XueLi)
+                if (XueLiType.XueLi_daxue <= self.XueLi)
                 {
                     schoolNode.gameObject.SetActive(false);     // 初中以后 不能上学
                 }
@@ -603,8 +601,7 @@ public class FuncUI : MonoBehaviour, IUIManager
 
             PeopleInfo self = Game.GameDataManager.GetSelfInfo();
 
-            CommonListInfo info;
-            info = new CommonListInfo();
+            CommonListInfo info = new CommonListInfo();
 
             info.onCellUpdate = JiCheng_OnUpdateCellInfo;
             info.oncellClick = JiCheng_DateCellClick;
@@ -683,10 +680,10 @@ public class FuncUI : MonoBehaviour, IUIManager
 
             for (int i = 0; i < childrennum; i++)
             {
-                PeopleInfo tempzi = (PeopleInfo)childrenlist[i];
-                if (tempzi.PeoPleID == jichengZilv.PeoPleID)
+                PeopleInfo child = (PeopleInfo)childrenlist[i];
+                if (child.PeoPleID == jichengZilv.PeoPleID)
                 {
-                    tempzi.AddMoney(givemoney, BillType.BillType_othershouru);
+                    child.AddMoney(givemoney, BillType.BillType_othershouru);
 
                     self.AddMoney(-givemoney, BillType.BillType_dailylife);
                 }
@@ -697,7 +694,7 @@ public class FuncUI : MonoBehaviour, IUIManager
                         break;
                     }
                     BigInteger2.BigInteger moneyother = otherMoney / (childrennum - 1);
-                    tempzi.AddMoney(moneyother, BillType.BillType_othershouru);
+                    child.AddMoney(moneyother, BillType.BillType_othershouru);
 
                     self.AddMoney(-moneyother, BillType.BillType_dailylife);
                 }
@@ -863,8 +860,7 @@ public class FuncUI : MonoBehaviour, IUIManager
        
         BigInteger2.BigInteger selfhasDeposit = Game.GameDataManager.GetSelfInfo().Deposit;
         BigInteger2.BigInteger givemoney = (selfhasDeposit * rate) / 100;
-        string str = string.Format(LgManager.GetLgById(280), jichengZilv.GetName(), GlobaleData.MoneySplit(givemoney.ToString()));
-        return str;
+        return string.Format(LgManager.GetLgById(280), jichengZilv.GetName(), GlobaleData.MoneySplit(givemoney.ToString()));
     }
 
 
