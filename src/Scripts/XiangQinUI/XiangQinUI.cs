@@ -103,7 +103,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		string strwork = peoInfo.GetWorkTypeName();
 		long wages = peoInfo.GetWages();
 		string strworktype = LgManager.GetKeyValue(LgManager.GetLgById(99),strwork);
-		string strage = LgManager.GetKeyValue(LgManager.GetLgById(84),GlobaleData.MoneySplit(wages));
+		string strwage = LgManager.GetKeyValue(LgManager.GetLgById(84),GlobaleData.MoneySplit(wages));
 		
 		int cofvalue = peoInfo.GetCof(selfInfo);
 
@@ -116,7 +116,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			age,
 			strxueli,
 			strworktype,
-			strage,
+			strwage,
 			strlv}
 		);
 		text3.text = string.Format("{0}\n{1}",new object[]{
@@ -253,14 +253,14 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			int textid = 0;
 
-			bool laggerthanzero = false;
+			bool huaiyun = false;
 
 
 			if(selfpeo.Sex)
 			{
 				if(selfpeo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 287;
 				}
 			}
@@ -268,13 +268,13 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			{
 				if(selPeopleInfo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 286;
 
 				}
 			}
 
-			if(laggerthanzero)
+			if(huaiyun)
 			{
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
@@ -290,7 +290,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			}
 			else if(UnityEngine.Random.Range(0,100)<70)
 			{
-				laggerthanzero = true;
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 				info0.title = string.Empty;
@@ -433,14 +432,14 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			int textid = 0;
 
-			bool laggerthanzero = false;
+			bool huaiyun = false;
 
 
 			if(selfpeo.Sex)
 			{
 				if(selfpeo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 287;
 				}
 			}
@@ -448,12 +447,12 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			{
 				if(selPeopleInfo.IsHuaiYun())
 				{
-					laggerthanzero = true;
+					huaiyun = true;
 					textid = 286;
 				}
 			}
 
-			if(laggerthanzero)
+			if(huaiyun)
 			{
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
@@ -478,7 +477,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 				string prestr = string.Format("{0} {1}",LgManager.GetLoverChengHu(selfpeo.Sex),selPeopleInfo.GetName());
 
-				int cof =GetCofBiaoBaiLimit();
+				int cofBiaoBaiLimit =GetCofBiaoBaiLimit();
 				int start =1;
 				int end = 10;
 
@@ -487,8 +486,8 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 					info0.des = string.Format(LgManager.GetLgById(180),prestr);
 					FamilyManager.FenShou(selfpeo,selPeopleInfo);
 
-					start = (int)(cof*0.3f);
-					end = (int)(cof*0.9f);
+					start = (int)(cofBiaoBaiLimit*0.3f);
+					end = (int)(cofBiaoBaiLimit*0.9f);
 					
 
 
@@ -498,8 +497,8 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 				{
 					info0.des = string.Format(LgManager.GetLgById(181),prestr);
 
-					start = (int)(cof*0.1f);
-					end = (int)(cof*0.45f);
+					start = (int)(cofBiaoBaiLimit*0.1f);
+					end = (int)(cofBiaoBaiLimit*0.45f);
 				}
 
 				int refduvalue = -UnityEngine.Random.Range(start,end);
@@ -635,15 +634,15 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 		int selfage = selfpeo.Age();
-		int peoageage = selPeopleInfo.Age();
+		int peoage = selPeopleInfo.Age();
 
 		long selfwage = selfpeo.GetWages(); 
 
 		long peowage = selPeopleInfo.GetWages();
 
-		long agewabase = (long)(selfwage/90*0.6f + 0.4f*(peowage/80));
+		long wagebase = (long)(selfwage/90*0.6f + 0.4f*(peowage/80));
 
-		long value = (selfage+1)*8 + (peoageage+1)*10 + agewabase;
+		long value = (selfage+1)*8 + (peoage+1)*10 + wagebase;
 
 		value = value/10*10;
 		value = (long)Mathf.Max(100,value);
@@ -815,32 +814,32 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 			long totalcost = UnityEngine.Random.Range(2000,10000);
 
-			List<PeoAttrInfo> wflist = new List<PeoAttrInfo>();
+			List<PeoAttrInfo> attrlist = new List<PeoAttrInfo>();
 
 			string textstr = string.Format(LgManager.GetLgById(229),GlobaleData.MoneySplit(totalcost));
 
 			if(!sex)
 			{
 				PeoAttrInfo info1 = new PeoAttrInfo(PeoAttr.PeoAttr_lx,-UnityEngine.Random.Range(1,3));
-				wflist.Add(info1);
+				attrlist.Add(info1);
 				PeoAttrInfo info2 = new PeoAttrInfo(PeoAttr.PeoAttr_xq,-UnityEngine.Random.Range(1,3));
-				wflist.Add(info2);
+				attrlist.Add(info2);
 
 				selPeopleInfo.ResetHuaiYun();
 			}
 			else
 			{
 				PeoAttrInfo info1 = new PeoAttrInfo(PeoAttr.PeoAttr_lx,-UnityEngine.Random.Range(2,5));
-				wflist.Add(info1);
+				attrlist.Add(info1);
 				PeoAttrInfo info2 = new PeoAttrInfo(PeoAttr.PeoAttr_xq,-UnityEngine.Random.Range(2,5));
-				wflist.Add(info2);
+				attrlist.Add(info2);
 				PeoAttrInfo info3 = new PeoAttrInfo(PeoAttr.PeoAttr_jk,-UnityEngine.Random.Range(3,6));
-				wflist.Add(info3);
+				attrlist.Add(info3);
 
 				selfpeo.ResetHuaiYun();
 			}
 
-			string textstr2 = PeopleInfoEnum.PeoAttrChange(wflist,0);
+			string textstr2 = PeopleInfoEnum.PeoAttrChange(attrlist,0);
 
 			int refduvalue = -UnityEngine.Random.Range(3,8);
 
@@ -849,7 +848,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			textstr = textstr + textstr2 +reducestr;
 
-			selfpeo.AddPeoAttr(wflist);
+			selfpeo.AddPeoAttr(attrlist);
 			selfpeo.AddMoney(-totalcost,BillType.BillType_dailylife);
 			info0.des = textstr;
 			info0.title = LgManager.GetLgById(230);
@@ -940,7 +939,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		} 
 
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
-		bool read = selfpeo.SpouseID == selPeopleInfo.PeoPleID;
+		bool realSpouse = selfpeo.SpouseID == selPeopleInfo.PeoPleID;
 		bool realLover = selfpeo.IsLovers(selPeopleInfo.PeoPleID);
 
 		string name = selPeopleInfo.GetName();
@@ -948,7 +947,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		
 		string nameString = string.Empty;
 
-		if(read)
+		if(realSpouse)
 		{
 			nameString = string.Format("{0} {1}",LgManager.GetSpouseChengHu2(selfpeo.Sex),name);
 
@@ -965,7 +964,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		if(type == PeoFuncType.yuehui)
 		{
 			long cost = GetYueHuiCost();
-			BigInteger befotezhangtiema = fammana.GetSelfDeposit();
+			BigInteger prezhanghu = fammana.GetSelfDeposit();
 			if(!fammana.SelfDespotIsEnough(cost,true))
 			{
 				return 1;
@@ -981,9 +980,9 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			BigInteger curzhanghu = fammana.GetSelfDeposit();
 
-			BigInteger cost22 = befotezhangtiema-curzhanghu;
+			BigInteger subzhanghu = prezhanghu-curzhanghu;
 
-			if(cost22 < cost)
+			if(subzhanghu < cost)
 			{
 				PopBoxInfo errinfo = new PopBoxInfo(string.Empty);
 
@@ -1028,11 +1027,11 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			bili = Mathf.Min(85,bili);
 
-			bool sus = false;
+			bool success = false;
 
 			if(UnityEngine.Random.Range(0,100)<bili)
 			{
-				sus = true;
+				success = true;
 
 				fammana.BiaoBai(selfpeo,selPeopleInfo);
 			}
@@ -1042,10 +1041,9 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
-			PeopleInfo pped = Game.GameDataManager.GetSelfInfo();
 
 			
-			if(sus)
+			if(success)
 			{
 
 				string str2 = string.Format(LgManager.GetLgById(163),selPeopleInfo.GetName());
@@ -1094,14 +1092,13 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 			bili = Mathf.Min(85,bili);
 
-			if(read)
+			if(realSpouse)
 			{
 				bili+=10;
 			}
 
 			if(UnityEngine.Random.Range(0,100)<bili)
 			{
-				PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 
 
 				int cofvalue = UnityEngine.Random.Range(0,3);
@@ -1121,7 +1118,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 				selPeopleInfo.AddCof(selfpeo,cofvalue);
 
-				bool huaiyun = FamilyManager.Qinmi(selfpeo2,selPeopleInfo,Game.GameDataManager.Day,true);
+				bool huaiyun = FamilyManager.Qinmi(selfpeo,selPeopleInfo,Game.GameDataManager.Day,true);
 
 				if(huaiyun)
 				{
@@ -1134,31 +1131,30 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			else
 			{
 				string tstr = string.Empty;
-				if(read)
+				if(realSpouse)
 				{
-					int cof22 = UnityEngine.Random.Range(1,3);
+					int cofvalue = UnityEngine.Random.Range(1,3);
 					if(UnityEngine.Random.Range(0,100)<80)
 					{
-						cof22 = 0;
+						cofvalue = 0;
 					}
-					tstr = string.Format(LgManager.GetLgById(411),nameString,cof22);
+					tstr = string.Format(LgManager.GetLgById(411),nameString,cofvalue);
 
-					selPeopleInfo.AddCof(selfpeo,-cof22);
+					selPeopleInfo.AddCof(selfpeo,-cofvalue);
 				
 				}
 				else
 				{
-					int cof22 = UnityEngine.Random.Range(1,4);
+					int cofvalue = UnityEngine.Random.Range(1,4);
 					if(UnityEngine.Random.Range(0,100)<70)
 					{
-						cof22 = 0;
+						cofvalue = 0;
 					}
-					tstr = string.Format(LgManager.GetLgById(412),nameString,cof22);
+					tstr = string.Format(LgManager.GetLgById(412),nameString,cofvalue);
 
-					selPeopleInfo.AddCof(selfpeo,-cof22);
+					selPeopleInfo.AddCof(selfpeo,-cofvalue);
 
 				}
-				PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 				PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 				info0.des = tstr;
@@ -1219,7 +1215,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 		else if(type == PeoFuncType.lihun)
 		{
-			PeopleInfo selfpeo2 = Game.GameDataManager.GetSelfInfo();
 			PopBoxInfo info0 = new PopBoxInfo(string.Empty);
 
 
@@ -1355,8 +1350,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			return;
 		}
 
-		OuYuCost cost;
-		cost = new OuYuCost();
+		OuYuCost cost = new OuYuCost();
 
 		InitOuYuCost(selfpeo,ref cost);
 
@@ -1391,8 +1385,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		FamilyManager fammana = Game.GameDataManager.FamilyM;
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 
-		OuYuCost cost;
-		cost = new OuYuCost();
+		OuYuCost cost = new OuYuCost();
 
 		InitOuYuCost(selfpeo,ref cost);
 		
@@ -1511,8 +1504,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 		else
 		{
-			CommonListInfo info;
-			info = new CommonListInfo();
+			CommonListInfo info = new CommonListInfo();
 			info.onCellUpdate = OuYu_OnUpdateCellInfo;
 			info.oncellClick = null;
 			info.onCloseEvent = null;
@@ -1530,7 +1522,6 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 	void OuYu_OnUpdateCellInfo(ScroViewCell cell,CellDataInfo dataInfo)
 	{
-		PeopleInfo peoinfo = dataInfo as PeopleInfo;
 		OnPeopleUpdateCell(cell,dataInfo,0,0);
 	}
 
@@ -1660,8 +1651,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 		if(type ==2&&UnityEngine.Random.Range(0,100)<10)
 		{
-			BigInteger befotereDes = ouyuPeoPle.Deposit;
-			ouyuPeoPle.SetInitDeposit(befotereDes*10);
+			ouyuPeoPle.SetInitDeposit(ouyuPeoPle.Deposit*10);
 		}
 
 		ouyuPeoPle.IsPlayerFamily = false;
