@@ -114,7 +114,7 @@ public class PeopleInfoEnum {
     }
     //取得爷爷奶奶、姥爷姥姥、父亲母亲辈分称呼
     public static ChengHuType GetParentsChengHu(PeopleInfo selfinfo, PeopleInfo parents) {
-        const bool male = true;
+        const bool female = true;
 
         bool firstLvl = false;
         int selffollowID = selfinfo.FollowID;
@@ -124,7 +124,7 @@ public class PeopleInfoEnum {
         } else if (selffollowID == 1) {
             firstLvl = !parentsSex;
         } else {
-            firstLvl = parentsSex == male;
+            firstLvl = parentsSex == female;
         }
         if (parentsSex) {
             return firstLvl ? ChengHuType.ChengHuType_mom : ChengHuType.ChengHuType_Advanced_mother;
