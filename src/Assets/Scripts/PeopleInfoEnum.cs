@@ -135,9 +135,9 @@ public class PeopleInfoEnum {
     static string[] worktermtype_cn = new string[] { "情商", "智商", "颜值", "良心", "健康", "名声", "心情", "学历", "年龄上限", "知识水平", "老板满意度" };
     public static string GetWorkTermType(WorkTermType type) {
         int index = (int)type;
-        if (11 <= index && index <= 18) {
-            YunDongType yuntype = (YunDongType)(index - 11);
-            int maxlevel = (int)YunDongInfo.GetMaxLevel(yuntype);
+        if (WorkTermType.WorkTermType_yundong_FIRST <= type && type <= WorkTermType.WorkTermType_yundong_LAST) {
+            YunDongType yuntype = (YunDongType)(type - WorkTermType.WorkTermType_yundong_FIRST);
+            int maxlevel = YunDongInfo.GetMaxLevel(yuntype);
             string lvlstr = YunDongInfo.GetYunDongLvlStr(yuntype, maxlevel - 1);
             return string.Format(Game.Instance.IsEnglish() ? "“{0}” Reach “{1}” levels" : "“{0}”达到“{1}”", GetYongDongType(yuntype), lvlstr);
         }
