@@ -1103,9 +1103,9 @@ public class PeopleInfoEnum {
         timeList.Add(new XingZuoTime(11, 23, 12, 21));
         for (int i = 0; i < timeList.Count; i++) {
             XingZuoTime info = timeList[i];
-            int month0 = (info.month0 - 1) * 30 + info.day0;
-            int month1 = (info.month1 - 1) * 30 + info.day1;
-            if (month0 <= day && day <= month1) {
+            int beginDay = (info.month0 - 1) * 30 + info.day0;
+            int endDay = (info.month1 - 1) * 30 + info.day1;
+            if (beginDay <= day && day <= endDay) {
                 return (XingZuo)i;
             }
         }
