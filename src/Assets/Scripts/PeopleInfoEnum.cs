@@ -291,14 +291,14 @@ public class PeopleInfoEnum {
         new SchoolActivityStruct(SchoolActivityType.activity_paomeizi,"Pick up girls","Before I met you, I was at peace with myself; after I met you, I am at peace with you"),
         new SchoolActivityStruct(SchoolActivityType.activity_paoshuaige,"Pick up a handsome guy","You'd better have nothing and then let me be all you have"),
         new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Jump Rope","A sport game in which one or more people perform various jumps in a rope with a loop."),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"tongue twisters","The tongue twister is also known as the sharp tongue, the eating tongue and the arguing tongue. It is a traditional folk language game"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Riddles","A cryptic expression that alludes to something or a text, etc. for speculation"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Key kicker","It is a simple and easy fitness exercise and a traditional folk sport"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Playing marbles","A children's game that became popular in the second half of the 20th century"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Singing","A beautiful sound in rhythmic tones for enjoyment"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Basketball","A core Olympic sport, it is a hand-centred physical combat sport"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Football","A foot-based sport in which the ball is controlled and dominated by the feet, known as the “world's number one sport”."),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"Badminton","Badminton is a game that originated in India and was formed in England")
+        new SchoolActivityStruct(SchoolActivityType.activity_raokouling,"tongue twisters","The tongue twister is also known as the sharp tongue, the eating tongue and the arguing tongue. It is a traditional folk language game"),
+        new SchoolActivityStruct(SchoolActivityType.activity_caimiyu,"Riddles","A cryptic expression that alludes to something or a text, etc. for speculation"),
+        new SchoolActivityStruct(SchoolActivityType.activity_tijianzi,"Key kicker","It is a simple and easy fitness exercise and a traditional folk sport"),
+        new SchoolActivityStruct(SchoolActivityType.activity_dadanzu,"Playing marbles","A children's game that became popular in the second half of the 20th century"),
+        new SchoolActivityStruct(SchoolActivityType.activity_changge,"Singing","A beautiful sound in rhythmic tones for enjoyment"),
+        new SchoolActivityStruct(SchoolActivityType.activity_lanqiu,"Basketball","A core Olympic sport, it is a hand-centred physical combat sport"),
+        new SchoolActivityStruct(SchoolActivityType.activity_zuqiu,"Football","A foot-based sport in which the ball is controlled and dominated by the feet, known as the “world's number one sport”."),
+        new SchoolActivityStruct(SchoolActivityType.activity_yumaoqiu,"Badminton","Badminton is a game that originated in India and was formed in England")
     };
     static SchoolActivityStruct[] schoolactivity_cn = new SchoolActivityStruct[] {
         new SchoolActivityStruct(SchoolActivityType.activity_study,"努力学习","两耳不闻窗外事,一心只读圣贤书"),
@@ -312,14 +312,14 @@ public class PeopleInfoEnum {
         new SchoolActivityStruct(SchoolActivityType.activity_paomeizi,"泡妹子","没遇见你之前，我，随遇而安，遇见你之后，我，以你为安"),
         new SchoolActivityStruct(SchoolActivityType.activity_paoshuaige,"泡帅哥","你最好一无所有，然后让我做你的全部"),
         new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"跳绳","是一人或众人在一根环摆的绳中做各种跳跃动作的运动游戏"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"绕口令","绕口令又称急口令、吃口令、拗口令等。是一种民间传统的语言游戏"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"猜谜语","指暗射事物或文字等供人猜测的隐语"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"踢键子","是一项简便易行的健身运动，是一项传统民间体育活动"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"打弹珠","一种流行于20世纪下半叶的儿童游戏"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"唱歌","以有节奏的音调发出美妙的声音，给人以享受"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"篮球","是奥运会核心比赛项目，是以手为中心的身体对抗性体育运动"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"足球","是一项以脚为主，控制和支配球的体育运动项目,被称为“世界第一运动”"),
-        new SchoolActivityStruct(SchoolActivityType.activity_tiaosheng,"羽毛球","羽毛球运动是起源于印度，形成于英国")
+        new SchoolActivityStruct(SchoolActivityType.activity_raokouling,"绕口令","绕口令又称急口令、吃口令、拗口令等。是一种民间传统的语言游戏"),
+        new SchoolActivityStruct(SchoolActivityType.activity_caimiyu,"猜谜语","指暗射事物或文字等供人猜测的隐语"),
+        new SchoolActivityStruct(SchoolActivityType.activity_tijianzi,"踢键子","是一项简便易行的健身运动，是一项传统民间体育活动"),
+        new SchoolActivityStruct(SchoolActivityType.activity_dadanzu,"打弹珠","一种流行于20世纪下半叶的儿童游戏"),
+        new SchoolActivityStruct(SchoolActivityType.activity_changge,"唱歌","以有节奏的音调发出美妙的声音，给人以享受"),
+        new SchoolActivityStruct(SchoolActivityType.activity_lanqiu,"篮球","是奥运会核心比赛项目，是以手为中心的身体对抗性体育运动"),
+        new SchoolActivityStruct(SchoolActivityType.activity_zuqiu,"足球","是一项以脚为主，控制和支配球的体育运动项目,被称为“世界第一运动”"),
+        new SchoolActivityStruct(SchoolActivityType.activity_yumaoqiu,"羽毛球","羽毛球运动是起源于印度，形成于英国")
     };
     public static SchoolActivityStruct GetSchoolActivity(SchoolActivityType type) {
         int index = (int)type;
