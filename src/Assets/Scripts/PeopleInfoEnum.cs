@@ -34,8 +34,7 @@ public class PeopleInfoEnum {
     /// 学校需要的时间(天)
     /// </summary>
     public static int GetSchoolDay(SchoolType type) {
-        int ret = GetSchoolYearNum(type) * 360;
-        return ret;
+        return GetSchoolYearNum(type) * 360;
     }
     public static int GetSchoolYearNum(SchoolType type) {
         int ret = 1;
@@ -708,8 +707,7 @@ public class PeopleInfoEnum {
         if (EN) {
             return schoolLvlType_en.Length;
         }
-        int len_cn = schoolLvlType_cn.Length;
-        return len_cn;
+        return schoolLvlType_cn.Length;
     }
     static string[] schoolNameType_en = new string[] {
         "Lian Xin Yuan Kindergarten",
