@@ -584,35 +584,35 @@ public class ChengJiuInfo : CellDataInfo
         switch (ChengJiutype)
         {
             case ChengJiuType.chengjiu_tiancai_qs:
-                getT = t.PetAttr_qs - curDefaultValue;
+                getT = t.PeoAttrCount_qs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_zs:
-                getT = t.PetAttr_zs - curDefaultValue;
+                getT = t.PeoAttrCount_zs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_yz:
-                getT = t.PetAttr_yz - curDefaultValue; 
+                getT = t.PeoAttrCount_yz - curDefaultValue; 
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_lx:
-                getT = t.PetAttr_lx - curDefaultValue;
+                getT = t.PeoAttrCount_lx - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_jk:
-                getT = t.PetAttr_jk - curDefaultValue;
+                getT = t.PeoAttrCount_jk - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_ms:
-                getT = t.PetAttr_ms - curDefaultValue;
+                getT = t.PeoAttrCount_ms - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_xq:
-                getT = t.PetAttr_xq - curDefaultValue;
+                getT = t.PeoAttrCount_xq - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_attr_all:
-                getT = t.PetAttr_all - curDefaultValue;
+                getT = t.PeoAttrCount_all - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_work1:

@@ -83,14 +83,14 @@ public class ChengJiuManager : IGameManager
         XingZuoCount_tianxie = mincount;
         XingZuoCount_sheshou = mincount;
         XingZuoCount_mojie = mincount;
-        PetAttr_qs = mincount;
-        PetAttr_zs = mincount;
-        PetAttr_yz = mincount;
-        PetAttr_lx = mincount;
-        PetAttr_jk = mincount;
-        PetAttr_ms = mincount;
-        PetAttr_xq = mincount;
-        PetAttr_all = mincount;
+        PeoAttrCount_qs = mincount;
+        PeoAttrCount_zs = mincount;
+        PeoAttrCount_yz = mincount;
+        PeoAttrCount_lx = mincount;
+        PeoAttrCount_jk = mincount;
+        PeoAttrCount_ms = mincount;
+        PeoAttrCount_xq = mincount;
+        PeoAttrCount_all = mincount;
         ShenShouAttact = mincount;
         LianYao = mincount;
     }
@@ -222,14 +222,14 @@ public class ChengJiuManager : IGameManager
             XingZuoCount_tianxie = int.Parse(contentelement.GetAttribute("XingZuoCount_tianxie"));
             XingZuoCount_sheshou = int.Parse(contentelement.GetAttribute("XingZuoCount_sheshou"));
             XingZuoCount_mojie = int.Parse(contentelement.GetAttribute("XingZuoCount_mojie"));
-            PetAttr_qs = int.Parse(contentelement.GetAttribute("PetAttr_qs"));
-            PetAttr_zs = int.Parse(contentelement.GetAttribute("PetAttr_zs"));
-            PetAttr_yz = int.Parse(contentelement.GetAttribute("PetAttr_yz"));
-            PetAttr_lx = int.Parse(contentelement.GetAttribute("PetAttr_lx"));
-            PetAttr_jk = int.Parse(contentelement.GetAttribute("PetAttr_jk"));
-            PetAttr_ms = int.Parse(contentelement.GetAttribute("PetAttr_ms"));
-            PetAttr_xq = int.Parse(contentelement.GetAttribute("PetAttr_xq"));
-            PetAttr_all = int.Parse(contentelement.GetAttribute("PetAttr_all"));
+            PeoAttrCount_qs = int.Parse(contentelement.GetAttribute("PetAttr_qs"));
+            PeoAttrCount_zs = int.Parse(contentelement.GetAttribute("PetAttr_zs"));
+            PeoAttrCount_yz = int.Parse(contentelement.GetAttribute("PetAttr_yz"));
+            PeoAttrCount_lx = int.Parse(contentelement.GetAttribute("PetAttr_lx"));
+            PeoAttrCount_jk = int.Parse(contentelement.GetAttribute("PetAttr_jk"));
+            PeoAttrCount_ms = int.Parse(contentelement.GetAttribute("PetAttr_ms"));
+            PeoAttrCount_xq = int.Parse(contentelement.GetAttribute("PetAttr_xq"));
+            PeoAttrCount_all = int.Parse(contentelement.GetAttribute("PetAttr_all"));
             if (contentelement.HasAttribute("ShenShouAttact"))
             {
                 ShenShouAttact = int.Parse(contentelement.GetAttribute("ShenShouAttact"));
@@ -279,7 +279,7 @@ public class ChengJiuManager : IGameManager
                 +"PetAttr_ms=\"{41}\"  PetAttr_xq=\"{42}\" PetAttr_all=\"{43}\" keyindex=\"{44}\" cdkstr=\"{45}\"  ShenShouAttact=\"{46}\"  LianYao=\"{47}\" > \n{48}\n</chengjiulist>\n",
                 PlayAdsCount, WorkCount, BoyCount, GirlCount, MarryCount, LiHunCount, BirthChildNum, ChildNum_2, ChildNum_3, ChildNum_4, ChildNum_5, ChildNum_6, ChildNum_7, ChildNum_8, LingYangChildNum, PaoBuMaxCount, XiangQiMaxCount, WeiQiMaxCount, WuShuMaxCount, PingPingMaxCount, YuJiaMaxCount, PuKeMaxCount, MaJiangMaxCount, ProduceSize,
                 XingZuoCount_shuiping, XingZuoCount_shuangyu, XingZuoCount_baiyang, XingZuoCount_jinniu, XingZuoCount_shuangzi, XingZuoCount_juxie, XingZuoCount_shizi, XingZuoCount_chunv, XingZuoCount_tiancheng, XingZuoCount_tianxie, XingZuoCount_sheshou, XingZuoCount_mojie,
-                PetAttr_qs, PetAttr_zs, PetAttr_yz, PetAttr_lx, PetAttr_jk, PetAttr_ms, PetAttr_xq, PetAttr_all,
+                PeoAttrCount_qs, PeoAttrCount_zs, PeoAttrCount_yz, PeoAttrCount_lx, PeoAttrCount_jk, PeoAttrCount_ms, PeoAttrCount_xq, PeoAttrCount_all,
                 keyindex, cdkey,ShenShouAttact,LianYao,
                 content);
         return headContent;
@@ -302,14 +302,14 @@ public class ChengJiuManager : IGameManager
         return PlayAdsCount - GetDefaultValue();
     }
     public int PlayAdsCount { get; set; }
-    public int PetAttr_qs { get; set; }
-    public int PetAttr_zs { get; set; }
-    public int PetAttr_yz { get; set; }
-    public int PetAttr_lx { get; set; }
-    public int PetAttr_jk { get; set; }
-    public int PetAttr_ms { get; set; }
-    public int PetAttr_xq { get; set; }
-    public int PetAttr_all { get; set; }//属性升级总计次数
+    public int PeoAttrCount_qs { get; set; }
+    public int PeoAttrCount_zs { get; set; }
+    public int PeoAttrCount_yz { get; set; }
+    public int PeoAttrCount_lx { get; set; }
+    public int PeoAttrCount_jk { get; set; }
+    public int PeoAttrCount_ms { get; set; }
+    public int PeoAttrCount_xq { get; set; }
+    public int PeoAttrCount_all { get; set; }//属性升级总计次数
     public int WorkCount { get; set; }
     public int BoyCount { get; set; }
     public int GirlCount { get; set; }
@@ -424,28 +424,28 @@ public class ChengJiuManager : IGameManager
         switch (type)
         {
             case PeoAttr.PeoAttr_qs:
-                PetAttr_qs++;
+                PeoAttrCount_qs++;
                 break;
             case PeoAttr.PeoAttr_zs:
-                PetAttr_zs++;
+                PeoAttrCount_zs++;
                 break;
             case PeoAttr.PeoAttr_yz:
-                PetAttr_yz++;
+                PeoAttrCount_yz++;
                 break;
             case PeoAttr.PeoAttr_lx:
-                PetAttr_lx++;
+                PeoAttrCount_lx++;
                 break;
             case PeoAttr.PeoAttr_jk:
-                PetAttr_jk++;
+                PeoAttrCount_jk++;
                 break;
             case PeoAttr.PeoAttr_ms:
-                PetAttr_ms++;
+                PeoAttrCount_ms++;
                 break;
             case PeoAttr.PeoAttr_xq:
-                PetAttr_xq++;
+                PeoAttrCount_xq++;
                 break;
             case PeoAttr.PeoAttr_count:
-                PetAttr_all++;
+                PeoAttrCount_all++;
                 break;
         }
     }
