@@ -24,16 +24,14 @@ public class ChengJiuInfo : CellDataInfo
             && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_majiang)
         {
             int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_paobu;
-            string des = PeopleInfoEnum.GetYongDongType((YunDongType)value);
-            return des;
+            return PeopleInfoEnum.GetYongDongType((YunDongType)value);
         }
         else if ((int)ChengJiuType.ChengJiuType_xingzuo_shuiping <= (int)ChengJiutype
            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_xingzuo_mojie)
         {
             int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_xingzuo_shuiping;
 
-            string des = PeopleInfoEnum.XingZuoName((XingZuo)value);
-            return des;
+            return PeopleInfoEnum.XingZuoName((XingZuo)value);
         }
         return PeopleInfoEnum.GetChenhgJiuStruct(ChengJiutype).name;
 
@@ -90,7 +88,7 @@ public class ChengJiuInfo : CellDataInfo
 		PeopleInfo peo = Game.GameDataManager.GetSelfInfo ();
 		RewardInfo rewardInfo = GetRewardInfo ();
 		if (rewardInfo.type == RewardType.RewardType_money) {
-			peo.AddMoney ((BigInteger2.BigInteger)rewardInfo.rewardvalue, BillType.BillType_othershouru);
+			peo.AddMoney (rewardInfo.rewardvalue, BillType.BillType_othershouru);
 		} else if (rewardInfo.type == RewardType.RewardType_life) {
 			peo.DateOfYuJiDead += (int)(rewardInfo.rewardvalue * 30);
 		}
@@ -141,8 +139,7 @@ public class ChengJiuInfo : CellDataInfo
 			
     }
 	public RewardInfo GetRewardInfo() {
-		RewardInfo ri;
-		ri = new RewardInfo ();
+		RewardInfo ri = new RewardInfo ();
 
 		ri.rewardvalue = 10000;
 		ri.type = RewardType.RewardType_money;
@@ -578,7 +575,6 @@ public class ChengJiuInfo : CellDataInfo
     public void GetCurValue(ref long cur, ref long max)
     {
         long getT = 0;
-        PeopleInfo peo = Game.GameDataManager.GetSelfInfo();
         var t = Game.GameDataManager.ChengJiuM;
         int curDefaultValue = t.GetDefaultValue();
         switch (ChengJiutype)
