@@ -286,7 +286,6 @@ public class ChengJiuManager : IGameManager
     }
     private string SaveFileHeader()
     {
-        System.DateTime currentTime = System.DateTime.Now;
         
         string head = string.Format("<kakaku 官方QQ群=\"{0}\" 郑重声明=\"为了避免成就存档失效，请勿随意修改存档\">", GlobaleData.GetQQString());
         return head;
