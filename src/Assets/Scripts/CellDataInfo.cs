@@ -15,8 +15,7 @@ public class CellDataInfo
     }
     public virtual string Save()
     {
-        string str = string.Empty;
-        return str;
+        return string.Empty;
     }
     public virtual void Open(XmlElement peoElm)
     {

@@ -35,9 +35,8 @@ public class FangChanInfo : CellDataInfo
     }
     public override string Save()
     {
-        string str = string.Format("<fangchan type=\"{0}\" ></fangchan>",
+        return string.Format("<fangchan type=\"{0}\" ></fangchan>",
         (int)FangchanType);
-        return str;
     }
     public override void Open(XmlElement peoElm)
     {
