@@ -109,8 +109,7 @@ public class ChengJiuManager : IGameManager
     }
     string GetChengJiuPath()
     {
-        string path = string.Format("{0}{1}{2}", Application.persistentDataPath, "/sims_chengjiu", ".xml");
-        return path;
+        return string.Format("{0}{1}{2}", Application.persistentDataPath, "/sims_chengjiu", ".xml");
     }
     public void Save()
     {
@@ -287,8 +286,7 @@ public class ChengJiuManager : IGameManager
     private string SaveFileHeader()
     {
         
-        string head = string.Format("<kakaku 官方QQ群=\"{0}\" 郑重声明=\"为了避免成就存档失效，请勿随意修改存档\">", GlobaleData.GetQQString());
-        return head;
+        return string.Format("<kakaku 官方QQ群=\"{0}\" 郑重声明=\"为了避免成就存档失效，请勿随意修改存档\">", GlobaleData.GetQQString());
     }
     private string SaveFileTail()
     {
