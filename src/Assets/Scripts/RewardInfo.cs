@@ -4,5 +4,5 @@
 public struct RewardInfo
 {
     public RewardType type;
-    public long rewardvalue;//金钱或寿命（年）
+    public long rewardvalue;//金钱或寿命（月）
 }
