@@ -16,13 +16,13 @@ public enum ChengJiuType
     chengjiuType_work20 = 10,
     chengjiuType_work50 = 11,
     chengjiuType_work100 = 12,
-    chengjiuType_girl1 = 13,//生女孩
+    chengjiuType_girl1 = 13,//女朋友
     chengjiuType_girl5 = 14,
     chengjiuType_girl20 = 15,
     chengjiuType_girl50 = 16,
     chengjiuType_girl100 = 17,
     chengjiuType_girl200 = 18,
-    chengjiuType_boy1 = 19,//生男孩
+    chengjiuType_boy1 = 19,//男朋友
     chengjiuType_boy5 = 20,
     chengjiuType_boy20 = 21,
     chengjiuType_boy50 = 22,
