@@ -24,16 +24,14 @@ public class ChengJiuInfo : CellDataInfo
             && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_majiang)
         {
             int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_paobu;
-            string des = PeopleInfoEnum.GetYongDongType((YunDongType)value);
-            return des;
+            return PeopleInfoEnum.GetYongDongType((YunDongType)value);
         }
         else if ((int)ChengJiuType.ChengJiuType_xingzuo_shuiping <= (int)ChengJiutype
            && (int)ChengJiutype <= (int)ChengJiuType.ChengJiuType_xingzuo_mojie)
         {
             int value = (int)ChengJiutype - (int)ChengJiuType.ChengJiuType_xingzuo_shuiping;
 
-            string des = PeopleInfoEnum.XingZuoName((XingZuo)value);
-            return des;
+            return PeopleInfoEnum.XingZuoName((XingZuo)value);
         }
         return PeopleInfoEnum.GetChenhgJiuStruct(ChengJiutype).name;
 
@@ -90,7 +88,7 @@ public class ChengJiuInfo : CellDataInfo
 		PeopleInfo peo = Game.GameDataManager.GetSelfInfo ();
 		RewardInfo rewardInfo = GetRewardInfo ();
 		if (rewardInfo.type == RewardType.RewardType_money) {
-			peo.AddMoney ((BigInteger2.BigInteger)rewardInfo.rewardvalue, BillType.BillType_othershouru);
+			peo.AddMoney (rewardInfo.rewardvalue, BillType.BillType_othershouru);
 		} else if (rewardInfo.type == RewardType.RewardType_life) {
 			peo.DateOfYuJiDead += (int)(rewardInfo.rewardvalue * 30);
 		}
@@ -141,8 +139,7 @@ public class ChengJiuInfo : CellDataInfo
 			
     }
 	public RewardInfo GetRewardInfo() {
-		RewardInfo ri;
-		ri = new RewardInfo ();
+		RewardInfo ri = new RewardInfo ();
 
 		ri.rewardvalue = 10000;
 		ri.type = RewardType.RewardType_money;
@@ -578,41 +575,40 @@ public class ChengJiuInfo : CellDataInfo
     public void GetCurValue(ref long cur, ref long max)
     {
         long getT = 0;
-        PeopleInfo peo = Game.GameDataManager.GetSelfInfo();
         var t = Game.GameDataManager.ChengJiuM;
         int curDefaultValue = t.GetDefaultValue();
         switch (ChengJiutype)
         {
             case ChengJiuType.chengjiu_tiancai_qs:
-                getT = t.PetAttr_qs - curDefaultValue;
+                getT = t.PeoAttrCount_qs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_zs:
-                getT = t.PetAttr_zs - curDefaultValue;
+                getT = t.PeoAttrCount_zs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_yz:
-                getT = t.PetAttr_yz - curDefaultValue; 
+                getT = t.PeoAttrCount_yz - curDefaultValue; 
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_lx:
-                getT = t.PetAttr_lx - curDefaultValue;
+                getT = t.PeoAttrCount_lx - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_jk:
-                getT = t.PetAttr_jk - curDefaultValue;
+                getT = t.PeoAttrCount_jk - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_ms:
-                getT = t.PetAttr_ms - curDefaultValue;
+                getT = t.PeoAttrCount_ms - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_xq:
-                getT = t.PetAttr_xq - curDefaultValue;
+                getT = t.PeoAttrCount_xq - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_attr_all:
-                getT = t.PetAttr_all - curDefaultValue;
+                getT = t.PeoAttrCount_all - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_work1:
