@@ -583,13 +583,13 @@ public class PeopleInfo : CellDataInfo
     {
      
         //需要先洗白属性
-        float hp = peo.GetPeoAttr(PeoAttr.PeoAttr_jk);
-        float health = peo.GetPeoAttr(PeoAttr.PeoAttr_xq);
+        float jk = peo.GetPeoAttr(PeoAttr.PeoAttr_jk);
+        float xq = peo.GetPeoAttr(PeoAttr.PeoAttr_xq);
 
         float maxattr = GlobaleData.PeoAttrMax();
         float maxhptime = 30*60;
-        float pro1 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,hp);
-        float pro2 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,health);
+        float pro1 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,jk);
+        float pro2 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,xq);
         
         peo.DateOfYuJiDead += (int)(pro1+pro2); 
     }
@@ -1085,17 +1085,17 @@ public class PeopleInfo : CellDataInfo
         var fM          = Game.GameDataManager.FamilyM;
         var parentslist = new List<PeopleInfo>();
 
-        var cc = FamilyManager.GetParentsList(ref parentslist, this, true);
+        var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
         for (int i = 0; i < parentslist.Count; ++i)
         {
-            float aa     = 1.0f / cc;
+            float share  = 1.0f / parentnum;
             var   onepeo = parentslist[i];
             var   wage   = onepeo.GetWages();
 
             long min = 1000 + (long)(wage / 100.0f);
             long max = 2000 + (long)(wage / 80.0f);
 
-            long m = (long)(aa * UnityEngine.Random.Range(min, max));
+            long m = (long)(share * UnityEngine.Random.Range(min, max));
             onepeo.AddMoney(-m * 3, BillType.BillType_naifen);
         }
 
@@ -1151,16 +1151,16 @@ public class PeopleInfo : CellDataInfo
             var fM          = Game.GameDataManager.FamilyM;
             var parentslist = new List<PeopleInfo>();
 
-            var cc = FamilyManager.GetParentsList(ref parentslist, this, true);
+            var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
             for (int i = 0; i < parentslist.Count; ++i)
             {
-                float aa     = 1.0f / cc;
+                float share  = 1.0f / parentnum;
                 var   onepeo = parentslist[i];
                 var   wage   = onepeo.GetWages();
                 long min = 300 + (long)(wage / 90.0f);
                 long max = 400 + (long)(wage / 75.0f);
                 
-                long m = (long)(aa * UnityEngine.Random.Range(min, max)) + addValue;
+                long m = (long)(share * UnityEngine.Random.Range(min, max)) + addValue;
                 onepeo.AddMoney(-m * 3, BillType.BillType_dailylife);
             }
         }
@@ -1317,16 +1317,16 @@ public class PeopleInfo : CellDataInfo
         //疾病缠身
        
 
-        int hp = DateOfYuJiDead;
+        int deathday = DateOfYuJiDead;
 
-        if (hp < day)
+        if (deathday < day)
         {
-            int pertime = day- hp;
+            int pertime = day- deathday;
 
 
-            float cc = UnityEngine.Random.Range(5, 10) + pertime / 50;
+            float jkloss = UnityEngine.Random.Range(5, 10) + pertime / 50;
 
-            string str = string.Format(LgManager.GetLgById(340), cc);
+            string str = string.Format(LgManager.GetLgById(340), jkloss);
 
 
             if (isself)
@@ -1336,7 +1336,7 @@ public class PeopleInfo : CellDataInfo
                 
             }
             
-            AddPeoAttr(PeoAttr.PeoAttr_jk, -cc);
+            AddPeoAttr(PeoAttr.PeoAttr_jk, -jkloss);
 
             //血量
             float curhp = GetPeoAttr(PeoAttr.PeoAttr_jk);
@@ -1350,8 +1350,8 @@ public class PeopleInfo : CellDataInfo
         }
         else
         {
-            int c =(int)GetPeoAttr(PeoAttr.PeoAttr_jk);
-            if (c <= 10)
+            int jk =(int)GetPeoAttr(PeoAttr.PeoAttr_jk);
+            if (jk <= 10)
             {
                 DateOfYuJiDead -= UnityEngine.Random.Range(200, 400);
             }
@@ -1585,8 +1585,8 @@ public class PeopleInfo : CellDataInfo
                             if (UnityEngine.Random.Range(0, 100) < 35)
                             {
                                 int cof = targetp.GetCof(this);
-                                int vvv = XiangQinUI.GetCofQiuHunLimit();
-                                if (vvv <= cof)
+                                int qiuhunlimit = XiangQinUI.GetCofQiuHunLimit();
+                                if (qiuhunlimit <= cof)
                                 {
                                     FamilyManager.JieHun(this, targetp, day);
 
