@@ -527,8 +527,6 @@ public class PeopleInfo : CellDataInfo
         //属性排名 剔除float
         if(isplayerchild)
         {
-        if(isplayerchild)
-        {
             bool isall=true;
             PeoAttr test_attr = PeoAttr.PeoAttr_count;
            for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
@@ -558,7 +556,6 @@ public class PeopleInfo : CellDataInfo
                 }
             }
             
-        }
         }
 
         //遗传特点2
@@ -766,7 +763,7 @@ public class PeopleInfo : CellDataInfo
         this.HuaiYunId = father.PeoPleID;
         this.HuaiYunTime = day;
 
-        this.HuaiYunEndTime = HuaiYunTime + 270 + (int)(UnityEngine.Random.Range(-29,29));//设置孩子出生的时间
+        this.HuaiYunEndTime = HuaiYunTime + 270 + UnityEngine.Random.Range(-29,29);//设置孩子出生的时间
         
     }
 
@@ -1082,7 +1079,6 @@ public class PeopleInfo : CellDataInfo
     /// </summary>
     void ChiNaiFen()
     {
-        var fM          = Game.GameDataManager.FamilyM;
         var parentslist = new List<PeopleInfo>();
 
         var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
@@ -1148,7 +1144,6 @@ public class PeopleInfo : CellDataInfo
         }
         else
         {
-            var fM          = Game.GameDataManager.FamilyM;
             var parentslist = new List<PeopleInfo>();
 
             var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
@@ -1172,7 +1167,6 @@ public class PeopleInfo : CellDataInfo
         
 
         var selfpeo = Game.GameDataManager.GetSelfInfo();
-        bool isself = PeoPleID == selfpeo.PeoPleID;
 
         PeopleInfo spouse = Spouse();
         BigInteger2.BigInteger total = Deposit;
@@ -1475,8 +1469,6 @@ public class PeopleInfo : CellDataInfo
             }
         }
 
-
-        TimeInfo info = GlobaleData.GetTimeInfo(day);
 
         //结婚   
         //生宝宝
@@ -2077,8 +2069,6 @@ public class PeopleInfo : CellDataInfo
     public void SetDead(int day)
     {
         this.DateOfDead = day;
-        
-        var peo = Spouse();
     }
 
      #endregion
@@ -2096,8 +2086,7 @@ public class PeopleInfo : CellDataInfo
      
 
         
-        string sss = string.Format(LgManager.GetLgById(20),info.month,info.day);
-        return sss;
+        return string.Format(LgManager.GetLgById(20),info.month,info.day);
     }
 
     static public string ListToString(string keystr, List<int> datelist)
