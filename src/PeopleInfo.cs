@@ -431,12 +431,11 @@ public class PeopleInfo : CellDataInfo
     public PeopleInfo  DirBirthChild(PeopleInfo boy,int birthday)
     {
         PeopleInfo girl = this;
-        PeopleInfo son = boy;
         var peo_self = Game.GameDataManager.GetSelfInfo();
         bool isplayerchild = false;//是不是玩家孩子
         if (peo_self != null)
         {
-            if (girl.PeoPleID == peo_self.PeoPleID || son.PeoPleID == peo_self.PeoPleID)
+            if (girl.PeoPleID == peo_self.PeoPleID || boy.PeoPleID == peo_self.PeoPleID)
             {
                 Game.GameDataManager.ChengJiuM.BirthChildNum++;
                 isplayerchild = true;
@@ -444,16 +443,16 @@ public class PeopleInfo : CellDataInfo
         }
 
         PeopleInfo childinfo = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
-        childinfo.Sex = GetBirthSex(son, girl, isplayerchild);
-        childinfo.SurnameId = son.SurnameId;
+        childinfo.Sex = GetBirthSex(boy, girl, isplayerchild);
+        childinfo.SurnameId = boy.SurnameId;
    
         childinfo.NameId = PeopleName.RandomName(childinfo.Sex);
 
-        childinfo.PlaceType = son.PlaceType;
+        childinfo.PlaceType = boy.PlaceType;
         childinfo.DateOfBirth = birthday;
 
         childinfo.IsPlayerFamily = false;
-        if (girl.IsPlayerFamily || son.IsPlayerFamily)
+        if (girl.IsPlayerFamily || boy.IsPlayerFamily)
         {
             childinfo.IsPlayerFamily = true;
         }
@@ -487,13 +486,13 @@ public class PeopleInfo : CellDataInfo
             for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
             {
                 PeoAttr attr = (PeoAttr)i;
-                float v_son = son.GetPeoAttr(attr);
+                float v_boy = boy.GetPeoAttr(attr);
                 float v_girl = girl.GetPeoAttr(attr);
 
                 float pro1 = UnityEngine.Random.Range(0.3f, 0.7f);
                 float pro2 = 1.0f - pro1;
 
-                float value = (v_son * pro1 + v_girl * pro2) * UnityEngine.Random.Range(0.3f, 0.4f);  //父母数值比较大的不太行
+                float value = (v_boy * pro1 + v_girl * pro2) * UnityEngine.Random.Range(0.3f, 0.4f);  //父母数值比较大的不太行
 
                 if (false == ismanfen)
                 {
@@ -532,13 +531,13 @@ public class PeopleInfo : CellDataInfo
            for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
             {
                 PeoAttr attr = (PeoAttr)i;
-                int v_son = (int)childinfo.GetPeoAttr(attr);
-                if(v_son<valuemax)
+                int v_child = (int)childinfo.GetPeoAttr(attr);
+                if(v_child<valuemax)
                 {
                     isall = false;
                 }
 
-                if(valuemax <= v_son)
+                if(valuemax <= v_child)
                 {
                     test_attr = attr;
                 }
@@ -559,17 +558,17 @@ public class PeopleInfo : CellDataInfo
         }
 
         //遗传特点2
-        GeneYiChuan(son,girl,childinfo);
+        GeneYiChuan(boy,girl,childinfo);
 
         AttrToLifeEffect(childinfo);//属性转换成寿命
-        son.AddChildren(childinfo);
-        son.TotalChildNum++;
+        boy.AddChildren(childinfo);
+        boy.TotalChildNum++;
         girl.AddChildren(childinfo);
         girl.TotalChildNum++;
-        childinfo.FatherID = son.PeoPleID;
+        childinfo.FatherID = boy.PeoPleID;
         childinfo.MotherID = girl.PeoPleID;
 
-        son.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
+        boy.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
         girl.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
 
 
