@@ -36,7 +36,7 @@ public class PeoPleManager
     /// <param name="peoid"></param>
     public void RemovePeoPle(int peoid)
     {
-        bool isSuccess = peopleList.Remove(peoid);
+        peopleList.Remove(peoid);
 
         string str = "删掉：" + peoid;
         Debug.Log(str);
@@ -131,9 +131,9 @@ public class PeoPleManager
         {
             if (info.IsHuaiYun() && !info.IsDead())
             {
-                int year = info.HuaiYunEndTime;
-                int month = GlobaleData.GetTimeInfo(year).jidu;
-                if (month == jidu)
+                int endday = info.HuaiYunEndTime;
+                int endjidu = GlobaleData.GetTimeInfo(endday).jidu;
+                if (endjidu == jidu)
                 {
                     int infoid = info.PeoPleID;
                     if (infoid == selfid || infoid == playerinfo.SpouseID || playerinfo.IsLovers(infoid))

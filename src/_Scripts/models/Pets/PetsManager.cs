@@ -28,7 +28,7 @@ public class PetsManager : MonoBehaviour
 
     public void RemovePets(int petsid)
     {
-        bool isSuccess = petsList.Remove(petsid);
+        petsList.Remove(petsid);
         string str = "删掉：" + petsid;
         Debug.Log(str);
     }
@@ -93,7 +93,6 @@ public class PetsManager : MonoBehaviour
         string beginxml = string.Format("\n<petslist>");
         string lastxml = string.Empty;
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        int count = petsList.Count;
         foreach (KeyValuePair<int, PetsInfo> item in petsList)
         {
             string info = item.Value.Save();
@@ -112,11 +111,11 @@ public class PetsManager : MonoBehaviour
     {
         petsList.Clear();
         __petsKey = int.Parse(dateElm.GetAttribute("pmkey"));
-        XmlNodeList peolist = dateElm.SelectSingleNode("petslist").ChildNodes;
-        foreach (XmlElement peo in peolist)
+        XmlNodeList petlist = dateElm.SelectSingleNode("petslist").ChildNodes;
+        foreach (XmlElement pet in petlist)
         {
             PetsInfo info = new PetsInfo();
-            info.Open(peo);
+            info.Open(pet);
             petsList.Add(info.PetsId, info);
         }
         Debug.Log("petsList count = " + petsList.Count);
