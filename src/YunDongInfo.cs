@@ -4,9 +4,9 @@ using System;
 
 public class YunDongInfo : CellDataInfo{    
     private const int initPlayCount = 3251;
-    private int playerCount = 3251;
+    private int playerCount = initPlayCount;
     private const long initexp = 5474;
-    private long exp = 5474;
+    private long exp = initexp;
 
     public YunDongInfo()
     {
@@ -136,7 +136,6 @@ public class YunDongInfo : CellDataInfo{
     //需要花费的金钱
     public long GetNeedMoney()
     {
-        int tempMaxLvl = GetMaxLevel();
         switch (this.YundongType)
         {
             case YunDongType.YunDongType_paobu:
@@ -441,7 +440,7 @@ public class YunDongInfo : CellDataInfo{
                     ramdCnt = 7;
                     attrilist.Add(PeoAttr.PeoAttr_ms);
 
-                    if ((BigInteger2.BigInteger)1 < curMoney && UnityEngine.Random.Range(0, 100) < 58)
+                    if (1 < curMoney && UnityEngine.Random.Range(0, 100) < 58)
                     {
                         addmoney = (long)UnityEngine.Random.Range((float)moneyAdd, (float)(moneyAdd * 7));
                     }
@@ -456,7 +455,7 @@ public class YunDongInfo : CellDataInfo{
                     ramdCnt = 6;
                     attrilist.Add(PeoAttr.PeoAttr_ms);
 
-                    if ((BigInteger2.BigInteger)1 < curMoney && UnityEngine.Random.Range(0,100) < 60)
+                    if (1 < curMoney && UnityEngine.Random.Range(0,100) < 60)
                     {
                         addmoney = (long)UnityEngine.Random.Range((float)moneyAdd, (float)(moneyAdd * 8));
                     }
@@ -470,12 +469,12 @@ public class YunDongInfo : CellDataInfo{
 
         string attrAddInfo = FamilyManager.RandomPeoAttr(info, 1, ramdCnt, attrilist, 0);
         string addmoneyInfo = string.Empty;
-        if ((BigInteger2.BigInteger)0 < addmoney)
+        if (0 < addmoney)
         {
             addmoneyInfo = string.Format(LgManager.GetLgById(350), GlobaleData.MoneySplit(addmoney.ToString()));
             info.AddMoney(addmoney, BillType.BillType_othershouru);
         }
-        else if (addmoney < (BigInteger2.BigInteger)0)
+        else if (addmoney < 0)
         {
             addmoneyInfo = string.Format(LgManager.GetLgById(351), GlobaleData.MoneySplit((-addmoney).ToString()));
             info.AddMoney(addmoney, BillType.BillType_dailylife);
@@ -517,13 +516,13 @@ public class YunDongInfo : CellDataInfo{
         //系统调整评分
         int tempMaxLvl = GetMaxLevel();
         float curmid = GlobaleData.LinearFunc(0, tempMaxLvl, 42, 18, this.Level);
-        float addadd = GlobaleData.NormalRand(curmid, 3f);
+        float score = GlobaleData.NormalRand(curmid, 3f);
         int max = 42;
         int min = 18;
-        addadd = Mathf.Max(addadd, min);
-        addadd = Mathf.Min(addadd, max);
+        score = Mathf.Max(score, min);
+        score = Mathf.Min(score, max);
                 
-        addadd *= 2;
+        score *= 2;
 
         PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo();
 
@@ -533,12 +532,12 @@ public class YunDongInfo : CellDataInfo{
         float attadd = zhuscore * 0.1f * 0.8f + jkscore * 0.1f * 0.2f;
         attadd = Mathf.Max(attadd, 1);
         attadd = Mathf.Min(attadd, 26);
-        addadd += (int)attadd;
+        score += (int)attadd;
 
         int vipadd = Game.GameDataManager.FamilyM.GetVIPBuffInfo().yundongvalue;
-        addadd += vipadd;
+        score += vipadd;
 
-        return (int)addadd;
+        return (int)score;
     }
     /// <summary>
     /// 运动
