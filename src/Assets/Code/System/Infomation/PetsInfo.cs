@@ -145,9 +145,9 @@ public class PetsInfo : CellDataInfo
 
         day = Mathf.Max(1, day);
 
-        TimeInfo subclass = GlobaleData.GetTimeInfo(day);
+        TimeInfo info = GlobaleData.GetTimeInfo(day);
 
-        return subclass.year - 1;
+        return info.year - 1;
     }
 
     //出生日期
@@ -170,7 +170,7 @@ public class PetsInfo : CellDataInfo
     public void AddPetsAttr(PetsAttr type, float v)
     {
         var max = initAttrValue + GlobaleData.PetsAttrMax() ;
-        if ((int)type == 0)
+        if (type == PetsAttr.PetsAttr_zs)
         {
             this.zhishang += v;
             zhishang = Mathf.Min(zhishang, max);
@@ -199,7 +199,7 @@ public class PetsInfo : CellDataInfo
         var max = GlobaleData.PetsAttrMax();
         v = Mathf.Min(v, max);
         v += initAttrValue;
-        if ((int)type == 0)
+        if (type == PetsAttr.PetsAttr_zs)
         {
             this.zhishang = v;
         }
@@ -220,7 +220,7 @@ public class PetsInfo : CellDataInfo
     //获取指定属性
     public float GetPetsAttr(PetsAttr type)
     {
-        if ((int)type == 0)
+        if (type == PetsAttr.PetsAttr_zs)
         {
             return this.zhishang - initAttrValue;
         }
@@ -315,7 +315,6 @@ public class PetsInfo : CellDataInfo
 				           costlvl = peoage * 99990000;
 			           }
 
-        long cost = avecost + costlvl;
         return avecost;//修炼只考虑寿命的值
     }
 
@@ -389,7 +388,7 @@ public class PetsInfo : CellDataInfo
                 baseprice = 1900 + dayprice;
                 break;
         }
-        baseprice = (long)(baseprice/ 50) * 50;//取整数
+        baseprice = (baseprice/ 50) * 50;//取整数
         return baseprice;
     }
 
@@ -399,13 +398,13 @@ public class PetsInfo : CellDataInfo
     {
         long baseprice = GetBuyBasePrice();
      
-        int a = (int)GetPetsAttr(PetsAttr.PetsAttr_zs) * this.GetRate(PetsAttr.PetsAttr_zs);
-        int b = (int)GetPetsAttr(PetsAttr.PetsAttr_yz) * this.GetRate(PetsAttr.PetsAttr_yz);
-        int c = (int)GetPetsAttr(PetsAttr.PetsAttr_xq) * this.GetRate(PetsAttr.PetsAttr_xq);
-        int d = (int)GetPetsAttr(PetsAttr.PetsAttr_jk) * this.GetRate(PetsAttr.PetsAttr_jk);
+        int zscaptial = (int)GetPetsAttr(PetsAttr.PetsAttr_zs) * this.GetRate(PetsAttr.PetsAttr_zs);
+        int yzcaptial = (int)GetPetsAttr(PetsAttr.PetsAttr_yz) * this.GetRate(PetsAttr.PetsAttr_yz);
+        int xqcaptial = (int)GetPetsAttr(PetsAttr.PetsAttr_xq) * this.GetRate(PetsAttr.PetsAttr_xq);
+        int jkcaptial = (int)GetPetsAttr(PetsAttr.PetsAttr_jk) * this.GetRate(PetsAttr.PetsAttr_jk);
 
 
-        long retprice = baseprice + a + b + c + d;
+        long retprice = baseprice + zscaptial + yzcaptial + xqcaptial + jkcaptial;
         return retprice;
     }
 
@@ -461,7 +460,7 @@ public class PetsInfo : CellDataInfo
 
         }
 
-        retprice = (long)(retprice/ 50) * 50;//取整数
+        retprice = (retprice/ 50) * 50;//取整数
 
         if (this.DuJie)
         {
@@ -580,8 +579,8 @@ public class PetsInfo : CellDataInfo
 
         if (deathday < day) {
                            //快死了，需要有逻辑
-                           int ss = day - deathday;
-                           float pjk = UnityEngine.Random.Range(3, 7) + ss / 60;
+                           int pertime = day - deathday;
+                           float pjk = UnityEngine.Random.Range(3, 7) + pertime / 60;
 
                            string des = string.Format(LgManager.GetLgById(486),GetName(), pjk); //快要死了，健康值-X
                            Game.GameDataManager.AddReport(des, 0);
