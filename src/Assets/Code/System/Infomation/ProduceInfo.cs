@@ -121,7 +121,7 @@ public class ProduceInfo : CellDataInfo
     public BigInteger GetProfitMoney()
     {
         int templvl = GetLevel();
-        return (BigInteger)this.GetProfitMoney_int(templvl);
+        return this.GetProfitMoney_int(templvl);
     }
     //解锁费用
     public BigInteger GetUnLockCost()
@@ -166,7 +166,7 @@ public class ProduceInfo : CellDataInfo
                 }
                 else
                 {
-                    info.AddMoney(money * (BigInteger)3, BillType.BillType_othershouru); //不在升级，获得3倍收入
+                    info.AddMoney(money * 3, BillType.BillType_othershouru); //不在升级，获得3倍收入
                 }
 
             }
@@ -328,8 +328,8 @@ public class ProduceInfo : CellDataInfo
 
         for (int i = 0; i < listterm.Count; i++)
         {
-            WorkTermInfo subclass = listterm[i];
-            if (!WorkInfo.IsFuHeTerm(subclass, info))
+            WorkTermInfo term = listterm[i];
+            if (!WorkInfo.IsFuHeTerm(term, info))
             {
                 return false;
             }
@@ -400,15 +400,12 @@ public class ProduceInfo : CellDataInfo
                            return LgManager.GetLgById(148); // "暂无";
                        }
 
-        string nor = GlobaleData.GetNormalColorHex();
-        string red = GlobaleData.GetRedColorHex();
-
         string ret = string.Empty;
         for (int i = 0; i < tl.Count; i++) {
-                           WorkTermInfo subClass = tl[i];
-                           bool isFuhe = WorkInfo.IsFuHeTerm(subClass, targetinfo);
+                           WorkTermInfo term = tl[i];
+                           bool isFuhe = WorkInfo.IsFuHeTerm(term, targetinfo);
 
-                           ret = string.Format("{0} {1}", ret, WorkInfo.GetTermStr(isFuhe, subClass));
+                           ret = string.Format("{0} {1}", ret, WorkInfo.GetTermStr(isFuhe, term));
                            }
 
         return ret;
