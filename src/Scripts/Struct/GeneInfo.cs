@@ -107,7 +107,6 @@ public class GeneInfo : CellDataInfo
     {
         if (leaveTime > 0)
         {
-            int curDay = Game.GameDataManager.Day;
             leaveTime -= 90;
             if (leaveTime <=0)
             {
