@@ -373,16 +373,16 @@ public class PeopleInfo : CellDataInfo
         for (int i = 0; i < flist.Count; i++)
         {
             GeneType ty = flist[i];
-            bool f1 = false;
+            bool ishave = false;
             for (int j = 0; j < datelist.Count; j++)
             {
                if(datelist[j]==ty)
                {
-                   f1 = true;
+                   ishave = true;
                    break;
                }
             }
-            if(f1==false)
+            if(ishave==false)
             {
                 datelist.Add(ty);
             }
@@ -391,16 +391,16 @@ public class PeopleInfo : CellDataInfo
         for (int i = 0; i < mlist.Count; i++)
         {
             GeneType ty = mlist[i];
-            bool f1 = false;
+            bool ishave = false;
             for (int j = 0; j < datelist.Count; j++)
             {
                 if (datelist[j] == ty)
                 {
-                    f1 = true;
+                    ishave = true;
                     break;
                 }
             }
-            if (f1 == false)
+            if (ishave == false)
             {
                 datelist.Add(ty);
             }
@@ -527,7 +527,7 @@ public class PeopleInfo : CellDataInfo
         if(isplayerchild)
         {
             bool isall=true;
-            PeoAttr test_attr = PeoAttr.PeoAttr_count;
+            PeoAttr manfen_attr = PeoAttr.PeoAttr_count;
            for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
             {
                 PeoAttr attr = (PeoAttr)i;
@@ -539,7 +539,7 @@ public class PeopleInfo : CellDataInfo
 
                 if(valuemax <= v_child)
                 {
-                    test_attr = attr;
+                    manfen_attr = attr;
                 }
 		}
 
@@ -549,9 +549,9 @@ public class PeopleInfo : CellDataInfo
             }
             else
             {
-                if(test_attr != PeoAttr.PeoAttr_count)
+                if(manfen_attr != PeoAttr.PeoAttr_count)
                 {
-                    Game.GameDataManager.ChengJiuM.AddPeoAttrCount(test_attr);
+                    Game.GameDataManager.ChengJiuM.AddPeoAttrCount(manfen_attr);
                 }
             }
             
@@ -667,35 +667,35 @@ public class PeopleInfo : CellDataInfo
             }
         }
 
-        int key = GetCanBirthNum(boy, girl, isplayerchild);
+        int birthnum = GetCanBirthNum(boy, girl, isplayerchild);
 
-        if (1 == key)
+        if (1 == birthnum)
         {
            
             int value = UnityEngine.Random.Range(50, 100);
 
             if (value == 88)
             {
-                key = 2;
+                birthnum = 2;
             }
             else if (value == 66)
             {
-                key = 3;
+                birthnum = 3;
             }
         }
 
-        if (2 <= key)
+        if (2 <= birthnum)
         {
             if (peo_self != null)
             {
                 if (girl.PeoPleID == peo_self.PeoPleID || boy.PeoPleID == peo_self.PeoPleID)
                 {
-                    AddBirthCJ(key);
+                    AddBirthCJ(birthnum);
                 }
             }
         }
         
-        for (int i = 0; i < key; i++)
+        for (int i = 0; i < birthnum; i++)
         {
             var p=this.DirBirthChild(boy, this.HuaiYunEndTime);
             if(childlist!=null)
@@ -1665,9 +1665,9 @@ public class PeopleInfo : CellDataInfo
         {
             //孩子
             int nan_ji = 30;
-             int age2 = GetBirthTotalDay(day);
+             int birthTotalDay = GetBirthTotalDay(day);
 
-            if( age2 < nan_ji*24 )
+            if( birthTotalDay < nan_ji*24 )
             {
                ChiNaiFen();
             }
