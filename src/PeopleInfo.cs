@@ -373,16 +373,16 @@ public class PeopleInfo : CellDataInfo
         for (int i = 0; i < flist.Count; i++)
         {
             GeneType ty = flist[i];
-            bool f1 = false;
+            bool ishave = false;
             for (int j = 0; j < datelist.Count; j++)
             {
                if(datelist[j]==ty)
                {
-                   f1 = true;
+                   ishave = true;
                    break;
                }
             }
-            if(f1==false)
+            if(ishave==false)
             {
                 datelist.Add(ty);
             }
@@ -391,16 +391,16 @@ public class PeopleInfo : CellDataInfo
         for (int i = 0; i < mlist.Count; i++)
         {
             GeneType ty = mlist[i];
-            bool f1 = false;
+            bool ishave = false;
             for (int j = 0; j < datelist.Count; j++)
             {
                 if (datelist[j] == ty)
                 {
-                    f1 = true;
+                    ishave = true;
                     break;
                 }
             }
-            if (f1 == false)
+            if (ishave == false)
             {
                 datelist.Add(ty);
             }
@@ -431,12 +431,11 @@ public class PeopleInfo : CellDataInfo
     public PeopleInfo  DirBirthChild(PeopleInfo boy,int birthday)
     {
         PeopleInfo girl = this;
-        PeopleInfo son = boy;
         var peo_self = Game.GameDataManager.GetSelfInfo();
         bool isplayerchild = false;//是不是玩家孩子
         if (peo_self != null)
         {
-            if (girl.PeoPleID == peo_self.PeoPleID || son.PeoPleID == peo_self.PeoPleID)
+            if (girl.PeoPleID == peo_self.PeoPleID || boy.PeoPleID == peo_self.PeoPleID)
             {
                 Game.GameDataManager.ChengJiuM.BirthChildNum++;
                 isplayerchild = true;
@@ -444,16 +443,16 @@ public class PeopleInfo : CellDataInfo
         }
 
         PeopleInfo childinfo = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
-        childinfo.Sex = GetBirthSex(son, girl, isplayerchild);
-        childinfo.SurnameId = son.SurnameId;
+        childinfo.Sex = GetBirthSex(boy, girl, isplayerchild);
+        childinfo.SurnameId = boy.SurnameId;
    
         childinfo.NameId = PeopleName.RandomName(childinfo.Sex);
 
-        childinfo.PlaceType = son.PlaceType;
+        childinfo.PlaceType = boy.PlaceType;
         childinfo.DateOfBirth = birthday;
 
         childinfo.IsPlayerFamily = false;
-        if (girl.IsPlayerFamily || son.IsPlayerFamily)
+        if (girl.IsPlayerFamily || boy.IsPlayerFamily)
         {
             childinfo.IsPlayerFamily = true;
         }
@@ -487,13 +486,13 @@ public class PeopleInfo : CellDataInfo
             for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
             {
                 PeoAttr attr = (PeoAttr)i;
-                float v_son = son.GetPeoAttr(attr);
+                float v_boy = boy.GetPeoAttr(attr);
                 float v_girl = girl.GetPeoAttr(attr);
 
                 float pro1 = UnityEngine.Random.Range(0.3f, 0.7f);
                 float pro2 = 1.0f - pro1;
 
-                float value = (v_son * pro1 + v_girl * pro2) * UnityEngine.Random.Range(0.3f, 0.4f);  //父母数值比较大的不太行
+                float value = (v_boy * pro1 + v_girl * pro2) * UnityEngine.Random.Range(0.3f, 0.4f);  //父母数值比较大的不太行
 
                 if (false == ismanfen)
                 {
@@ -527,22 +526,20 @@ public class PeopleInfo : CellDataInfo
         //属性排名 剔除float
         if(isplayerchild)
         {
-        if(isplayerchild)
-        {
             bool isall=true;
-            PeoAttr test_attr = PeoAttr.PeoAttr_count;
+            PeoAttr manfen_attr = PeoAttr.PeoAttr_count;
            for (int i = 0; i < (int)(PeoAttr.PeoAttr_count); i++)
             {
                 PeoAttr attr = (PeoAttr)i;
-                int v_son = (int)childinfo.GetPeoAttr(attr);
-                if(v_son<valuemax)
+                int v_child = (int)childinfo.GetPeoAttr(attr);
+                if(v_child<valuemax)
                 {
                     isall = false;
                 }
 
-                if(valuemax <= v_son)
+                if(valuemax <= v_child)
                 {
-                    test_attr = attr;
+                    manfen_attr = attr;
                 }
 		}
 
@@ -552,27 +549,26 @@ public class PeopleInfo : CellDataInfo
             }
             else
             {
-                if(test_attr != PeoAttr.PeoAttr_count)
+                if(manfen_attr != PeoAttr.PeoAttr_count)
                 {
-                    Game.GameDataManager.ChengJiuM.AddPeoAttrCount(test_attr);
+                    Game.GameDataManager.ChengJiuM.AddPeoAttrCount(manfen_attr);
                 }
             }
             
         }
-        }
 
         //遗传特点2
-        GeneYiChuan(son,girl,childinfo);
+        GeneYiChuan(boy,girl,childinfo);
 
         AttrToLifeEffect(childinfo);//属性转换成寿命
-        son.AddChildren(childinfo);
-        son.TotalChildNum++;
+        boy.AddChildren(childinfo);
+        boy.TotalChildNum++;
         girl.AddChildren(childinfo);
         girl.TotalChildNum++;
-        childinfo.FatherID = son.PeoPleID;
+        childinfo.FatherID = boy.PeoPleID;
         childinfo.MotherID = girl.PeoPleID;
 
-        son.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
+        boy.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
         girl.AddCof(childinfo, UnityEngine.Random.Range(10, 50));
 
 
@@ -583,13 +579,13 @@ public class PeopleInfo : CellDataInfo
     {
      
         //需要先洗白属性
-        float hp = peo.GetPeoAttr(PeoAttr.PeoAttr_jk);
-        float health = peo.GetPeoAttr(PeoAttr.PeoAttr_xq);
+        float jk = peo.GetPeoAttr(PeoAttr.PeoAttr_jk);
+        float xq = peo.GetPeoAttr(PeoAttr.PeoAttr_xq);
 
         float maxattr = GlobaleData.PeoAttrMax();
         float maxhptime = 30*60;
-        float pro1 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,hp);
-        float pro2 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,health);
+        float pro1 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,jk);
+        float pro2 = GlobaleData.LinearFunc(0,maxattr,0,maxhptime,xq);
         
         peo.DateOfYuJiDead += (int)(pro1+pro2); 
     }
@@ -671,35 +667,35 @@ public class PeopleInfo : CellDataInfo
             }
         }
 
-        int key = GetCanBirthNum(boy, girl, isplayerchild);
+        int birthnum = GetCanBirthNum(boy, girl, isplayerchild);
 
-        if (1 == key)
+        if (1 == birthnum)
         {
            
             int value = UnityEngine.Random.Range(50, 100);
 
             if (value == 88)
             {
-                key = 2;
+                birthnum = 2;
             }
             else if (value == 66)
             {
-                key = 3;
+                birthnum = 3;
             }
         }
 
-        if (2 <= key)
+        if (2 <= birthnum)
         {
             if (peo_self != null)
             {
                 if (girl.PeoPleID == peo_self.PeoPleID || boy.PeoPleID == peo_self.PeoPleID)
                 {
-                    AddBirthCJ(key);
+                    AddBirthCJ(birthnum);
                 }
             }
         }
         
-        for (int i = 0; i < key; i++)
+        for (int i = 0; i < birthnum; i++)
         {
             var p=this.DirBirthChild(boy, this.HuaiYunEndTime);
             if(childlist!=null)
@@ -766,7 +762,7 @@ public class PeopleInfo : CellDataInfo
         this.HuaiYunId = father.PeoPleID;
         this.HuaiYunTime = day;
 
-        this.HuaiYunEndTime = HuaiYunTime + 270 + (int)(UnityEngine.Random.Range(-29,29));//设置孩子出生的时间
+        this.HuaiYunEndTime = HuaiYunTime + 270 + UnityEngine.Random.Range(-29,29);//设置孩子出生的时间
         
     }
 
@@ -1082,20 +1078,19 @@ public class PeopleInfo : CellDataInfo
     /// </summary>
     void ChiNaiFen()
     {
-        var fM          = Game.GameDataManager.FamilyM;
         var parentslist = new List<PeopleInfo>();
 
-        var cc = FamilyManager.GetParentsList(ref parentslist, this, true);
+        var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
         for (int i = 0; i < parentslist.Count; ++i)
         {
-            float aa     = 1.0f / cc;
+            float share  = 1.0f / parentnum;
             var   onepeo = parentslist[i];
             var   wage   = onepeo.GetWages();
 
             long min = 1000 + (long)(wage / 100.0f);
             long max = 2000 + (long)(wage / 80.0f);
 
-            long m = (long)(aa * UnityEngine.Random.Range(min, max));
+            long m = (long)(share * UnityEngine.Random.Range(min, max));
             onepeo.AddMoney(-m * 3, BillType.BillType_naifen);
         }
 
@@ -1148,19 +1143,18 @@ public class PeopleInfo : CellDataInfo
         }
         else
         {
-            var fM          = Game.GameDataManager.FamilyM;
             var parentslist = new List<PeopleInfo>();
 
-            var cc = FamilyManager.GetParentsList(ref parentslist, this, true);
+            var parentnum = FamilyManager.GetParentsList(ref parentslist, this, true);
             for (int i = 0; i < parentslist.Count; ++i)
             {
-                float aa     = 1.0f / cc;
+                float share  = 1.0f / parentnum;
                 var   onepeo = parentslist[i];
                 var   wage   = onepeo.GetWages();
                 long min = 300 + (long)(wage / 90.0f);
                 long max = 400 + (long)(wage / 75.0f);
                 
-                long m = (long)(aa * UnityEngine.Random.Range(min, max)) + addValue;
+                long m = (long)(share * UnityEngine.Random.Range(min, max)) + addValue;
                 onepeo.AddMoney(-m * 3, BillType.BillType_dailylife);
             }
         }
@@ -1172,7 +1166,6 @@ public class PeopleInfo : CellDataInfo
         
 
         var selfpeo = Game.GameDataManager.GetSelfInfo();
-        bool isself = PeoPleID == selfpeo.PeoPleID;
 
         PeopleInfo spouse = Spouse();
         BigInteger2.BigInteger total = Deposit;
@@ -1317,16 +1310,16 @@ public class PeopleInfo : CellDataInfo
         //疾病缠身
        
 
-        int hp = DateOfYuJiDead;
+        int deathday = DateOfYuJiDead;
 
-        if (hp < day)
+        if (deathday < day)
         {
-            int pertime = day- hp;
+            int pertime = day- deathday;
 
 
-            float cc = UnityEngine.Random.Range(5, 10) + pertime / 50;
+            float jkloss = UnityEngine.Random.Range(5, 10) + pertime / 50;
 
-            string str = string.Format(LgManager.GetLgById(340), cc);
+            string str = string.Format(LgManager.GetLgById(340), jkloss);
 
 
             if (isself)
@@ -1336,7 +1329,7 @@ public class PeopleInfo : CellDataInfo
                 
             }
             
-            AddPeoAttr(PeoAttr.PeoAttr_jk, -cc);
+            AddPeoAttr(PeoAttr.PeoAttr_jk, -jkloss);
 
             //血量
             float curhp = GetPeoAttr(PeoAttr.PeoAttr_jk);
@@ -1350,8 +1343,8 @@ public class PeopleInfo : CellDataInfo
         }
         else
         {
-            int c =(int)GetPeoAttr(PeoAttr.PeoAttr_jk);
-            if (c <= 10)
+            int jk =(int)GetPeoAttr(PeoAttr.PeoAttr_jk);
+            if (jk <= 10)
             {
                 DateOfYuJiDead -= UnityEngine.Random.Range(200, 400);
             }
@@ -1476,8 +1469,6 @@ public class PeopleInfo : CellDataInfo
         }
 
 
-        TimeInfo info = GlobaleData.GetTimeInfo(day);
-
         //结婚   
         //生宝宝
         if (IsHuaiYun())
@@ -1585,8 +1576,8 @@ public class PeopleInfo : CellDataInfo
                             if (UnityEngine.Random.Range(0, 100) < 35)
                             {
                                 int cof = targetp.GetCof(this);
-                                int vvv = XiangQinUI.GetCofQiuHunLimit();
-                                if (vvv <= cof)
+                                int qiuhunlimit = XiangQinUI.GetCofQiuHunLimit();
+                                if (qiuhunlimit <= cof)
                                 {
                                     FamilyManager.JieHun(this, targetp, day);
 
@@ -1674,9 +1665,9 @@ public class PeopleInfo : CellDataInfo
         {
             //孩子
             int nan_ji = 30;
-             int age2 = GetBirthTotalDay(day);
+             int birthTotalDay = GetBirthTotalDay(day);
 
-            if( age2 < nan_ji*24 )
+            if( birthTotalDay < nan_ji*24 )
             {
                ChiNaiFen();
             }
@@ -2077,8 +2068,6 @@ public class PeopleInfo : CellDataInfo
     public void SetDead(int day)
     {
         this.DateOfDead = day;
-        
-        var peo = Spouse();
     }
 
      #endregion
@@ -2096,8 +2085,7 @@ public class PeopleInfo : CellDataInfo
      
 
         
-        string sss = string.Format(LgManager.GetLgById(20),info.month,info.day);
-        return sss;
+        return string.Format(LgManager.GetLgById(20),info.month,info.day);
     }
 
     static public string ListToString(string keystr, List<int> datelist)
