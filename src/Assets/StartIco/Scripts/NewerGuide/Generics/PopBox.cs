@@ -76,11 +76,11 @@ public class PopBox : MonoBehaviour,IUIManager
     {
         Transform modeplane = this.transform.Find("plane");
 
-        Transform btnlist0 = modeplane.Find("btnlist");
+        Transform btnlist = modeplane.Find("btnlist");
 
         for (int i = 0; i < PopBoxInfo.btnSize; i++)
         {
-            funcBtn[i] = btnlist0.Find(i.ToString()).GetComponent<Button>();
+            funcBtn[i] = btnlist.Find(i.ToString()).GetComponent<Button>();
         }
 
         this.numNode = modeplane.Find("num");
@@ -144,7 +144,7 @@ public class PopBox : MonoBehaviour,IUIManager
             bRet = this.popBoxInfo.onClickEvent(nType);
         }
 
-        if (bRet == 0)
+        if (bRet == BOX_RET_RE.BOX_RET_Close)
         {
             this.Hide();
         }
