@@ -91,8 +91,7 @@ public class HeadNode : MonoBehaviour {
     {
         if (Peopleinfo == null) return;
 
-        CommonListInfo listInfo;
-        listInfo = new CommonListInfo();
+        CommonListInfo listInfo = new CommonListInfo();
         listInfo.onCellUpdate = this.OnUpdateCellInfo;
         listInfo.oncellClick = null;
         listInfo.onCloseEvent = null;

@@ -152,8 +152,7 @@ public class SetUI : MonoBehaviour,IUIManager
                 return 1;
 
             }
-            PalyAdsInfo palyAdsInfo;
-            palyAdsInfo = new PalyAdsInfo();
+            PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
 
             palyAdsInfo.palyAdsCallBack = PlayAds_EndLife;
             
@@ -232,8 +231,7 @@ public class SetUI : MonoBehaviour,IUIManager
 
     public void UnLockNightModeCLick()
     {
-        PalyAdsInfo palyAdsInfo;
-        palyAdsInfo = new PalyAdsInfo();
+        PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
 
         palyAdsInfo.palyAdsCallBack = PlayAds_UnLockNightMode;
 

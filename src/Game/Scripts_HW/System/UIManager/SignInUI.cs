@@ -71,8 +71,7 @@ public class SignInUI : MonoBehaviour,IUIManager
         //播放广告
         if (this.isSelAdsNode.isOn)
         {
-            PalyAdsInfo palyAdsInfo;
-            palyAdsInfo = new PalyAdsInfo();
+            PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
 
             palyAdsInfo.palyAdsCallBack = PlayAdsCallBack;
 

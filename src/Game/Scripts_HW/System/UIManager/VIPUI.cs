@@ -115,8 +115,7 @@ public class VIPUI : MonoBehaviour, IUIManager
         }
 
         playsdcount = Game.GameDataManager.ChengJiuM.GetPlayAdsCount();
-        PalyAdsInfo palyAdsInfo;
-        palyAdsInfo = new PalyAdsInfo();
+        PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
 
         palyAdsInfo.palyAdsCallBack = PlayVIPAds_001;
 
