@@ -112,9 +112,9 @@ public class HeadNode : MonoBehaviour {
             listInfo.titleStr = LgManager.GetLgById(434); //父母
             Game.Instance.CommonListUI001.Show(listInfo);
         } else {
-            PeopleInfo spouselist = Peopleinfo.Spouse();
-            if (spouselist != null) {
-                listInfo.dateInfoList.Add(spouselist);
+            PeopleInfo spouse = Peopleinfo.Spouse();
+            if (spouse != null) {
+                listInfo.dateInfoList.Add(spouse);
                 listInfo.titleStr = LgManager.GetLgById(435); //配偶
                 Game.Instance.CommonListUI001.Show(listInfo);
             }
