@@ -114,9 +114,9 @@ public class SignInUI : MonoBehaviour,IUIManager
             viaddvalue *= GetAddBuffRate();
         }
 
-        BigInteger2.BigInteger dd = new BigInteger2.BigInteger(moneyvalue);
+        BigInteger2.BigInteger addMoney = new BigInteger2.BigInteger(moneyvalue);
 
-        Game.GameDataManager.FamilyM.AddSelfMoney(dd,BillType.BillType_othershouru);
+        Game.GameDataManager.FamilyM.AddSelfMoney(addMoney,BillType.BillType_othershouru);
         bool upflv = false;
 
         Game.GameDataManager.FamilyM.AddVipExp(viaddvalue, ref upflv);
