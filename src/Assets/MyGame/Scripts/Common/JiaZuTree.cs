@@ -134,7 +134,6 @@ public class JiaZuTree : MonoBehaviour {
     public void UpdateInfo() {
         DelAllData();
 
-        Vector2 startpos = new Vector2(0, 0);
         Stopwatch watch = new Stopwatch();
         watch.Start();
         //start
@@ -169,11 +168,11 @@ public class JiaZuTree : MonoBehaviour {
             //绘制家族
             int num = peolist.Count;
             int row = -(num / 2);
-            float nn = (float)row;
+            float startRow = row;
             if (num % 2 == 0) {
-                nn += 0.5f;
+                startRow += 0.5f;
             }
-            float row_1 = nn; //人员节点行
+            float row_1 = startRow; //人员节点行
             for (int j = 0; j < peolist.Count; j++) {
                 PeopleInfo info = peolist[j];
 
@@ -196,8 +195,6 @@ public class JiaZuTree : MonoBehaviour {
             }
         }
         totallayernum = cellInfoList.Count;
-
-        PeoPleManager mana = Game.GameDataManager.PeopleM;
 
         foreach (KeyValuePair<int, DrawHeadNode> pair in tempDrawHeadNodePosMap) {
 
@@ -248,7 +245,7 @@ public class JiaZuTree : MonoBehaviour {
     }
 
     //用于在切换视野的时候再重新绘制
-    public Vector2 UpdateByView(Vector2 _contentpos) {
+    public Vector2 UpdateByView(Vector2 contentpos) {
         Vector2 viewsize = scroviewnode.GetViewSize();
         float minvalue = scaleSlider.minValue;
         Vector2 maxview = viewsize / minvalue;
@@ -261,7 +258,6 @@ public class JiaZuTree : MonoBehaviour {
         HideHeadNode();
         HideLineNode();
 
-        Vector2 contentpos = _contentpos;
         float moveX = contentpos.x;
         float moveY = contentpos.y;
         float viewW1 = -(colSpace + headw);
