@@ -117,8 +117,7 @@ public class LingYangUI : MonoBehaviour, IUIManager
     public long GetLingYangCost()
     {
         PeopleInfo selfPeo = Game.GameDataManager.GetSelfInfo();
-        long num = 100000 + selfPeo.Age() * 10000;
-        return num;
+        return 100000 + selfPeo.Age() * 10000;
     }
 
     private void DateCellClick(CellDataInfo dateInfo, int type)
@@ -230,8 +229,6 @@ public class LingYangUI : MonoBehaviour, IUIManager
     {
         if (AdsState.AdsState_playOk == info.asdState)
         {
-            PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
-
             Game.Instance.PopBox.Hide();
             Game.GameDataManager.FamilyM.RefreshLingYangList();
 
