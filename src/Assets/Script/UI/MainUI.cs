@@ -84,8 +84,6 @@ public class MainUI : MonoBehaviour, IUIManager
 
     private void UpdateGameShow()
     {
-        MyPlatformType platType = Game.Instance.PlatformType;
-
         int year = System.DateTime.Now.Year;
         int month = System.DateTime.Now.Month;
         int day = System.DateTime.Now.Day;
@@ -172,8 +170,7 @@ public class MainUI : MonoBehaviour, IUIManager
         curprocess = v;
         curprocess = Mathf.Min(100,curprocess);
 
-        float j = curprocess/100f;
-        processImg.fillAmount = j;
+        processImg.fillAmount = curprocess/100f;
         processText.text = string.Format("{0}%",curprocess);
     }
 
