@@ -60,24 +60,24 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
     public void CarCLick(ZiChanCell cell)
     {
-        ZiChaoCellClick(0, cell);
+        ZiChanCellClick(0, cell);
     }
 
     public void ShanTanCLick(ZiChanCell cell)
     {
-        ZiChaoCellClick(1,cell);
+        ZiChanCellClick(1,cell);
     }
 
     int curclickIndex;
     private CarCell curCarInfo;
-    private ShaTanCell curShanCanInfo;
+    private ShaTanCell curShaTanInfo;
 
-    private void ZiChaoCellClick(int type,ZiChanCell cell)
+    private void ZiChanCellClick(int type,ZiChanCell cell)
     {
         string title = string.Empty;
         string des = string.Empty;
 
-        string format = string.Empty;
+        string priceStr = string.Empty;
         bool isget = false;
 
         curZiChanType = type;
@@ -87,17 +87,17 @@ public class ZiChanUI : MonoBehaviour,IUIManager
             var info = LgManager.GetCarInfo(cell.KeyIndex);
             curCarInfo = info;
             title = info.name;
-            format = LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
-            des = info.des + "\n>>>" + format + "<<<";
+            priceStr = LgManager.GetLgById(595) + ":" + GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
+            des = info.des + "\n>>>" + priceStr + "<<<";
             isget = Game.GameDataManager.IsGetCar(cell.KeyIndex);
         }
         else
         {
             var info = LgManager.GetShaTaninfo(cell.KeyIndex);
-            curShanCanInfo = info;
+            curShaTanInfo = info;
             title = info.name;
-            format = LgManager.GetLgById(595) + ":" +GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
-            des = info.des + "\n>>>" + format + "<<<";
+            priceStr = LgManager.GetLgById(595) + ":" +GlobaleData.MoneySplit(info.Price()) + " (" + GlobaleData.MoneySplit(info.Price().ToString()) + ")";
+            des = info.des + "\n>>>" + priceStr + "<<<";
             isget = Game.GameDataManager.IsGetShaTan(cell.KeyIndex);
         }
 
@@ -156,9 +156,9 @@ public class ZiChanUI : MonoBehaviour,IUIManager
         }
         else
         {
-            price = curShanCanInfo.Price();
+            price = curShaTanInfo.Price();
             curStep = 1000;
-            title = curShanCanInfo.name;
+            title = curShaTanInfo.name;
         }
 
         Game.Instance.LogTextUI.Show(LgManager.GetLgById(69), LogType.LogType_error);
