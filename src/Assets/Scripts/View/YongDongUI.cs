@@ -111,7 +111,7 @@ public class YongDongUI : MonoBehaviour, IUIManager
 
         long needMoney = selYongDongInfo.GetNeedMoney();
 
-        if(!familyM.SelfDespotIsEnough((BigInteger2.BigInteger)needMoney, true))
+        if(!familyM.SelfDespotIsEnough(needMoney, true))
         {
             return;
         }
@@ -145,7 +145,7 @@ public class YongDongUI : MonoBehaviour, IUIManager
 
         if (0 < needMoney)
         {
-            familyM.AddSelfMoney((BigInteger2.BigInteger)(-needMoney), BillType.BillType_dailylife);
+            familyM.AddSelfMoney(-needMoney, BillType.BillType_dailylife);
         }
 
 
