@@ -71,7 +71,7 @@ public class PetsInputUI : MonoBehaviour, IUIManager
     {
         inputStr = PetsInputUI.DelSpecialStr(inputStr);
         string newText = string.Empty;
-        bool bRet = WordFilter.filter(inputStr, out newText, 2, false, false, "*");
+        WordFilter.filter(inputStr, out newText, 2, false, false, "*");
         return newText;
     }
     public static string DelSpecialStr(string inputStr)
