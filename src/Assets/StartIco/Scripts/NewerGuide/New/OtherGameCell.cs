@@ -18,10 +18,10 @@ public class OtherGameCell : MonoBehaviour
         Text name = this.transform.Find("name").GetComponent<Text>();
         name.text = gamename;
 
-        string str0 = string.Format("{0}{1}", "othergame/", iconfile);
-        Sprite icon = Resources.Load(str0, typeof(Sprite)) as Sprite;
-        Image image1 = this.transform.Find("icon").GetComponent<Image>();
-        image1.sprite = icon;
+        string iconPath = string.Format("{0}{1}", "othergame/", iconfile);
+        Sprite icon = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
+        Image iconImage = this.transform.Find("icon").GetComponent<Image>();
+        iconImage.sprite = icon;
     }
 
 
