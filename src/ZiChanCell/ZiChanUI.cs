@@ -37,10 +37,10 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
         var shatan = listContent.Find("shatan");
         shaTanInfoText = shatan.Find("text").GetComponent<Text>();
-        var content1 = shatan.Find("Panel");
-        int size1 = GlobaleData.GetShaTanSize();
-        shatanlist = new ZiChanCell[size1];
-        for(int i = 0;i < size1; i++)
+        var shatanContent = shatan.Find("Panel");
+        int shatanSize = GlobaleData.GetShaTanSize();
+        shatanlist = new ZiChanCell[shatanSize];
+        for(int i = 0;i < shatanSize; i++)
         {
             int realIndex = i;
             var chaninfo = LgManager.GetShaTaninfo(realIndex);
@@ -49,7 +49,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
             cell.KeyIndex = realIndex;
             cell.Title = chaninfo.name;
             cell.IsGet = false;
-            cell.transform.SetParent(content1.transform);
+            cell.transform.SetParent(shatanContent.transform);
             cell.gameObject.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
             cell.onClickCallBack = ShanTanCLick;
             shatanlist[i] = cell;
