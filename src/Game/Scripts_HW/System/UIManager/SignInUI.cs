@@ -71,8 +71,7 @@ public class SignInUI : MonoBehaviour,IUIManager
         //播放广告
         if (this.isSelAdsNode.isOn)
         {
-            PalyAdsInfo palyAdsInfo;
-            palyAdsInfo = new PalyAdsInfo();
+            PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
 
             palyAdsInfo.palyAdsCallBack = PlayAdsCallBack;
 
@@ -115,9 +114,9 @@ public class SignInUI : MonoBehaviour,IUIManager
             viaddvalue *= GetAddBuffRate();
         }
 
-        BigInteger2.BigInteger dd = new BigInteger2.BigInteger(moneyvalue);
+        BigInteger2.BigInteger addMoney = new BigInteger2.BigInteger(moneyvalue);
 
-        Game.GameDataManager.FamilyM.AddSelfMoney(dd,BillType.BillType_othershouru);
+        Game.GameDataManager.FamilyM.AddSelfMoney(addMoney,BillType.BillType_othershouru);
         bool upflv = false;
 
         Game.GameDataManager.FamilyM.AddVipExp(viaddvalue, ref upflv);
