@@ -869,7 +869,7 @@ public class PeopleInfoEnum {
         string ret = "\n( ";
         for (int i = 0; i < infoList.Count; i++) {
             PetsAttrInfo info = infoList[i];
-            ret = string.Format("{0}  {1}{2}{3}", ret, PetsAttrName(info.peoAttr), LgManager.GetArrow((int)info.num), Mathf.Abs(info.num));
+            ret = string.Format("{0}  {1}{2}{3}", ret, PetsAttrName(info.petsAttr), LgManager.GetArrow((int)info.num), Mathf.Abs(info.num));
         }
         ret += ") ";
         return ret;

@@ -1066,7 +1066,7 @@ public class FamilyManager
                 continue;
             }
             PetsAttrInfo change = new PetsAttrInfo();
-            change.peoAttr = (PetsAttr)i;
+            change.petsAttr = (PetsAttr)i;
             change.num = Random.Range(1, num + 1);
             info.AddPetsAttr(change);
             changelist.Add(change);

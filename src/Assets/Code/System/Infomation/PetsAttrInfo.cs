@@ -3,6 +3,6 @@
 /// </summary>
 public class PetsAttrInfo
 {
-    public PetsAttr peoAttr;
+    public PetsAttr petsAttr;
     public float num;
 }

@@ -473,7 +473,7 @@ public class PetsInfo : CellDataInfo
     //增加动物的属性
     public void AddPetsAttr(PetsAttrInfo info)
     {
-        AddPetsAttr(info.peoAttr, info.num);
+        AddPetsAttr(info.petsAttr, info.num);
     }
 
     public void AddPetsAttr(List<PetsAttrInfo> infolist)
