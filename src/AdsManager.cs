@@ -25,7 +25,7 @@ public class AdsManager
         if (!adsCell.IsReady())
         {
             adsCell.LoadVideo();
-            info.asdState = AdsState.AdsState_playError;
+            info.adsState = AdsState.AdsState_playError;
             info.palyAdsCallBack(info);
             return;
         }
@@ -47,7 +47,7 @@ public class AdsManager
             //看完广告的次数
             Game.GameDataManager.ChengJiuM.PlayAdsCount++;
         }
-        info.asdState = state;
+        info.adsState = state;
         info.palyAdsCallBack(info);
     }
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public class PalyAdsInfo
 {
-    public AdsState asdState;
+    public AdsState adsState;
     public PalyAdsCallBack palyAdsCallBack;
 }

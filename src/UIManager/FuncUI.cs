@@ -731,8 +731,8 @@ public class FuncUI : MonoBehaviour, IUIManager
     public void PlayAds_FuHuo(PalyAdsInfo palyAdsInfo)
     {
         {
-            AdsState state = palyAdsInfo.asdState;
-            switch (palyAdsInfo.asdState)
+            AdsState state = palyAdsInfo.adsState;
+            switch (palyAdsInfo.adsState)
             {
                 case AdsState.AdsState_playOk:
                     Game.Instance.PopBox.Hide();
@@ -748,8 +748,8 @@ public class FuncUI : MonoBehaviour, IUIManager
     public void PlayAds_NewLife(PalyAdsInfo palyAdsInfo)
     {
         {
-            AdsState state = palyAdsInfo.asdState;
-            switch (palyAdsInfo.asdState)
+            AdsState state = palyAdsInfo.adsState;
+            switch (palyAdsInfo.adsState)
             {
                 case AdsState.AdsState_playOk:
                     Game.Instance.PopBox.Hide();
@@ -765,8 +765,8 @@ public class FuncUI : MonoBehaviour, IUIManager
     public void PlayAds_JiCheng(PalyAdsInfo palyAdsInfo)
     {
         {
-            AdsState state = palyAdsInfo.asdState;
-            switch (palyAdsInfo.asdState)
+            AdsState state = palyAdsInfo.adsState;
+            switch (palyAdsInfo.adsState)
             {
                 case AdsState.AdsState_playOk:
                     if(Game.GameDataManager.ChengJiuM.PlayAdsCount == 0)

@@ -325,7 +325,7 @@ public class WorkJobsTests
         Game game = TestGame.NewLife();
         Open(game.FuncUI.VIPClickClick);
         PalyAdsInfo unseen = new PalyAdsInfo();
-        unseen.asdState = AdsState.AdsState_playOk;
+        unseen.adsState = AdsState.AdsState_playOk;
         game.VipUI.PlayVIPAds_001(unseen);
         Assert.Equal(LgManager.GetLgById(394), LogText(game));
         Assert.Equal(0, FM.GetVipExp());

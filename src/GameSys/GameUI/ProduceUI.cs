@@ -261,7 +261,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
 
     public void PlayAds_UpLvl(PalyAdsInfo info)
     {
-        if (info.asdState == AdsState.AdsState_playOk)
+        if (info.adsState == AdsState.AdsState_playOk)
         {
             Game.Instance.PopBox.Hide();
             FamilyManager famMng = Game.GameDataManager.FamilyM;

@@ -757,7 +757,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     public void PlayAds_RefreshPets(PalyAdsInfo info)
     {
 
-        if (info.asdState == AdsState.AdsState_playOk)
+        if (info.adsState == AdsState.AdsState_playOk)
         {
 
             Game.Instance.PopBox.Hide();

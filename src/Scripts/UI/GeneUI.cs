@@ -242,7 +242,7 @@ public class GeneUI : MonoBehaviour, IUIManager
 
     public void PlayAds_YanJiu(PalyAdsInfo info)
     {
-        if (info.asdState == AdsState.AdsState_playOk)
+        if (info.adsState == AdsState.AdsState_playOk)
         {
             Game.Instance.PopBox.Hide();
             FamilyManager famManager = Game.GameDataManager.FamilyM;

@@ -215,7 +215,7 @@ public class InputUI : MonoBehaviour, IUIManager
 
     public void PlayAds_EditName(PalyAdsInfo palyAdsInfo)
     {
-        if (AdsState.AdsState_playOk == palyAdsInfo.asdState)
+        if (AdsState.AdsState_playOk == palyAdsInfo.adsState)
         {
             int curChildNameId = -1;
             if (0 <= curNameId)

@@ -227,7 +227,7 @@ public class LingYangUI : MonoBehaviour, IUIManager
 
     public void PlayAds_Refresh(PalyAdsInfo info)
     {
-        if (AdsState.AdsState_playOk == info.asdState)
+        if (AdsState.AdsState_playOk == info.adsState)
         {
             Game.Instance.PopBox.Hide();
             Game.GameDataManager.FamilyM.RefreshLingYangList();

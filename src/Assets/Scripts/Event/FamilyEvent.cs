@@ -420,7 +420,7 @@ public class SelfAdultEvent : GameEvent
 
     public void PlayAds_Get(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             IsDone = true;
             Game.Instance.UpdateInfo();

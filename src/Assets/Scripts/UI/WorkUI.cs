@@ -605,7 +605,7 @@ public class WorkUI: MonoBehaviour, IUIManager
 
     public void PlayAds_RefreshWork(PalyAdsInfo info)
     {
-        if (info.asdState == AdsState.AdsState_playOk)
+        if (info.adsState == AdsState.AdsState_playOk)
         {
             PeopleInfo peopleInfo = Game.GameDataManager.GetSelfInfo();
             Game.Instance.PopBox.Hide();

@@ -164,7 +164,7 @@ public class SetUI : MonoBehaviour,IUIManager
 
     public void PlayAds_EndLife(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
              //播放完成。
 
@@ -240,7 +240,7 @@ public class SetUI : MonoBehaviour,IUIManager
 
     public void PlayAds_UnLockNightMode(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             Game.Instance.SetIsUnLockNightMode(true);
             UpdateOtherInfo();

@@ -96,7 +96,7 @@ public class SelfBirthday : GameEvent
 
     public void PlayAds_Get(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             this.IsDone = true;
             Game.Instance.PopBox.Hide();

@@ -86,7 +86,7 @@ public class SignInUI : MonoBehaviour,IUIManager
     void PlayAdsCallBack(PalyAdsInfo info)
     {
         //播放完成。
-       if(info.asdState== AdsState.AdsState_playOk)
+       if(info.adsState== AdsState.AdsState_playOk)
         {
             this.SignInClick();
         }

@@ -124,12 +124,12 @@ public class VIPUI : MonoBehaviour, IUIManager
 
     public void PlayVIPAds_001(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             //播放完成。
             int curplaycount = Game.GameDataManager.ChengJiuM.GetPlayAdsCount();
 
-            if (palyAdsInfo.asdState != AdsState.AdsState_playOk
+            if (palyAdsInfo.adsState != AdsState.AdsState_playOk
                 || curplaycount == playsdcount)
             {
                 Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);

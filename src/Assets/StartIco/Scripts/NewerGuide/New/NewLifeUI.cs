@@ -260,7 +260,7 @@ public class NewLifeUI : MonoBehaviour, IUIManager
 
     public void PlayAds_Random(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             this.randomcount++;
             this.gamebegintime = Time.realtimeSinceStartup;

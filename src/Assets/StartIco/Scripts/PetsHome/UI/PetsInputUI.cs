@@ -115,7 +115,7 @@ public class PetsInputUI : MonoBehaviour, IUIManager
 
     public void PlayAds_EditName(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        if (palyAdsInfo.adsState == AdsState.AdsState_playOk)
         {
             this.petsinfo.NameStr = this.newnamestr;
             FinishEditName(0);
