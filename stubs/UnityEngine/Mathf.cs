@@ -5,6 +5,8 @@ namespace UnityEngine
 {
     public struct Mathf
     {
+        public const float Rad2Deg = 57.29578f;
+
         public static float Min(float a, float b)
         {
             return a < b ? a : b;

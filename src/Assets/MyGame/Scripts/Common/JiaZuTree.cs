@@ -112,7 +112,7 @@ public class JiaZuTree : MonoBehaviour {
             int num = 1;
             if (pos0.y < pos1.y)
                 num = -1;
-            angle.z = num * tanX * 57.2957795f;
+            angle.z = num * tanX * Mathf.Rad2Deg;
         }
         line.localEulerAngles = angle;
         line.anchoredPosition = pos;
