@@ -57,7 +57,7 @@ public class BirthEvent : GameEvent
     protected int BoxClick(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

@@ -110,7 +110,7 @@ public class GuangJieEvent : GameEvent
             Game.Instance.PopBox.Show(info2);
         }
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
 
     }
 
@@ -118,21 +118,21 @@ public class GuangJieEvent : GameEvent
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public int BoxClick3(int type)
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public int BoxClick4(int type)
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

@@ -143,9 +143,9 @@ public class JiDuSettlement: GameEvent
         {
             IsDone = true;
             Game.Instance.UpdateInfo();
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }        
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
 
     }
 

@@ -68,7 +68,7 @@ public class KaiXueEVent : GameEvent
             Game.Instance.PopBox.Show(info2);
         }
         
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
 
     }
 
@@ -76,14 +76,14 @@ public class KaiXueEVent : GameEvent
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }    
 
     private int BoxClick3(int type)
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

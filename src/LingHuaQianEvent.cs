@@ -98,7 +98,7 @@ public class LingHuaQianEvent : GameEvent
         
 
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
    

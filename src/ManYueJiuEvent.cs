@@ -65,7 +65,7 @@ public class ManYueJiuEvent : GameEvent
         familyM.AddSelfMoney(money, BillType.BillType_othershouru);
 
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

@@ -70,7 +70,7 @@ public class ReadBookEvent : GameEvent
     {
         Game.Instance.UpdateInfo();
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     protected int BoxClick(int type)
@@ -81,6 +81,6 @@ public class ReadBookEvent : GameEvent
         }
 
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }

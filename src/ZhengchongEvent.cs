@@ -202,14 +202,14 @@ public class ZhengchongEvent : GameEvent
         info.onClickEvent += this.BoxClick2;
         Game.Instance.PopBox.Show(info);
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     protected int BoxClick2(int type)
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

@@ -580,7 +580,7 @@ public class FuncUI : MonoBehaviour, IUIManager
     {
         if (type == -1)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         if (type == 0)   // 新生
@@ -640,7 +640,7 @@ public class FuncUI : MonoBehaviour, IUIManager
 
             Game.Instance.PopBox.Show(box, 0);
         }
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
 
@@ -881,9 +881,9 @@ public class FuncUI : MonoBehaviour, IUIManager
 
             AdsManager.Instance.PlayAds(info);
 
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     private int JiCheng_BoxClick(int type)
@@ -894,9 +894,9 @@ public class FuncUI : MonoBehaviour, IUIManager
             info.palyAdsCallBack = PlayAds_JiCheng;
 
             AdsManager.Instance.PlayAds(info);
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     private int FuHuo_BoxClick(int type)
@@ -907,10 +907,10 @@ public class FuncUI : MonoBehaviour, IUIManager
             info.palyAdsCallBack = PlayAds_FuHuo;
 
             AdsManager.Instance.PlayAds(info);
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
 
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     //------------------------------------------

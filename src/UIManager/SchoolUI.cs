@@ -232,14 +232,14 @@ public class SchoolUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         FamilyManager famManager = Game.GameDataManager.FamilyM;
         long cost = selSchoolInfo.GetCost();
         if (!MoneyIsEnough(cost, true))
         {
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
 
         // 交学费 入学
@@ -266,7 +266,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
         {
             Close(0);
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     void OnUpdateActivityCell(ScroViewCell cell, CellDataInfo dataInfo)
@@ -329,7 +329,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
     public int ActivityBoxClick(int type)
     {
         UpdateInfo(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     void Close(int type)

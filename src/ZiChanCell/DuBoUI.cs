@@ -97,14 +97,14 @@ public class DuBoUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         FamilyManager familyM = Game.GameDataManager.FamilyM;
         BigInteger stake = GetStake(Game.Instance.PopBox.GetCurNum());
         if (stake <= 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         string content;
@@ -122,7 +122,7 @@ public class DuBoUI : MonoBehaviour, IUIManager
         }
         Game.GameDataManager.AddReport(content);
         UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void BackClick()

@@ -126,7 +126,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
     {
         if(type == -1)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         bool isget = false;
@@ -142,7 +142,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
         if (isget && type == 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         long price = 0;
@@ -165,7 +165,7 @@ public class ZiChanUI : MonoBehaviour,IUIManager
 
 
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
 
     }
 

@@ -192,7 +192,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0; 
+            return BOX_RET_RE.BOX_RET_Close; 
         }
 
         BigInteger price = selDateInfo.GetUnLockCost();
@@ -201,13 +201,13 @@ public class ProduceUI : MonoBehaviour, IUIManager
         PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
         if (!famManager.SelfDespotIsEnough(price, true))
         {
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
 
         if (!selDateInfo.IsAllFuHe(selfInfo))
         {
             Game.Instance.LogTextUI.Show(LgManager.GetLgById(386), LogType.LogType_error);
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
 
         Game.GameDataManager.ChengJiuM.ProduceSize += 1;
@@ -221,14 +221,14 @@ public class ProduceUI : MonoBehaviour, IUIManager
         string str = string.Format(LgManager.GetLgById(374), selDateInfo.GetName());
         Game.Instance.LogTextUI.Show(str, LogType.LogType_good);
         Game.GameDataManager.AddReport(str, 0);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public int UpLvlBoxClick(int type)
     {
         if (type == 2)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         long price = selDateInfo.GetUpGradeCost();
         if (type == 0)
@@ -239,7 +239,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
         FamilyManager famMng = Game.GameDataManager.FamilyM;
         if (!famMng.SelfDespotIsEnough(price, true))
         {
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
 
         if (type == 0)
@@ -247,7 +247,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
             PalyAdsInfo palyinfo = new PalyAdsInfo();
             palyinfo.palyAdsCallBack = PlayAds_UpLvl;
             AdsManager.Instance.PlayAds(palyinfo);
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
 
         }
         else
@@ -256,7 +256,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
             this.BeginUpLvl(false);
             this.UpdateInfo(false);
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void PlayAds_UpLvl(PalyAdsInfo info)

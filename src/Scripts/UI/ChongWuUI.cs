@@ -320,7 +320,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         Int64 price = selDateInfo.GetBuyPrice();
 
@@ -328,7 +328,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         
         if ( !fm.SelfDespotIsEnough(price, true))
         {
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
         
         fm.AddSelfMoney(-price, BillType.BillType_dailylife);
@@ -336,7 +336,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         fm.BuyPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(string.Format(LgManager.GetLgById(474), selDateInfo.GetName()));
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     //更新我的宠物
@@ -474,13 +474,13 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     public int DUJieSucess(int type)
     {
         DuJieFinishEvent(true);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public int DUJieFail2(int type)
     {
         DuJieFinishEvent(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 
@@ -553,14 +553,14 @@ public class ChongWuUI : MonoBehaviour, IUIManager
                 DUJiePopBox(false,true);
             }
 
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
         else
         {
            DuJieFinishEvent(false);
         }
 
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public Int64 GetLianHuaCost()
@@ -575,14 +575,14 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         FamilyManager fm = Game.GameDataManager.FamilyM;
         Int64 needmoney = GetLianHuaCost();
         if (!fm.SelfDespotIsEnough(needmoney, true))
         {
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
         
         fm.AddSelfMoney(-needmoney, BillType.BillType_dailylife);
@@ -626,14 +626,14 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         }
 
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public int DuJieBoxClick(int type)
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         int rate = this.GetDuJieRate();
@@ -649,7 +649,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
             DUJiePopBox(false,false);
         }
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     int EidtCallBack(int type,string inpoutStr)
@@ -665,7 +665,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     public int CommonBoxClick(int type)
     {
         UpdateInfo(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public int PeiBanBoxClick(int type)
@@ -717,7 +717,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     {
         if (type != 0)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         Int64 price = selDateInfo.GetSellPrice();
         FamilyManager fm = Game.GameDataManager.FamilyM;
@@ -725,7 +725,7 @@ public class ChongWuUI : MonoBehaviour, IUIManager
         fm.SellPets(selDateInfo);
         UpdateInfo(false);
         Game.Instance.LogTextUI.Show(LgManager.GetLgById(479));
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void RefreshListClick()
@@ -746,12 +746,12 @@ public class ChongWuUI : MonoBehaviour, IUIManager
     {
         if (type == -1)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         PalyAdsInfo info = new PalyAdsInfo();
         info.palyAdsCallBack = PlayAds_RefreshPets;
         AdsManager.Instance.PlayAds(info);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public void PlayAds_RefreshPets(PalyAdsInfo info)

@@ -248,7 +248,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 			if(!Game.Instance.TiLiIsEngouth(GetNeedLiti(),true))
 			{
-				return 1;
+				return BOX_RET_RE.BOX_RET_NOClose;
 			}
 
 			int textid = 0;
@@ -352,9 +352,9 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			}
 
 
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 	int QiuHunBoxClick(int type)
 	{
@@ -365,7 +365,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			BigInteger cost = GetQiuHunCost();
 			if(!fammanager.SelfDespotIsEnough(cost,true))
 			{
-				return 1;
+				return BOX_RET_RE.BOX_RET_NOClose;
 			}
 			PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
 
@@ -412,9 +412,9 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			info0.onClickEvent = PeoFuncBoxClick0;
 
 			Game.Instance.PopBox.Show(info0);
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	///fen shou
@@ -423,7 +423,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 		if(type==1)
 		{
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		else if(type==0)
 		{
@@ -516,7 +516,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			}
 
 		}
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 	int DelBoxCLick(int type)
@@ -531,7 +531,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			UpdateInfo(false);
 		}
 
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 
@@ -556,7 +556,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			return PeoFuncEvent(PeoFuncType.lihun);
 
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int LoverBoxClick(int type)
@@ -584,7 +584,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			return PeoFuncEvent(PeoFuncType.qingmi);
 
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int FriendsBoxClick(int type)
@@ -605,7 +605,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		{
 			return PeoFuncEvent(PeoFuncType.del);
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int FriendsBoxClick2(int type)
@@ -621,7 +621,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		{
 			return PeoFuncEvent(PeoFuncType.del);
 		}
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int GetNeedLiti()
@@ -654,7 +654,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 	int PeoDeadBoxCLick(int type)
 	{
 		UpdateInfo(false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	void PeopleClick(CellDataInfo dateInfo, int type)
@@ -786,7 +786,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 	int PeoFuncBoxClick0(int type)
 	{
 		UpdateInfo(false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int HuaiYunBoxClick(int type)
@@ -806,7 +806,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 				selPeopleInfo.HuaiYunEvent(selfpeo,day);
 			}
 			
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		else
 		{
@@ -859,7 +859,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			info0.onClickEvent = PeoFuncBoxClick0;
 			Game.Instance.PopBox.Show(info0);
 		}
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 	int QinMi_HuaiYun(int type)
@@ -888,7 +888,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		info0.onClickEvent = HuaiYunBoxClick;
 		Game.Instance.PopBox.Show(info0);
 
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 
@@ -896,7 +896,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 	{
 		Game.Instance.SetUI.GameClick();
 		GlobaleData.QuitGame();
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	int PeoFuncEvent(PeoFuncType type)
@@ -1380,7 +1380,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 	{
 		if(type==-1)
 		{
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		FamilyManager fammana = Game.GameDataManager.FamilyM;
 		PeopleInfo selfpeo = Game.GameDataManager.GetSelfInfo();
@@ -1405,12 +1405,12 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 		if(!fammana.SelfDespotIsEnough(thiscost,true))
 		{
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		}
 
 		if(!Game.Instance.TiLiIsEngouth(cost.needtili,true))
 		{
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		}
 
 		if(0L<thiscost)
@@ -1441,7 +1441,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			info0.onClickEvent = OuYu_null_BoxCLick;
 			Game.Instance.PopBox.Show(info0);
 
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		}
 		else
 		{
@@ -1466,7 +1466,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		}
 
 
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 	public int OuYu_people_BoxCLick(int type)
 	{
@@ -1477,7 +1477,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 		{
 			Game.GameDataManager.PeopleM.RemovePeople(ouyuPeoPle);
 			ouyuPeoPle = null;
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		else if(type==1)
 		{
@@ -1517,7 +1517,7 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 			info.dateInfoList.Add(ouyuPeoPle);
 			Game.Instance.CommonListUI001.Show(info);
 		}
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 	void OuYu_OnUpdateCellInfo(ScroViewCell cell,CellDataInfo dataInfo)
@@ -1527,12 +1527,12 @@ public class XiangQinUI : MonoBehaviour,IUIManager
 
 	public int OuYu_null_BoxCLick(int type)
 	{
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 	public int OuYu_GetPeo_BoxCLick(int type)
 	{
 		UpdateInfo(false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 	void InitOuYuPeo()
 	{

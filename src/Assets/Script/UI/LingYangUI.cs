@@ -155,7 +155,7 @@ public class LingYangUI : MonoBehaviour, IUIManager
     {
         if (-1 == type)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         else if (0 == type)
         {
@@ -163,18 +163,18 @@ public class LingYangUI : MonoBehaviour, IUIManager
             PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
             if (!IsFuHeLingYangTerm(selfInfo, true))
             {
-                return 1;
+                return BOX_RET_RE.BOX_RET_NOClose;
             }
 
             long needmoney = GetLingYangCost();
             if (!curFamilyM.SelfDespotIsEnough(needmoney, true))
             {
-                return 1;
+                return BOX_RET_RE.BOX_RET_NOClose;
             }
 
             if (!Game.Instance.TiLiIsEngouth(GetNeedTiLi(), true))
             {
-                return 1;
+                return BOX_RET_RE.BOX_RET_NOClose;
             }
 
             Game.GameDataManager.ChengJiuM.LingYangChildNum++;
@@ -189,7 +189,7 @@ public class LingYangUI : MonoBehaviour, IUIManager
             UpdateInfo(false);
         }
 
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void BackClick()
@@ -216,13 +216,13 @@ public class LingYangUI : MonoBehaviour, IUIManager
     {
         if (-1 == type)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         PalyAdsInfo palyInfo = new PalyAdsInfo();
         palyInfo.palyAdsCallBack = PlayAds_Refresh;
         AdsManager.Instance.PlayAds(palyInfo);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public void PlayAds_Refresh(PalyAdsInfo info)

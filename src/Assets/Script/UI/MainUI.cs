@@ -230,7 +230,7 @@ public class MainUI : MonoBehaviour, IUIManager
             HandleData();
         }
 
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void GameClick1()

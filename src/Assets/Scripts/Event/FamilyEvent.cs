@@ -111,13 +111,13 @@ public class ParentsChaoJiaEvent : GameEvent
             resultInfo.des += temp;
         }
         Game.Instance.PopBox.Show(resultInfo);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
     int BoxClick2(int type)
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }
 
@@ -234,7 +234,7 @@ public class BitrhChildEvent : GameEvent
             IsDone = true;
             Game.GameDataManager.AddReport(UpdateDes(), 0);
             Game.Instance.UpdateInfo();
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         CommonListInfo commonInfo = new CommonListInfo();
@@ -249,7 +249,7 @@ public class BitrhChildEvent : GameEvent
         }
         commonInfo.titleStr = LgManager.GetLgById(235);
         Game.Instance.CommonListUI001.Show(commonInfo); 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
     void OnUpdateCellInfo(ScroViewCell cell, CellDataInfo dataInfo)
     {
@@ -314,7 +314,7 @@ public class ChildBiYeEvent : GameEvent
     protected int BoxClick(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }
 
@@ -349,7 +349,7 @@ public class ChildKaiXueEVent : GameEvent
     protected int BoxClick(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }
 
@@ -410,12 +410,12 @@ public class SelfAdultEvent : GameEvent
         {
               IsDone = true;
               Game.Instance.UpdateInfo();
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
         PalyAdsInfo palyAds = new PalyAdsInfo();
         palyAds.palyAdsCallBack = PlayAds_Get;
         AdsManager.Instance.PlayAds(palyAds);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public void PlayAds_Get(PalyAdsInfo palyAdsInfo)
@@ -481,7 +481,7 @@ public class ParentsTuiXiuEvent : GameEvent
     protected int BoxClick(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }
 
@@ -572,7 +572,7 @@ public class ChildGetLoverEvent : GameEvent
             commonInfo.titleStr = LgManager.GetLgById(333);
             Game.Instance.CommonListUI001.Show(commonInfo);
         }
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
     void OnUpdateCellInfo(ScroViewCell cell, CellDataInfo dataInfo)
     {
@@ -592,7 +592,7 @@ public class ChildGetLoverEvent : GameEvent
     protected int BoxClick2(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }
 
@@ -646,6 +646,6 @@ public class ChildGetSpouceEvent : GameEvent
     protected int BoxClick(int type)
     {
         IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }

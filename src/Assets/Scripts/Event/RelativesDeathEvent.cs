@@ -45,6 +45,6 @@ public class RelativesDeathEvent : GameEvent
     {
         IsDone = true;
         Game.Instance.UpdateInfo();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }

@@ -28,6 +28,6 @@ public class SelfDeathEvent : GameEvent
         IsDone = true;
         Game.Instance.UpdateInfo();
         Game.Instance.DeathUI.Show();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }

@@ -190,7 +190,7 @@ public class WorkUI: MonoBehaviour, IUIManager
             curInfo.LeaveJob();
             this.UpdateInfo(false);
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void UpLvl()
@@ -227,7 +227,7 @@ public class WorkUI: MonoBehaviour, IUIManager
     public int UpLvlBoxClick(int type)
     {
         this.UpdateInfo(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 
@@ -464,7 +464,7 @@ public class WorkUI: MonoBehaviour, IUIManager
     private int FinishActivityBoxClick(int type)
     {
         this.UpdateInfo(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     private void WorkClick(CellDataInfo dateInfo, int type)
@@ -518,7 +518,7 @@ public class WorkUI: MonoBehaviour, IUIManager
             int needLiTi = this.GetWorkLiti();
             if (Game.Instance.TiLiIsEngouth(needLiTi,true) == false)
             {
-                return 1;
+                return BOX_RET_RE.BOX_RET_NOClose;
             }
 
             GlobaleData.ResetRandSeed();
@@ -546,11 +546,11 @@ public class WorkUI: MonoBehaviour, IUIManager
                 Game.Instance.PopBox.Show(boxInfo);
             }
 
-            return 1;
+            return BOX_RET_RE.BOX_RET_NOClose;
         }
         else
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
     }
 
@@ -565,12 +565,12 @@ public class WorkUI: MonoBehaviour, IUIManager
         {
             Game.GameDataManager.ChengJiuM.WorkCount++;
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     private int YingPinFailBoxClick(int type)
     {
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void BackClick()
@@ -595,12 +595,12 @@ public class WorkUI: MonoBehaviour, IUIManager
     public int RefreshWorkListBoxClick(int type)
     {
         if (type == -1)
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
 
         PalyAdsInfo info = new PalyAdsInfo();
         info.palyAdsCallBack = PlayAds_RefreshWork;
         AdsManager.Instance.PlayAds(info);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public void PlayAds_RefreshWork(PalyAdsInfo info)

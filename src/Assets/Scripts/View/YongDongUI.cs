@@ -90,7 +90,7 @@ public class YongDongUI : MonoBehaviour, IUIManager
         Game.Instance.SetUI.GameClick();
 
         GlobaleData.QuitGame();
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     void YunDongClick(CellDataInfo dateInfo, int type)
@@ -178,11 +178,11 @@ public class YongDongUI : MonoBehaviour, IUIManager
 
         if (type == -1)
         {
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         UpdateInfo(false);
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void BackClick()

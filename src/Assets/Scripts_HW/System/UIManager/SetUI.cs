@@ -149,7 +149,7 @@ public class SetUI : MonoBehaviour,IUIManager
             if (age < AgeLimit())
             {
                 Game.Instance.LogTextUI.Show(LgManager.GetLgById(426), LogType.LogType_error);
-                return 1;
+                return BOX_RET_RE.BOX_RET_NOClose;
 
             }
             PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
@@ -159,7 +159,7 @@ public class SetUI : MonoBehaviour,IUIManager
             
             AdsManager.Instance.PlayAds(palyAdsInfo);
         }
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
     public void PlayAds_EndLife(PalyAdsInfo palyAdsInfo)

@@ -84,14 +84,14 @@ public class SelfBirthday : GameEvent
         {
             this.IsDone = true;
             Game.Instance.UpdateInfo();
-            return 0;
+            return BOX_RET_RE.BOX_RET_Close;
         }
 
         PalyAdsInfo palyAdsInfo = new PalyAdsInfo();
         palyAdsInfo.palyAdsCallBack = PlayAds_Get;
         AdsManager.Instance.PlayAds(palyAdsInfo);
 
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     public void PlayAds_Get(PalyAdsInfo palyAdsInfo)

@@ -162,7 +162,7 @@ public class VIPUI : MonoBehaviour, IUIManager
     /// <returns></returns>
     public int VIPUpLvlBoxClick(int type)
     {
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 
 

@@ -138,7 +138,7 @@ public class PopBox : MonoBehaviour,IUIManager
 
     public void BtnClickEvent(int nType)
     {
-        int bRet = 0;
+        int bRet = BOX_RET_RE.BOX_RET_Close;
         if (this.popBoxInfo.onClickEvent != null)
         {
             bRet = this.popBoxInfo.onClickEvent(nType);

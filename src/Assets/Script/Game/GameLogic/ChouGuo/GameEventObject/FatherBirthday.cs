@@ -48,12 +48,12 @@ public class FatherBirthday : GameEvent
         popBoxInfo.des = LgManager.RandomFatherBirthdayDes() + str;
         popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick2);
         Game.Instance.PopBox.Show(popBoxInfo, 0);
-        return 1;
+        return BOX_RET_RE.BOX_RET_NOClose;
     }
 
     protected int BoxClick2(int type)
     {
         this.IsDone = true;
-        return 0;
+        return BOX_RET_RE.BOX_RET_Close;
     }
 }

@@ -236,11 +236,11 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		
 	private int FuQiBoxClick(int type){
 		if (type == -1) {
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		if (type == 0) {
 			if (!Game.Instance.TiLiIsEngouth (GetPeiBanLili (), true)) {
-				return 1;
+				return BOX_RET_RE.BOX_RET_NOClose;
 			} 
 			PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo ();
 
@@ -257,13 +257,13 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			info1.onClickEvent = CellBoxClick;
 			Game.Instance.PopBox.Show (info1);
 		}
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 	private int PeoFuncBoxClick0(int type)
 	{
 		UpdateInfo (false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	private int EidtCallBack(int type,string inpoutStr){
@@ -364,17 +364,17 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 	private int StopGame(int type){
 		Game.Instance.SetUI.GameClick();
 		GlobaleData.QuitGame ();
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	private int SelBaoMuBoxClick(int type){
 		if (type == -1) {
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		selDateInfo.BaoMuType = type + 1;
 		Game.Instance.LogTextUI.Show (LgManager.GetLgById (464),LogType.LogType_good);
 		UpdateInfo (false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	private void SelBaoMuBox(){
@@ -397,16 +397,16 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 
 	private int ChangeBapoMuCLick(int type){
 		if (type == -1) {
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		if (type == 0) {
 			SelBaoMuBox ();
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		} else {
 			selDateInfo.BaoMuType = 0;
 			Game.Instance.LogTextUI.Show (LgManager.GetLgById (465),LogType.LogType_good);
 			UpdateInfo (false);
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 	}
 
@@ -431,10 +431,10 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 	// 互动具体操作
 	private int DateBoxClick(int type){
 		if (type == -1) {
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		if (type == 0 && !Game.Instance.TiLiIsEngouth (GetPeiBanLili (), true)) {
-			return 1;
+			return BOX_RET_RE.BOX_RET_NOClose;
 		} 
 		FamilyManager mf = Game.GameDataManager.FamilyM;
 		PeopleInfo selfinfo = Game.GameDataManager.GetSelfInfo ();
@@ -476,7 +476,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			// 陪护
 			else {
 				if (!Game.Instance.TiLiIsEngouth (GetPeiBanLili (), true)) {
-					return 1;
+					return BOX_RET_RE.BOX_RET_NOClose;
 				} 
 				int bili = selDateInfo.Sex?40:50;
 				int mycof = selDateInfo.GetCof (selfinfo);
@@ -505,7 +505,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 						info2.isShowClose = false;
 						info2.onClickEvent = StopGame;
 						Game.Instance.PopBox.Show (info2);
-						return 1;
+						return BOX_RET_RE.BOX_RET_NOClose;
 					}
 					selfinfo.AddMoney (sendsilve, BillType.BillType_dailylife);
 					string descripty5 = FamilyManager.RandomPeoAttr (selfinfo, 1, 5);
@@ -571,7 +571,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 						info2.isShowClose = false;
 						info2.onClickEvent = StopGame;
 						Game.Instance.PopBox.Show (info2);
-						return 1;
+						return BOX_RET_RE.BOX_RET_NOClose;
 					}
 
 					selDateInfo.AddMoney (sendsilve, BillType.BillType_dailylife);
@@ -606,7 +606,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if(isbaomu){
 					if(type == 2){
 						OpenBaoMuBox ();
-						return 1;
+						return BOX_RET_RE.BOX_RET_NOClose;
 					}else{
 						toschool = true;
 					}
@@ -621,11 +621,11 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 						if(nowage < minage){
 							string errostr = string.Format(LgManager.GetLgById(243),minage);
 							Game.Instance.LogTextUI.Show(errostr,LogType.LogType_error);
-							return 1;
+							return BOX_RET_RE.BOX_RET_NOClose;
 						}
 						Game.Instance.SchoolUI.Show(selDateInfo);
 						Game.Instance.SchoolUI.onCloseEvent = ChildSelSchool;
-						return 0;
+						return BOX_RET_RE.BOX_RET_Close;
 					} else {
 						string endtime = LgManager.GetTimeInfo (info3.GetEndDay ());
 						info1.des = string.Format (LgManager.GetLgById(242), selDateInfo.GetName (), info3.GetName (), endtime);
@@ -696,7 +696,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 		info1.btnTitle [0] = LgManager.GetLgById (10);
 		info1.onClickEvent = CellBoxClick;
 		Game.Instance.PopBox.Show (info1);
-		return 1;
+		return BOX_RET_RE.BOX_RET_NOClose;
 	}
 
 	// 选择学校回调
@@ -709,10 +709,10 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 
 	public int CellBoxClick(int type){
 		if (type == -1) {
-			return 0;
+			return BOX_RET_RE.BOX_RET_Close;
 		}
 		UpdateInfo (false);
-		return 0;
+		return BOX_RET_RE.BOX_RET_Close;
 	}
 
 	public void BackClick(){
