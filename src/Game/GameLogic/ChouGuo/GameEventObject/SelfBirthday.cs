@@ -73,7 +73,7 @@ public class SelfBirthday : GameEvent
             popBoxInfo.des = string.Format(LgManager.GetEventDes(47), str);
         }
 
-        popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick);
+        popBoxInfo.onClickEvent = this.BoxClick;
         Game.Instance.PopBox.Show(popBoxInfo, 0);
         return true;
     }

@@ -24,7 +24,7 @@ public class FatherBirthday : GameEvent
         popBoxInfo.title = string.Empty;
         string str = string.Format(LgManager.GetLgById(20), timeInfo.month, timeInfo.day);
         popBoxInfo.des = string.Format(LgManager.GetEventDes(6), str);
-        popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick);
+        popBoxInfo.onClickEvent = this.BoxClick;
         Game.Instance.PopBox.Show(popBoxInfo, 0);
         return true;
     }
@@ -46,7 +46,7 @@ public class FatherBirthday : GameEvent
             selfInfo.AddPeoAttr(peoAttrInfo);
         }
         popBoxInfo.des = LgManager.RandomFatherBirthdayDes() + str;
-        popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick2);
+        popBoxInfo.onClickEvent = this.BoxClick2;
         Game.Instance.PopBox.Show(popBoxInfo, 0);
         return BOX_RET_RE.BOX_RET_NOClose;
     }

@@ -22,7 +22,7 @@ public class MotherBirthday : GameEvent
         popBoxInfo.title = string.Empty;
         string str = string.Format(LgManager.GetLgById(20), timeInfo.month, timeInfo.day);
         popBoxInfo.des = string.Format(LgManager.GetEventDes(10), str);
-        popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick);
+        popBoxInfo.onClickEvent = this.BoxClick;
         Game.Instance.PopBox.Show(popBoxInfo, 0);
         return true;
     }
@@ -44,7 +44,7 @@ public class MotherBirthday : GameEvent
             selfInfo.AddPeoAttr(peoAttrInfo);
         }
         popBoxInfo.des = LgManager.RandomMontherBirthdayDes() + str;
-        popBoxInfo.onClickEvent = new PopBoxDelegate(this.BoxClick2);
+        popBoxInfo.onClickEvent = this.BoxClick2;
         Game.Instance.PopBox.Show(popBoxInfo, 0);
         return BOX_RET_RE.BOX_RET_NOClose;
     }
