@@ -265,56 +265,56 @@ public class ProduceInfo : CellDataInfo
     {
 
         //每天赚多少钱
-        int bb = 5;
-        int cc = 5;
+        int basemoney = 5;
+        int addmoney = 5;
         switch (Producetype)
         {
-            case ProduceType.ProduceType_0: bb= 1000;
-                cc = 800;
+            case ProduceType.ProduceType_0: basemoney= 1000;
+                addmoney = 800;
                 break;
             case ProduceType.ProduceType_1:
-                bb = 1200;
-                cc = 1200;
+                basemoney = 1200;
+                addmoney = 1200;
                 break;
             case ProduceType.ProduceType_2:
-                bb = 1500;
-                cc = 1550;
+                basemoney = 1500;
+                addmoney = 1550;
                 break;
             case ProduceType.ProduceType_3:
-                bb = 1800;
-                cc = 1750;
+                basemoney = 1800;
+                addmoney = 1750;
                 break;
             case ProduceType.ProduceType_4:
-                bb = 2100;
-                cc = 1950;
+                basemoney = 2100;
+                addmoney = 1950;
                 break;
             case ProduceType.ProduceType_5:
-                bb = 2500;
-                cc = 2100;
+                basemoney = 2500;
+                addmoney = 2100;
                 break;
             case ProduceType.ProduceType_6:
-                bb = 500;
-                cc = 2300;
+                basemoney = 500;
+                addmoney = 2300;
                 break;
             case ProduceType.ProduceType_7:
-                bb = 2800;
-                cc = 2500;
+                basemoney = 2800;
+                addmoney = 2500;
                 break;
             case ProduceType.ProduceType_8:
-                bb = 3200;
-                cc = 2800;
+                basemoney = 3200;
+                addmoney = 2800;
                 break;
             case ProduceType.ProduceType_9:
-                bb = 3500;
-                cc = 3300;
+                basemoney = 3500;
+                addmoney = 3300;
                 break;
         }
-        long aa= bb + cc;
+        long lvl2money= basemoney + addmoney;
 
        int maxgenlvl =  GetMaxGeneLvl();
         templvl = Mathf.Min(maxgenlvl, templvl);
 
-        long ret = (long)GlobaleData.LinearFunc(1f, 2f, bb, aa, templvl);
+        long ret = (long)GlobaleData.LinearFunc(1f, 2f, basemoney, lvl2money, templvl);
 
         return ret;
     }
