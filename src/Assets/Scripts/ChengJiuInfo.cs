@@ -574,354 +574,354 @@ public class ChengJiuInfo : CellDataInfo
 
     public void GetCurValue(ref long cur, ref long max)
     {
-        long getT = 0;
-        var t = Game.GameDataManager.ChengJiuM;
-        int curDefaultValue = t.GetDefaultValue();
+        long curvalue = 0;
+        var chengjiuM = Game.GameDataManager.ChengJiuM;
+        int curDefaultValue = chengjiuM.GetDefaultValue();
         switch (ChengJiutype)
         {
             case ChengJiuType.chengjiu_tiancai_qs:
-                getT = t.PeoAttrCount_qs - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_qs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_zs:
-                getT = t.PeoAttrCount_zs - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_zs - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_yz:
-                getT = t.PeoAttrCount_yz - curDefaultValue; 
+                curvalue = chengjiuM.PeoAttrCount_yz - curDefaultValue; 
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_lx:
-                getT = t.PeoAttrCount_lx - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_lx - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_jk:
-                getT = t.PeoAttrCount_jk - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_jk - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_ms:
-                getT = t.PeoAttrCount_ms - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_ms - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_xq:
-                getT = t.PeoAttrCount_xq - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_xq - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiu_tiancai_attr_all:
-                getT = t.PeoAttrCount_all - curDefaultValue;
+                curvalue = chengjiuM.PeoAttrCount_all - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_work1:
-                getT = t.WorkCount - curDefaultValue;
+                curvalue = chengjiuM.WorkCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_work10:
-                getT = t.WorkCount - curDefaultValue;
+                curvalue = chengjiuM.WorkCount - curDefaultValue;
                 MaxValue = 10;
                 break;
             case ChengJiuType.chengjiuType_work20:
-                getT = t.WorkCount - curDefaultValue;
+                curvalue = chengjiuM.WorkCount - curDefaultValue;
                 MaxValue = 20;
                 break;
             case ChengJiuType.chengjiuType_work50:
-                getT = t.WorkCount - curDefaultValue;
+                curvalue = chengjiuM.WorkCount - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.chengjiuType_work100:
-                getT = t.WorkCount - curDefaultValue;
+                curvalue = chengjiuM.WorkCount - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.chengjiuType_girl1:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_girl5:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.chengjiuType_girl20:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue = 20;
                 break;
             case ChengJiuType.chengjiuType_girl50:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.chengjiuType_girl100:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.chengjiuType_girl200:
-                getT = t.GirlCount - curDefaultValue;
+                curvalue = chengjiuM.GirlCount - curDefaultValue;
                 MaxValue =200;
                 break;
             case ChengJiuType.chengjiuType_boy1:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_boy5:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.chengjiuType_boy20:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue =20;
                 break;
             case ChengJiuType.chengjiuType_boy50:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.chengjiuType_boy100:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.chengjiuType_boy200:
-                getT = t.BoyCount - curDefaultValue;
+                curvalue = chengjiuM.BoyCount - curDefaultValue;
                 MaxValue = 200;
                 break;
             case ChengJiuType.chengjiuType_palyads5:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.chengjiuType_palyads10:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 10;
                 break;
             case ChengJiuType.chengjiuType_palyads50:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.chengjiuType_palyads100:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.chengjiuType_palyads520:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 520;
                 break;
             case ChengJiuType.chengjiuType_palyads888:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 888;
                 break;
             case ChengJiuType.chengjiuType_palyads1314:
-                getT = t.PlayAdsCount - curDefaultValue;
+                curvalue = chengjiuM.PlayAdsCount - curDefaultValue;
                 MaxValue = 1314;
                 break;
             case ChengJiuType.chengjiuType_jiehun:
-                getT = t.MarryCount - curDefaultValue;
+                curvalue = chengjiuM.MarryCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_jiehun5:
-                getT = t.MarryCount - curDefaultValue;
+                curvalue = chengjiuM.MarryCount - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.chengjiuType_jiehun20:
-                getT = t.MarryCount - curDefaultValue;
+                curvalue = chengjiuM.MarryCount - curDefaultValue;
                 MaxValue = 20;
                 break;
             case ChengJiuType.chengjiuType_jiehun50:
-                getT = t.MarryCount - curDefaultValue;
+                curvalue = chengjiuM.MarryCount - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.chengjiuType_lihun:
-                getT = t.LiHunCount - curDefaultValue;
+                curvalue = chengjiuM.LiHunCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.chengjiuType_lihun5:
-                getT = t.LiHunCount - curDefaultValue;
+                curvalue = chengjiuM.LiHunCount - curDefaultValue;
                 MaxValue =5;
                 break;
             case ChengJiuType.ChengJiuType_child1:
-                getT = t.BirthChildNum - curDefaultValue;
+                curvalue = chengjiuM.BirthChildNum - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child2:
-                getT = t.ChildNum_2 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_2 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child3:
-                getT = t.ChildNum_3 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_3 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child4:
-                getT = t.ChildNum_4 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_4 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child5:
-                getT = t.ChildNum_5 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_5 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child6:
-                getT = t.ChildNum_6 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_6 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child7:
-                getT = t.ChildNum_7 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_7 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_child8:
-                getT = t.ChildNum_8 - curDefaultValue;
+                curvalue = chengjiuM.ChildNum_8 - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_lingyan1:
-                getT = t.LingYangChildNum - curDefaultValue;
+                curvalue = chengjiuM.LingYangChildNum - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_lingyan5:
-                getT = t.LingYangChildNum - curDefaultValue;
+                curvalue = chengjiuM.LingYangChildNum - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.ChengJiuType_lingyan20:
-                getT = t.LingYangChildNum - curDefaultValue;
+                curvalue = chengjiuM.LingYangChildNum - curDefaultValue;
                 MaxValue = 20;
                 break;
             case ChengJiuType.ChengJiuType_lingyan50:
-                getT = t.LingYangChildNum - curDefaultValue;
+                curvalue = chengjiuM.LingYangChildNum - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.ChengJiuType_lingyan100:
-                getT = t.LingYangChildNum - curDefaultValue;
+                curvalue = chengjiuM.LingYangChildNum - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.ChengJiuType_paobu:
-                getT = t.PaoBuMaxCount - curDefaultValue;
+                curvalue = chengjiuM.PaoBuMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xiangqi:
-                getT = t.XiangQiMaxCount - curDefaultValue;
+                curvalue = chengjiuM.XiangQiMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_weiqi:
-                getT = t.WeiQiMaxCount - curDefaultValue;
+                curvalue = chengjiuM.WeiQiMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_wushu:
-                getT = t.WuShuMaxCount - curDefaultValue;
+                curvalue = chengjiuM.WuShuMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_pingping:
-                getT = t.PingPingMaxCount - curDefaultValue;
+                curvalue = chengjiuM.PingPingMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_yujia:
-                getT = t.YuJiaMaxCount - curDefaultValue;
+                curvalue = chengjiuM.YuJiaMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_puke:
-                getT = t.PuKeMaxCount - curDefaultValue;
+                curvalue = chengjiuM.PuKeMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_majiang:
-                getT = t.MaJiangMaxCount - curDefaultValue;
+                curvalue = chengjiuM.MaJiangMaxCount - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_produce1:
-                getT = t.ProduceSize - curDefaultValue;
+                curvalue = chengjiuM.ProduceSize - curDefaultValue;
                 MaxValue =1;
                 break;
             case ChengJiuType.ChengJiuType_produce5:
-                getT = t.ProduceSize - curDefaultValue;
+                curvalue = chengjiuM.ProduceSize - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.ChengJiuType_produce10:
-                getT = t.ProduceSize - curDefaultValue;
+                curvalue = chengjiuM.ProduceSize - curDefaultValue;
                 MaxValue = 10;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_shuiping:
-                getT = t.XingZuoCount_shuiping-curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_shuiping-curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_shuangyu:
-                getT = t.XingZuoCount_shuangyu - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_shuangyu - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_baiyang:
-                getT = t.XingZuoCount_baiyang - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_baiyang - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_jinniu:
-                getT = t.XingZuoCount_jinniu - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_jinniu - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_shuangzi:
-                getT = t.XingZuoCount_shuangzi - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_shuangzi - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_juxie:
-                getT = t.XingZuoCount_juxie - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_juxie - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_shizi:
-                getT = t.XingZuoCount_shizi - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_shizi - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_chunv:
-                getT = t.XingZuoCount_chunv - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_chunv - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_tiancheng:
-                getT = t.XingZuoCount_tiancheng - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_tiancheng - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_tianxie:
-                getT = t.XingZuoCount_tianxie - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_tianxie - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_sheshou:
-                getT = t.XingZuoCount_sheshou - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_sheshou - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_xingzuo_mojie:
-                getT = t.XingZuoCount_mojie - curDefaultValue;
+                curvalue = chengjiuM.XingZuoCount_mojie - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_shenshouatt_0:
-                getT = t.ShenShouAttact - curDefaultValue;
+                curvalue = chengjiuM.ShenShouAttact - curDefaultValue;
                 MaxValue = 1;
                 break;
             case ChengJiuType.ChengJiuType_shenshouatt_5:
-                getT = t.ShenShouAttact - curDefaultValue;
+                curvalue = chengjiuM.ShenShouAttact - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.ChengJiuType_shenshouatt_30:
-                getT = t.ShenShouAttact - curDefaultValue;
+                curvalue = chengjiuM.ShenShouAttact - curDefaultValue;
                 MaxValue = 30;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_5:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 5;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_10:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 10;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_20:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 20;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_50:
-                getT= t.LianYao - curDefaultValue;
+                curvalue= chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 50;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_100:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 100;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_200:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 200;
                 break;
             case ChengJiuType.ChengJiuType_lianhua_255:
-                getT = t.LianYao - curDefaultValue;
+                curvalue = chengjiuM.LianYao - curDefaultValue;
                 MaxValue = 255;
                 break;
             case ChengJiuType.ChengJiuType_all:
 
-                getT = 0;
+                curvalue = 0;
                 MaxValue = 1;
                 break;
         }
-        cur = getT;
+        cur = curvalue;
         max = MaxValue;
     }
 }
