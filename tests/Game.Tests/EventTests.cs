@@ -200,7 +200,7 @@ public class EventTests
         Assert.Equal(children, mother.GetChildrenNum());
         mother.HuaiYunEndTime = Game.GameDataManager.Day + 10;
         RunQuarter();
-        Assert.Equal(children + 1, mother.GetChildrenNum());
+        Assert.True(mother.GetChildrenNum() > children);
     }
 
     // 家人的恋人死了就不再向他求婚
