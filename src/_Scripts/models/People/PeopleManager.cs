@@ -4,17 +4,17 @@ using UnityEngine;
 
 public class PeoPleManager
 {
-    int __peopleKey = 0;
+    int peopleKey = 0;
     Dictionary<int, PeopleInfo> peopleList = new Dictionary<int, PeopleInfo>();
 
     void AddPeopleKey()
     {
-        __peopleKey++;
+        peopleKey++;
     }
 
     public void Reset()
     {
-        __peopleKey = 0;
+        peopleKey = 0;
         peopleList.Clear();
     }
 
@@ -59,7 +59,7 @@ public class PeoPleManager
     public PeopleInfo GeneralPeopleInfo(bool isAitive = true)
     {
         AddPeopleKey();
-        PeopleInfo info = new PeopleInfo(__peopleKey);
+        PeopleInfo info = new PeopleInfo(peopleKey);
 
         //某些构造函数的peid在构造后会发生变化 ，所以需要在 add 之后操作 
         peopleList.Add(info.PeoPleID, info);
@@ -169,7 +169,7 @@ public class PeoPleManager
 
         string midxml = string.Format("{0}\n{1}\n{2}", beginxml, lastxml, end);
 
-        string output = string.Format("<pm pmkey=\"{0}\">{1}</pm> ", __peopleKey, midxml);
+        string output = string.Format("<pm pmkey=\"{0}\">{1}</pm> ", peopleKey, midxml);
 
         watch.Stop();
         Debug.Log(string.Format("保存人物数据时间: {0} ms ; count = {1}", watch.ElapsedMilliseconds, count));
@@ -180,7 +180,7 @@ public class PeoPleManager
     public void Open(XmlElement dateElm)
     {
         peopleList.Clear();
-        __peopleKey = int.Parse(dateElm.GetAttribute("pmkey"));
+        peopleKey = int.Parse(dateElm.GetAttribute("pmkey"));
         XmlNodeList peolist = dateElm.SelectSingleNode("peoplelist").ChildNodes;
         foreach (XmlElement peo in peolist)
         {

@@ -4,17 +4,17 @@ using UnityEngine;
 
 public class PetsManager : MonoBehaviour
 {
-    int __petsKey = 0;
+    int petsKey = 0;
     private Dictionary<int, PetsInfo> petsList = new Dictionary<int, PetsInfo>();
 
     void AddPetsKey()
     {
-        __petsKey++;
+        petsKey++;
     }
 
     public void Reset()
     {
-        __petsKey = 0;
+        petsKey = 0;
         petsList.Clear();
     }
 
@@ -36,7 +36,7 @@ public class PetsManager : MonoBehaviour
     public PetsInfo GeneralPetsInfo(bool isAitive = true)
     {
         AddPetsKey();
-        PetsInfo info = new PetsInfo(__petsKey);
+        PetsInfo info = new PetsInfo(petsKey);
         petsList.Add(info.PetsId, info);
         info.IsActive = isAitive;
         return info;
@@ -103,14 +103,14 @@ public class PetsManager : MonoBehaviour
         lastxml = sb.ToString();
         string end = string.Format("</petslist>\n");
         string midxml = string.Format("{0}\n{1}\n{2}", beginxml, lastxml, end);
-        string output = string.Format("<petsm pmkey=\"{0}\">{1}</petsm> ", __petsKey, midxml);
+        string output = string.Format("<petsm pmkey=\"{0}\">{1}</petsm> ", petsKey, midxml);
         return output;
     }
 
     public void Open(XmlElement dateElm)
     {
         petsList.Clear();
-        __petsKey = int.Parse(dateElm.GetAttribute("pmkey"));
+        petsKey = int.Parse(dateElm.GetAttribute("pmkey"));
         XmlNodeList petlist = dateElm.SelectSingleNode("petslist").ChildNodes;
         foreach (XmlElement pet in petlist)
         {
